@@ -1,0 +1,523 @@
+using System;
+using System.Collections;
+using ZaldeVex;
+using ZaldeVex.UIFormawork;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+/// <summary>
+/// Achievements screen. Each row in achievenmentArray is drawn from the matching entries in
+/// achievenmentData and player.mAchivList, so all three must line up by index.
+/// </summary>
+public class Achievement : BaseUIForm
+{
+	public GameObject[] achievenmentArray;
+	private ScrollRect scrollRect;
+	/// <summary>
+	/// Holds twelve entries. Rows are looked up by index i, so this array must be at least as long
+	/// as achievenmentArray.
+	/// </summary>
+	public Data[] achievenmentData = new Data[12];
+	public AudioSource MainUIFormAudioSource;
+	private Text nameText;
+	private GameObject renameButtonGB;
+	private GameObject renamePanelGB;
+	private GameObject renamePanelCloseButton;
+	private GameObject renamePanelEnterButton;
+	private InputField inputField;
+	private GameObject achievementMask;
+	private bool achievementPositionBool;
+	/// <summary>
+	/// This is a ScrollRect vertical normalized position, where 1 is the top of the list and 0 is
+	/// the bottom. Update eases the list toward it while achievementPositionBool is true.
+	/// </summary>
+	private float achievementPositionfloat;
+	private GameObject AchievementCompletPanelGB;
+	private int k;
+	public int[] achievementButton = new int[12];
+
+	/// <summary>
+	/// Start runs once, after the first OnEnable. Values that must refresh on every opening belong
+	/// in OnEnable.
+	/// </summary>
+	private void Start()
+	{
+		nameText = base.transform.Find("Image/Text").GetComponent<Text>();
+		bool flag = string.IsNullOrEmpty(MonoSingleton<UserItem>.instance.MsgA.User.UserName);
+		if (flag)
+		{
+			nameText.text = Translator.Instance.GetText("PLAYER_NAME", new object[0]);
+		}
+		else
+		{
+			nameText.text = MonoSingleton<UserItem>.instance.MsgA.User.UserName;
+		}
+		MainUIFormAudioSource = base.transform.parent.Find("MainUIForm").GetComponent<AudioSource>();
+		scrollRect = base.transform.Find("ScrollPanel").GetComponent<ScrollRect>();
+		this.RigisterButtonObjectEvent("close_button", delegate(GameObject G)
+		{
+			// A stored Voice value of 0 means sound is on, so the click sound plays only in that
+			// case.
+			bool flag2 = PlayerPrefs.GetInt("Voice") == 0;
+			if (flag2)
+			{
+				MainUIFormAudioSource.Play();
+			}
+			// Closing resets the list to the top and recomputes the target. The next opening then
+			// animates down to a claimable reward again.
+			scrollRect.verticalNormalizedPosition = 1f;
+			UpDateAchievementPosition();
+			this.CloseUIForm();
+		});
+		// The table has to be filled before UpdataPanelData, because that method reads thresholds
+		// and rewards from it.
+		UpdateAchievenmentData();
+		UpdataPanelData();
+		UpdatePanelFixedDate();
+		// Only sets the target position. The scrolling itself happens frame by frame in Update.
+		UpDateAchievementPosition();
+		AddEventAchievement();
+		UpdataCoin();
+		base.transform.Find("title").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_NAME11", new object[0]);
+		renameButtonGB = base.transform.Find("rename").gameObject;
+		renamePanelGB = base.transform.Find("renamePanel").gameObject;
+		renamePanelCloseButton = base.transform.Find("renamePanel/Image/closeButton").gameObject;
+		renamePanelEnterButton = base.transform.Find("renamePanel/Image/button").gameObject;
+		inputField = base.transform.Find("renamePanel/Image/InputField").GetComponent<InputField>();
+		EventTriggerListener.Get(renameButtonGB).onClick += delegate(GameObject G)
+		{
+			renamePanelGB.SetActive(true);
+		};
+		EventTriggerListener.Get(renamePanelCloseButton).onClick += delegate(GameObject G)
+		{
+			renamePanelGB.SetActive(false);
+		};
+		EventTriggerListener.Get(renamePanelEnterButton).onClick += delegate(GameObject G)
+		{
+			// An empty name is rejected before the space check.
+			bool flag2 = string.IsNullOrEmpty(inputField.text);
+			if (flag2)
+			{
+				ShowTip.instance.ShowTips(Translator.Instance.GetText("NAME_NOT_NULL", new object[0]));
+			}
+			else
+			{
+				// A name with a space anywhere in it is rejected, including at the start or end.
+				bool flag3 = !string.IsNullOrEmpty(inputField.text) && inputField.text.IndexOf(" ", 0) != -1;
+				if (flag3)
+				{
+					ShowTip.instance.ShowTips(Translator.Instance.GetText("NAME_NOT_SPACE", new object[0]));
+				}
+				else
+				{
+					// The name is written to both the message model and the saved player, so both
+					// copies stay in sync.
+					MonoSingleton<UserItem>.instance.MsgA.User.UserName = inputField.text;
+					MonoSingleton<UserItem>.instance.player.userName = inputField.text;
+					// Saves locally before the server call. The local name is kept even if the
+					// server request fails.
+					BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, MonoSingleton<UserItem>.instance.version), MonoSingleton<UserItem>.instance.player);
+					base.StartCoroutine(UpdateName(inputField.text));
+					// Success is shown at once, without waiting for UpdateName to finish.
+					ShowTip.instance.ShowTips(Translator.Instance.GetText("MODIFY_SUCCESS", new object[0]));
+					nameText.text = MonoSingleton<UserItem>.instance.player.userName;
+					renamePanelGB.SetActive(false);
+				}
+			}
+		};
+		base.transform.Find("rename/Text").GetComponent<Text>().text = Translator.Instance.GetText("RENAME", new object[0]);
+		base.transform.Find("renamePanel/Image/title").GetComponent<Text>().text = Translator.Instance.GetText("RENAME", new object[0]);
+		base.transform.Find("renamePanel/Image/InputField/Placeholder").GetComponent<Text>().text = Translator.Instance.GetText("CLICK_NEW_NAME", new object[0]);
+		base.transform.Find("renamePanel/Image/button/Text").GetComponent<Text>().text = Translator.Instance.GetText("CONFIRM1", new object[0]);
+		achievementMask = base.transform.Find("mask").gameObject;
+		EventTriggerListener.Get(achievementMask).onClick += delegate(GameObject G)
+		{
+			scrollRect.verticalNormalizedPosition = 1f;
+			UpDateAchievementPosition();
+			this.CloseUIForm();
+		};
+		// A click on the screen background closes the rename panel.
+		EventTriggerListener.Get(base.gameObject).onClick += delegate(GameObject G)
+		{
+			renamePanelGB.SetActive(false);
+		};
+	}
+
+	/// <summary>
+	/// Sends the new name to the server through DeviceLogin. The other login fields are read from
+	/// the current user just before the call.
+	/// </summary>
+	private IEnumerator UpdateName(string updateName)
+	{
+		string userType = MonoSingleton<UserItem>.instance.MsgA.User.UserType;
+		string dvid = MonoSingleton<UserItem>.instance.MsgA.User.DeviceId;
+		string userName = updateName;
+		long userId = MonoSingleton<UserItem>.instance.MsgA.User.UserId;
+		yield return MonoSingleton<MainClient>.instance.DeviceLogin(userType, dvid, userName, userId);
+	}
+
+	/// <summary>
+	/// Each entry takes three thresholds followed by three rewards, one per star tier. For example,
+	/// with 5, 50, 500 and 10, 20, 50, reaching 5 earns 10, then 50 earns 20, then 500 earns 50.
+	/// Every threshold here is nonzero, which the slider division relies on.
+	/// </summary>
+	private void UpdateAchievenmentData()
+	{
+		achievenmentData[0] = new Data("一星达成", "合成1星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievenmentData[1] = new Data("二星达成", "合成2星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievenmentData[2] = new Data("三星达成", "合成3星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievenmentData[3] = new Data("四星达成", "合成4星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievenmentData[4] = new Data("五星达成", "合成5星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievenmentData[5] = new Data("六星达成", "合成6星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievenmentData[6] = new Data("七星达成", "合成7星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievenmentData[7] = new Data("召唤神龙", "合成神龙球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievenmentData[8] = new Data("我这么厉害吗？", "击杀对手", "次", 5, 50, 100, 10, 20, 50);
+		achievenmentData[9] = new Data("合成我最强", "合成任意球达到", "个", 10, 100, 1000, 10, 20, 50);
+		achievenmentData[10] = new Data("争做分数王", "单局最高达到", "分", 100, 1000, 10000, 10, 20, 50);
+		achievenmentData[11] = new Data("成就达人", "完成", "个成就", 10, 20, 35, 10, 20, 50);
+	}
+
+	/// <summary>
+	/// Draws every row from the player's tier and state. achivementLev 0 to 2 selects threshold and
+	/// reward 1 to 3. When isFinish is not 0, a reward is waiting, so the row shows the claim
+	/// button and the threshold that was just reached. At tier 3 or above, the row shows as
+	/// completed and its reward is hidden. This method only ever turns stars and the Completed
+	/// label on, so a row that drops to a lower tier keeps the state it showed before.
+	/// </summary>
+	public void UpdataPanelData()
+	{
+		for (int i = 0; i < achievenmentArray.Length; i++)
+		{
+			// Rows 0 to 6 share one text key and are numbered i + 1. Rows 7 and up use a key with
+			// the index appended, such as ACHIEVEMENT_NAME7.
+			bool flag = i <= 6;
+			if (flag)
+			{
+				achievenmentArray[i].transform.Find("name").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_NAME", new object[0]), i + 1);
+			}
+			else
+			{
+				achievenmentArray[i].transform.Find("name").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_NAME" + i, new object[0]);
+			}
+			bool flag2 = i > 6;
+			if (flag2)
+			{
+				bool flag3 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 0;
+				if (flag3)
+				{
+					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt1);
+					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum1.ToString();
+					bool flag4 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
+					if (flag4)
+					{
+						achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
+						achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
+						achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+						achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt1;
+						// Fill is progress divided by the current threshold. For example, a
+						// progress of 25 against a threshold of 50 gives 0.5. The value is a
+						// float, so the division is not truncated.
+						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt1;
+					}
+					else
+					{
+						achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
+						achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
+						achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+					}
+				}
+				else
+				{
+					bool flag5 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 1;
+					if (flag5)
+					{
+						achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
+						achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum2.ToString();
+						bool flag6 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
+						if (flag6)
+						{
+							achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
+							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
+							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt2);
+							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt2;
+							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt2;
+						}
+						else
+						{
+							// A reward is waiting here, so the text names the tier-1 threshold
+							// that was just met rather than the next one.
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt1);
+							achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
+							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
+							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+						}
+					}
+					else
+					{
+						bool flag7 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 2;
+						if (flag7)
+						{
+							achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
+							achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
+							achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum3.ToString();
+							bool flag8 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
+							if (flag8)
+							{
+								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt3;
+								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt3;
+							}
+							else
+							{
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt2);
+								achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+							}
+						}
+						else
+						{
+							bool flag9 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev >= 3;
+							if (flag9)
+							{
+								achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("star3").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("RewardNum").gameObject.SetActive(false);
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				bool flag10 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 0;
+				if (flag10)
+				{
+					// The shared text takes two arguments: the star number i + 1 and the
+					// threshold.
+					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt1);
+					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum1.ToString();
+					bool flag11 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
+					if (flag11)
+					{
+						achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
+						achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
+						achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+						achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt1;
+						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt1;
+					}
+					else
+					{
+						achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
+						achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
+						achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+					}
+				}
+				else
+				{
+					bool flag12 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 1;
+					if (flag12)
+					{
+						achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
+						achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum2.ToString();
+						bool flag13 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
+						if (flag13)
+						{
+							achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
+							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
+							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt2);
+							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt2;
+							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt2;
+						}
+						else
+						{
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt1);
+							achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
+							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
+							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+						}
+					}
+					else
+					{
+						bool flag14 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 2;
+						if (flag14)
+						{
+							achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
+							achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
+							achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum3.ToString();
+							bool flag15 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
+							if (flag15)
+							{
+								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt3;
+								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt3;
+							}
+							else
+							{
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt2);
+								achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
+							}
+						}
+						else
+						{
+							bool flag16 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev >= 3;
+							if (flag16)
+							{
+								achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("star3").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
+								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(true);
+								achievenmentArray[i].transform.Find("RewardNum").gameObject.SetActive(false);
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+
+	public void UpdatePanelFixedDate()
+	{
+		// Integer division drops the remainder, so a stored GameTime of 150 shows as 2.
+		base.transform.Find("Image/gameTime").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_GAMETIME", new object[0]), PlayerPrefs.GetInt("GameTime") / 60);
+		for (int i = 0; i < achievenmentArray.Length; i++)
+		{
+			// These labels do not depend on player state, so they are set once in Start.
+			achievenmentArray[i].transform.Find("RewardNum/reward").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_REWARD", new object[0]);
+			achievenmentArray[i].transform.Find("button/Text").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_RECEIVE_REWARD", new object[0]);
+			achievenmentArray[i].transform.Find("Completed").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_COMPLETED", new object[0]);
+		}
+	}
+
+	/// <summary>
+	/// Chooses a scroll target from the first row in list order that has a claimable reward. If
+	/// that row is one of rows 0 to 2, it is already visible at the top. In that case the method
+	/// returns without starting the animation. Rows 3 to 7 map to fixed positions tuned for this
+	/// layout, and rows 8 and up scroll to the bottom. If no row is claimable, neither field
+	/// changes.
+	/// </summary>
+	private void UpDateAchievementPosition()
+	{
+		// This loop reads mAchivList[0] to [11], so the list needs at least twelve entries.
+		for (int i = 0; i < 12; i++)
+		{
+			bool flag = i < 3 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
+			if (flag)
+			{
+				achievementPositionfloat = 1f;
+				return;
+			}
+			bool flag2 = i == 3 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
+			if (flag2)
+			{
+				achievementPositionfloat = 0.9f;
+				achievementPositionBool = true;
+				break;
+			}
+			bool flag3 = i == 4 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
+			if (flag3)
+			{
+				achievementPositionfloat = 0.71f;
+				achievementPositionBool = true;
+				break;
+			}
+			bool flag4 = i == 5 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
+			if (flag4)
+			{
+				achievementPositionfloat = 0.56f;
+				achievementPositionBool = true;
+				break;
+			}
+			bool flag5 = i == 6 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
+			if (flag5)
+			{
+				achievementPositionfloat = 0.38f;
+				achievementPositionBool = true;
+				break;
+			}
+			bool flag6 = i == 7 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
+			if (flag6)
+			{
+				achievementPositionfloat = 0.21f;
+				achievementPositionBool = true;
+				break;
+			}
+			bool flag7 = i > 7 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
+			if (flag7)
+			{
+				achievementPositionfloat = 0f;
+				achievementPositionBool = true;
+				break;
+			}
+		}
+	}
+
+	private void Update()
+	{
+		bool flag = achievementPositionBool;
+		if (flag)
+		{
+			// Moves down at 1.5 normalized units per second. Going from 1 to 0.38 takes about 0.41
+			// seconds.
+			bool flag2 = (double)scrollRect.verticalNormalizedPosition >= (double)achievementPositionfloat;
+			if (flag2)
+			{
+				scrollRect.verticalNormalizedPosition -= Time.deltaTime * 1.5f;
+			}
+			// Snaps to the target once it is within 0.01. Because this check is signed, a list
+			// already below the target, which does not move, also stops here on the first frame.
+			bool flag3 = scrollRect.verticalNormalizedPosition - achievementPositionfloat < 0.01f;
+			if (flag3)
+			{
+				scrollRect.verticalNormalizedPosition = achievementPositionfloat;
+				achievementPositionBool = false;
+			}
+		}
+	}
+
+	private void AddEventAchievement()
+	{
+		for (int i = 0; i < achievenmentArray.Length; i++)
+		{
+			// Each item is given its row index and a reference to this screen, so a claim can be
+			// tied to the right data entry and the screen can be redrawn.
+			achievenmentArray[i].GetComponent<AchievementItem>().achievementName = i;
+			achievenmentArray[i].GetComponent<AchievementItem>().achi = this;
+		}
+	}
+
+	public void UpdataCoin()
+	{
+		// The leading space pads the number away from the coin icon.
+		base.transform.Find("Image/money/Text").GetComponent<Text>().text = " " + MonoSingleton<UserItem>.instance.player.mCoin.ToString();
+	}
+
+	/// <summary>
+	/// This runs on every opening, so the coin count stays current even though Start does not run
+	/// again.
+	/// </summary>
+	private void OnEnable()
+	{
+		base.transform.Find("Image/money/Text").GetComponent<Text>().text = " " + MonoSingleton<UserItem>.instance.player.mCoin.ToString();
+	}
+}

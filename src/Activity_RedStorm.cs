@@ -1,0 +1,89 @@
+using UnityEngine;
+
+/// <summary>
+/// A 10-second event. It sets every head's actID to RedStorm, marks each food_red object with an
+/// effect, and on expiry resets actID to None, removes the effects and destroys itself.
+/// </summary>
+public class Activity_RedStorm : MonoBehaviour
+{
+    private float activityTime;
+    private GameObject[] greenSphereGb;
+    private bool bool_1;
+    private GameObject[] ai_head_gb_array;
+    void Start()
+    {
+        ai_head_gb_array = GameObject.FindGameObjectsWithTag("Player");
+        foreach (GameObject ai_head_gb in ai_head_gb_array)
+        {
+            // Any Player-tagged object without an AI_headController is assumed to carry a
+            // headController.
+            if (ai_head_gb.GetComponent<AI_headController>() != null)
+            {
+                ai_head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.RedStorm;
+            }
+            else
+            {
+                ai_head_gb.GetComponent<headController>().actID = headController.ActivityID.RedStorm;
+            }
+
+        }
+        // The event lasts 10 seconds of scaled time.
+        activityTime = 10;
+        bool_1 = true;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        activityTime -= Time.deltaTime;
+        if(activityTime <= 0)
+        {
+            // The query runs again so that heads spawned during the event are reset to None as
+            // well.
+            ai_head_gb_array = GameObject.FindGameObjectsWithTag("Player");
+            foreach (GameObject ai_head_gb in ai_head_gb_array)
+            {
+                if (ai_head_gb.GetComponent<AI_headController>() != null)
+                {
+                    ai_head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.None;
+                }
+                else
+                {
+                    ai_head_gb.GetComponent<headController>().actID = headController.ActivityID.None;
+                }
+            }
+            DeleteActivityEffect();
+            Destroy(this.gameObject);
+        }
+        // The effects are added on the first Update after Start, once only.
+        if (bool_1)
+        {
+            AddActivityEffect();
+            bool_1 = false;
+        }
+    }
+
+    void AddActivityEffect()
+    {
+        // Despite its name, greenSphereGb holds the food_red objects here.
+        greenSphereGb = GameObject.FindGameObjectsWithTag("food_red");
+        for (int i = 0; i < greenSphereGb.Length; i++)
+        {
+            // The effect is placed 0.7 forward of the food with no upward offset, and its local
+            // position is not adjusted after parenting.
+            GameObject activity_effect = Instantiate(Resources.Load("activity_effect_Red") as GameObject, greenSphereGb[i].transform.position + Vector3.forward * 0.7f, Quaternion.identity);
+            activity_effect.transform.SetParent(greenSphereGb[i].transform);
+        }
+    }
+    void DeleteActivityEffect()
+    {
+        greenSphereGb = GameObject.FindGameObjectsWithTag("food_red");
+        for (int i = 0; i < greenSphereGb.Length; i++)
+        {
+            // Only child 0 is destroyed, on the assumption that the effect is the food's first
+            // child.
+            if (greenSphereGb[i].transform.childCount > 0)
+                Destroy(greenSphereGb[i].transform.GetChild(0).gameObject);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+public enum Gender
+{
+	/// <summary>
+	/// UNKNOW is 0, so an unset Gender reads as unknown.
+	/// </summary>
+	UNKNOW, MALE, FEMALE
+}

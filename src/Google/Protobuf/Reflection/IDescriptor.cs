@@ -1,0 +1,23 @@
+namespace Google.Protobuf.Reflection
+{
+    public interface IDescriptor
+    {
+        string Name
+        {
+            get;
+        }
+
+        /// <summary>
+        /// FullName includes the package qualifier, while Name is only the short name.
+        /// </summary>
+        string FullName
+        {
+            get;
+        }
+
+        FileDescriptor File
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+public enum InAppPurchaseState
+{
+    /// <summary>
+    /// Purchased is 0, so an unset state reads as purchased.
+    /// </summary>
+    Purchased,
+    Failed,
+    Deferred,
+    Restored
+}

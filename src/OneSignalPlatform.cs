@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+public interface OneSignalPlatform
+{
+	void SetLogLevel(OneSignal.LOG_LEVEL logLevel, OneSignal.LOG_LEVEL visualLevel);
+	void RegisterForPushNotifications();
+	void SendTag(string tagName, string tagValue);
+	void SendTags(IDictionary<string, string> tags);
+	void GetTags();
+	void DeleteTag(string key);
+    void DeleteTags(IList<string> keys);
+    void OnApplicationPause(bool paused);
+    void IdsAvailable();
+
+    /// <summary>
+    /// Receives the notification as a raw JSON string, together with the
+    /// OneSignal.NotificationReceived handler to use.
+    /// </summary>
+    void FireNotificationReceivedEvent(string jsonString, OneSignal.NotificationReceived notificationReceived);
+}

@@ -1,0 +1,6 @@
+using System;
+[System.Serializable]
+public class Version
+    {
+        public string VERSION { get; set; }
+    }

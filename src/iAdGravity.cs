@@ -1,0 +1,7 @@
+ public enum iAdGravity {
+	TOP=0,    
+	/// <summary>
+	/// BOTTOM takes 1, following TOP's explicit 0.
+	/// </summary>
+	BOTTOM
+}
