@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System;
+using UnionAssets.FLE;
 
 namespace ZaldeVex
 {

@@ -18,9 +18,10 @@ namespace ZaldeVex
 		protected override bool Process(float elapsedTime)
 		{
 			float time = elapsedTime;
-			// In the Start state time runs backwards, so alpha falls from 1 to 0; otherwise it
-			// rises. With duration 1 and 0.25s elapsed in Start: time 0.75, alpha about 0.84.
-			if (m_state == TransitionStates.Start)
+			// In the In state (the fade back in after the load) time runs backwards, so alpha falls
+			// from 1 to 0; otherwise it rises. With duration 1 and 0.25s elapsed in In: time 0.75,
+			// alpha about 0.84.
+			if (m_state == TransitionState.In)
 				time = m_duration - time;
 			m_progress = TransitionUtils.SmoothProgress(0, m_duration, time);
 			return (elapsedTime < m_duration);

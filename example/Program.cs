@@ -1,0 +1,16 @@
+// The host's part, and no more: it builds what the game's boot scene holds (a GameObject "Main"
+// with ZaldeVex.Main) and runs the engine stand-in's frame loop in real time for the seconds given
+// on the command line (3 by default). Debug output goes to the console.
+using System.Globalization;
+using UnityEngine;
+
+class Program
+{
+    static void Main(string[] args)
+    {
+        float seconds = args.Length > 0 ? float.Parse(args[0], CultureInfo.InvariantCulture) : 3f;
+        new GameObject("Main").AddComponent<ZaldeVex.Main>();
+        EngineLoop.Run(seconds, true);
+        Debug.Log("Stopped after " + seconds + " s");
+    }
+}
