@@ -17,6 +17,10 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string, int), MethodInfo> sMethods = new Dictionary<(Type, string, int), MethodInfo>();
         internal static readonly Stopwatch sClock = Stopwatch.StartNew();
         internal static event Action BeforeFrame;
+        /// <summary>Runs after the Update messages; the plug-in stand-ins (tweens, timers) step here.</summary>
+        internal static event Action AfterUpdate;
+        /// <summary>Runs when Reset starts a new world; the plug-in stand-ins drop what they hold.</summary>
+        internal static event Action Resetting;
 
         public const float DefaultDeltaTime = 1f / 60f;
 
@@ -49,6 +53,7 @@ namespace UnityEngine
             var behaviours = Snapshot();
             foreach (var mb in behaviours)
                 if (mb.m_started && Runs(mb)) Send(mb, "Update");
+            AfterUpdate?.Invoke();
 
             foreach (var mb in Snapshot())
                 foreach (var co in mb.m_coroutines.ToArray())
@@ -134,6 +139,7 @@ namespace UnityEngine
             sDestroys.Clear();
             Time.Reset();
             SceneManagement.SceneManager.Reset();
+            Resetting?.Invoke();
         }
         #endregion
 
