@@ -56,7 +56,7 @@ public class Achievement : BaseUIForm
 		}
 		MainUIFormAudioSource = base.transform.parent.Find("MainUIForm").GetComponent<AudioSource>();
 		scrollRect = base.transform.Find("ScrollPanel").GetComponent<ScrollRect>();
-		this.RigisterButtonObjectEvent("close_button", delegate(GameObject G)
+		this.RigisterButtonObjectEvent("close_button", delegate
 		{
 			// A stored Voice value of 0 means sound is on, so the click sound plays only in that
 			// case.
@@ -86,15 +86,15 @@ public class Achievement : BaseUIForm
 		renamePanelCloseButton = base.transform.Find("renamePanel/Image/closeButton").gameObject;
 		renamePanelEnterButton = base.transform.Find("renamePanel/Image/button").gameObject;
 		inputField = base.transform.Find("renamePanel/Image/InputField").GetComponent<InputField>();
-		EventTriggerListener.Get(renameButtonGB).onClick += delegate(GameObject G)
+		EventTriggerListener.Get(renameButtonGB).onClick += delegate
 		{
 			renamePanelGB.SetActive(true);
 		};
-		EventTriggerListener.Get(renamePanelCloseButton).onClick += delegate(GameObject G)
+		EventTriggerListener.Get(renamePanelCloseButton).onClick += delegate
 		{
 			renamePanelGB.SetActive(false);
 		};
-		EventTriggerListener.Get(renamePanelEnterButton).onClick += delegate(GameObject G)
+		EventTriggerListener.Get(renamePanelEnterButton).onClick += delegate
 		{
 			// An empty name is rejected before the space check.
 			bool flag2 = string.IsNullOrEmpty(inputField.text);
@@ -132,14 +132,14 @@ public class Achievement : BaseUIForm
 		base.transform.Find("renamePanel/Image/InputField/Placeholder").GetComponent<Text>().text = Translator.Instance.GetText("CLICK_NEW_NAME", new object[0]);
 		base.transform.Find("renamePanel/Image/button/Text").GetComponent<Text>().text = Translator.Instance.GetText("CONFIRM1", new object[0]);
 		achievementMask = base.transform.Find("mask").gameObject;
-		EventTriggerListener.Get(achievementMask).onClick += delegate(GameObject G)
+		EventTriggerListener.Get(achievementMask).onClick += delegate
 		{
 			scrollRect.verticalNormalizedPosition = 1f;
 			UpDateAchievementPosition();
 			this.CloseUIForm();
 		};
 		// A click on the screen background closes the rename panel.
-		EventTriggerListener.Get(base.gameObject).onClick += delegate(GameObject G)
+		EventTriggerListener.Get(base.gameObject).onClick += delegate
 		{
 			renamePanelGB.SetActive(false);
 		};

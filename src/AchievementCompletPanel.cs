@@ -114,7 +114,7 @@ public class AchievementCompletPanel : BaseUIForm
             }
             // Save before the panels refresh and this popup is destroyed, so the new coins and
             // tier persist.
-            BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, UserItem.instance.version), ZaldeVex.UserItem.instance.player);//序列化list数据
+            BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, UserItem.instance.version), UserItem.instance.player);//序列化list数据
             achi.UpdataPanelData();
             achi.UpdatePanelFixedDate();
             achi.UpdataCoin();

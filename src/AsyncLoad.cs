@@ -25,7 +25,7 @@ public class AsyncLoad : MonoBehaviour
     void Start()
     {
         mLogoImage = GameObject.Find("Canvas").transform.Find("logo").GetComponent<Images>();
-        asyncOperation = SceneManager.LoadSceneAsync("Game");
+        asyncOperation = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("Game");
         // While activation is held back, Unity stops progress at 0.9. The bar and the percentage
         // need the extra steps below to reach the end.
         asyncOperation.allowSceneActivation = false;

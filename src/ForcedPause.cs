@@ -1,5 +1,4 @@
 using Msg;
-using DIR;
 using UnityEngine;
 using UnityEngine.UI;
 using ZaldeVex;

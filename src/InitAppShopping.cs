@@ -91,7 +91,7 @@ public class InitAppShopping : MonoBehaviour,IStoreListener {
         } else {
             ZaldeVex.ShowTip.instance.ShowTips(Translator.Instance.GetText("CANCELBUY"));
         }
-        transform.Find("BG/Grid").GetChild(id - 1).GetComponent<CoinItem>().SetClick();
+        transform.Find("BG/Grid").GetChild(id).GetComponent<CoinItem>().SetClick();
     }
 
 

@@ -9,7 +9,7 @@ using UnityEngine;
 
 public class MainClient : MonoSingleton<MainClient> {
 
-    private KCPClient mClient;
+    private TCPClientEx mClient;
     public Action OnDisconnected;
     /// <summary>
     /// 指示ping值
@@ -63,7 +63,7 @@ public class MainClient : MonoSingleton<MainClient> {
             yield return null;
         }
         if (mClient == null) {
-            mClient = new KCPClient();
+            mClient = new TCPClientEx();
         }
 
         if (!Connected) {
@@ -107,6 +107,11 @@ public class MainClient : MonoSingleton<MainClient> {
         Debug.Log("与服务器断开连接");
         if (OnDisconnected != null) {
             OnDisconnected();
+        }
+        // The running scene hears of the loss through the director's dispatcher (none before
+        // Director.Create).
+        if (Director.Instance.EventDispatcher != null) {
+            Director.Instance.EventDispatcher.dispatchEvent(Director.EVENT_NET_DISCONNECTED);
         }
         Debug.Log("Disconnect and goto loginScene");
     }

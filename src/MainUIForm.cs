@@ -278,7 +278,7 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
     {
         // The short delay lets the click sound start before LoadScene replaces this scene.
         yield return new WaitForSeconds(0.1f);
-        SceneManager.LoadScene("AsyncLoad");
+        UnityEngine.SceneManagement.SceneManager.LoadScene("AsyncLoad");
     }
 
     public void FromRuleOpenGame()

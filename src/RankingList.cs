@@ -4,12 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using ZaldeVex;
 using Msg;
-using com.mojang;
 using ZaldeVex.UIFormawork;
-using ZaldeVex.Sdk;
-using ZaldeVex.Sdk.FaceBook;
-using ZaldeVex.Notification;
-using DevLocker.LocalizationSystem.Example;
 using LitJson;
 
 public class RankingList : BaseUIForm
@@ -133,22 +128,22 @@ public class RankingList : BaseUIForm
 
     void Awake()
     {
-        RigisterButtonObjectEvent("close_button", (p) =>
+        RigisterButtonObjectEvent("close_button", () =>
         {
             OnClose();
         });
 
-        RigisterButtonObjectEvent("ButtonSynthesisTimes", (p) =>
+        RigisterButtonObjectEvent("ButtonSynthesisTimes", () =>
         {
             EventButtonEightStarSphere();
         });
 
-        RigisterButtonObjectEvent("ButtonMaxScore", (p) =>
+        RigisterButtonObjectEvent("ButtonMaxScore", () =>
         {
             EventButtonMaxScore();
         });
 
-        RigisterButtonObjectEvent("ButtonEightStarSphere", (p) =>
+        RigisterButtonObjectEvent("ButtonEightStarSphere", () =>
         {
             EventButtonSynthesisTimes();
         });
@@ -220,7 +215,7 @@ public class RankingList : BaseUIForm
         rankingMask = transform.Find("mask").gameObject;
         // A tap on the background mask closes the form the same way as the close button, including
         // the five-minute reset check.
-        EventTriggerListener.Get(rankingMask).onClick += (p) =>
+        EventTriggerListener.Get(rankingMask).onClick += () =>
         {
             OnClose();
         };
@@ -276,16 +271,16 @@ public class RankingList : BaseUIForm
             mRankBtnBools[2] = false;
         }
 
-        selectBtn.GetComponent<Images>().sprite = BundleMgr.instance.LoadBundleAsset<Sprite>("UI/menuBar1");
+        selectBtn.GetComponent<Images>().sprite = BundleLoad.instance.LoadBundle<Sprite>("UI/menuBar1", null) as Sprite;
         selectBtn.GetComponent<RectTransform>().sizeDelta = mBigImage;
         // Only x changes; y is kept so the three tabs stay in their own rows.
         selectBtn.transform.localPosition = new Vector2(mBigPosX, selectBtn.transform.localPosition.y);
 
-        UnselectBtn1.GetComponent<Images>().sprite = BundleMgr.instance.LoadBundleAsset<Sprite>("UI/menuBar2");
+        UnselectBtn1.GetComponent<Images>().sprite = BundleLoad.instance.LoadBundle<Sprite>("UI/menuBar2", null) as Sprite;
         UnselectBtn1.GetComponent<RectTransform>().sizeDelta = mSmallImage;
         UnselectBtn1.transform.localPosition = new Vector2(mSmallPosX, UnselectBtn1.transform.localPosition.y);
 
-        UnselectBtn2.GetComponent<Images>().sprite = BundleMgr.instance.LoadBundleAsset<Sprite>("UI/menuBar2");
+        UnselectBtn2.GetComponent<Images>().sprite = BundleLoad.instance.LoadBundle<Sprite>("UI/menuBar2", null) as Sprite;
         UnselectBtn2.GetComponent<RectTransform>().sizeDelta = mSmallImage;
         UnselectBtn2.transform.localPosition = new Vector2(mSmallPosX, UnselectBtn2.transform.localPosition.y);
     }

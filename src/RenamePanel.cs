@@ -30,8 +30,8 @@ public class RenamePanel : BaseUIForm
         enterButton = transform.Find("Image/button").gameObject;
         inputField = transform.Find("Image/InputField").GetComponent<InputField>();
 
-        EventTriggerListener.Get(closeButton).onClick += (p) => { CloseUIForm(); };
-        EventTriggerListener.Get(enterButton).onClick += (p) => {
+        EventTriggerListener.Get(closeButton).onClick += () => { CloseUIForm(); };
+        EventTriggerListener.Get(enterButton).onClick += () => {
 
             // An empty name only shows a tip, and the panel stays open for another try.
             if (string.IsNullOrEmpty(inputField.text))
@@ -62,7 +62,7 @@ public class RenamePanel : BaseUIForm
 
         // Tapping the dim background closes the panel just like the close button.
         mask = transform.Find("mask").gameObject;
-        EventTriggerListener.Get(mask).onClick += (p) => { CloseUIForm(); };
+        EventTriggerListener.Get(mask).onClick += () => { CloseUIForm(); };
 
     }
 

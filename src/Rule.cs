@@ -1,7 +1,6 @@
 using System.Collections;
 using ZaldeVex;
 using ZaldeVex.UIFormawork;
-using ZaldeVex.UIFormsManagement;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -104,7 +103,7 @@ public class Rule : BaseUIForm, IEndDragHandler {
 
     mainUiForm = transform.parent.Find("MainUIForm").GetComponent<MainUIForm>();
 
-    RigisterButtonObjectEvent("close_button", (go) => {
+    RigisterButtonObjectEvent("close_button", () => {
                                 if (PlayerPrefs.GetInt("Voice") == 0) {
                                                 MainUIFormAudioSource.Play();
                                               }
@@ -141,7 +140,7 @@ public class Rule : BaseUIForm, IEndDragHandler {
 
     startGame = transform.Find("startGameRule");
 
-    EventTriggerListener.Get(startGame.gameObject).onClick += (go) => {
+    EventTriggerListener.Get(startGame.gameObject).onClick += () => {
       if (PlayerPrefs.GetInt("RuleOpenFromStartButton") == 1) {
                    PlayerPrefs.SetInt("RuleOpenFromStartButton", 0);
                  }
@@ -156,7 +155,7 @@ public class Rule : BaseUIForm, IEndDragHandler {
 
     nextPage = transform.Find("nextPage");
 
-    EventTriggerListener.Get(nextPage.gameObject).onClick += (go) => { NextPage(); };
+    EventTriggerListener.Get(nextPage.gameObject).onClick += () => { NextPage(); };
 
     helpImage1_text1 = transform.Find("Image/Image1/box1/Text1").GetComponent<Text>();
     helpImage1_text2 = transform.Find("Image/Image1/box2/Text2").GetComponent<Text>();

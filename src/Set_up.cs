@@ -1,9 +1,7 @@
 using System.Collections;
 
 using ZaldeVex;
-using ZaldeVex.ABFramework;
 using ZaldeVex.UIFormawork;
-using ZaldeVex.UIFormsManagement;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -52,9 +50,9 @@ public class Set_up : BaseUIForm {
 
     // The close button is wired only in the newStart scene. Elsewhere the popup closes through the
     // mask handler at the end of Start.
-    if (SceneManager.GetActiveScene().name == "newStart") {
+    if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "newStart") {
             RigisterButtonObjectEvent("close_button",
-                                      go => {
+                                      () => {
                                         if (PlayerPrefs.GetInt("Voice") == 0) {
                                                         MainUIFormAudioSource.Play();
                                                       }
@@ -65,7 +63,7 @@ public class Set_up : BaseUIForm {
 
     // Each language object shows the current language, and tapping it switches to the other one.
     // So "English" sets ZhCn and reveals the Chinese object.
-    RigisterButtonObjectEvent("English", go => {
+    RigisterButtonObjectEvent("English", () => {
                                            Translator.Instance.SetCurrentLanguage("ZhCn");
                                            UserItem.instance.player.mLanguage = "ZhCn";
                                            // Persists the player profile to a file path that
@@ -77,7 +75,7 @@ public class Set_up : BaseUIForm {
                                            mLanguageE.gameObject.SetActive(false);
                                          });
 
-    RigisterButtonObjectEvent("Chinese", go => {
+    RigisterButtonObjectEvent("Chinese", () => {
                                            Translator.Instance.SetCurrentLanguage("En");
                                            UserItem.instance.player.mLanguage = "En";
                                            BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, UserItem.instance.version), UserItem.instance.player);
@@ -118,7 +116,7 @@ public class Set_up : BaseUIForm {
   private void Start() {
     // The click-sound source lives in a different place per scene. Outside newStart the game
     // controller is also fetched, which the music toggle and the mask handler need.
-    if (SceneManager.GetActiveScene().name == "newStart") {
+    if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "newStart") {
               MainUIFormAudioSource = transform.parent.parent.Find("Normal/MainUIForm").GetComponent<AudioSource>();
             } else {
               MainUIFormAudioSource = GameObject.Find("Directional light").GetComponent<AudioSource>();
@@ -136,7 +134,7 @@ public class Set_up : BaseUIForm {
 
     UpdatePanelChose();
 
-    EventTriggerListener.Get(voice).onClick += go => {
+    EventTriggerListener.Get(voice).onClick += () => {
                                                 // The click plays before the toggle, so switching
                                                 // sound off still clicks once and switching it on is
                                                 // silent.
@@ -157,7 +155,7 @@ public class Set_up : BaseUIForm {
                                                 }
                                               };
 
-    EventTriggerListener.Get(music).onClick += go => {
+    EventTriggerListener.Get(music).onClick += () => {
                                                 if (PlayerPrefs.GetInt("Voice") == 0) {
                                                               MainUIFormAudioSource.Play();
                                                             }
@@ -177,7 +175,7 @@ public class Set_up : BaseUIForm {
                                                 // gameCon is set only outside newStart. Here it is
                                                 // used only in the Game scene, so the music change
                                                 // takes effect at once.
-                                                if (SceneManager.GetActiveScene().name == "Game") {
+                                                if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Game") {
                                                   gameCon.JudgeMusicIsPlay();
                                                 }
                                               };
@@ -200,7 +198,7 @@ public class Set_up : BaseUIForm {
             rightButtonImageDowm.SetActive(true);
           }
 
-    EventTriggerListener.Get(leftRightHand).onClick += go => {
+    EventTriggerListener.Get(leftRightHand).onClick += () => {
                                                         if (PlayerPrefs.GetInt("Voice") == 0) {
                                                           MainUIFormAudioSource.Play();
                                                         }
@@ -226,14 +224,14 @@ public class Set_up : BaseUIForm {
 
     // Outside Game the shared UI mask closes the popup through the framework. In Game a dedicated
     // mask hides the popup itself, tells the controller, and resumes time at normal speed.
-    if (SceneManager.GetActiveScene().name != "Game") {
+    if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "Game") {
               popUpMask = transform.parent.transform.Find("_UIMaskPanel").gameObject;
 
-              EventTriggerListener.Get(popUpMask).onClick += go => { CloseUIForm(); };
+              EventTriggerListener.Get(popUpMask).onClick += () => { CloseUIForm(); };
             } else {
               popUpMask = transform.parent.transform.Find("Set_up_mask").gameObject;
 
-              EventTriggerListener.Get(popUpMask).onClick += go => {
+              EventTriggerListener.Get(popUpMask).onClick += () => {
                                                               gameObject.SetActive(false);
                                                               popUpMask.SetActive(false);
                                                               gameCon.SetMask();

@@ -77,7 +77,7 @@ public class StoreUIForm : ZaldeVex.UIFormawork.BaseUIForm
         // 1..Count assume the shop record IDs run 1..Count.
         for (int i = 0; i < CfgMgr.GetTable<Config.shop>().Records.Count + 1; i++)
         {
-            GameObject go = MonoSingleton<BundleMgr>.instance.LoadBundleAsset<GameObject>("CoinItem", mGrid);
+            GameObject go = MonoSingleton<BundleLoad>.instance.LoadBundle<GameObject>("CoinItem", mGrid) as GameObject;
             if (i == 0)
             {
 

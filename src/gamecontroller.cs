@@ -1848,7 +1848,7 @@ public class gamecontroller : MonoBehaviour
     IEnumerator Load_(string str)
     {
         yield return new WaitForSeconds(0.1f);
-        SceneManager.LoadScene(str);
+        UnityEngine.SceneManagement.SceneManager.LoadScene(str);
     }
 
     #region 成就系统

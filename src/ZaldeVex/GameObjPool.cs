@@ -121,7 +121,7 @@ namespace ZaldeVex
                 // loaded in its place.
                 if (go == null)
                 {
-                    go = MonoSingleton<BundleMgr>.instance.LoadBundleAsset<GameObject>(path, parent);
+                    go = MonoSingleton<BundleLoad>.instance.LoadBundle<GameObject>(path, parent) as GameObject;
 
                     go.name = path;
 
@@ -137,7 +137,7 @@ namespace ZaldeVex
             }
             else
             {
-                go = MonoSingleton<BundleMgr>.instance.LoadBundleAsset<GameObject>(path, parent);
+                go = MonoSingleton<BundleLoad>.instance.LoadBundle<GameObject>(path, parent) as GameObject;
                 go.name = path;
             }
             return go;

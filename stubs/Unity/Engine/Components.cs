@@ -1,5 +1,6 @@
 // Stand-in for Unity's built-in components (the Unity engine is not available here): plain data,
-// with no rendering, no audio output and no physics simulation.
+// with no rendering, no audio output and no physics simulation. A trigger is a call of the
+// component's OnTriggerEnter (see EngineLoop.SendToAll / GameObject.SendMessage).
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -16,5 +17,141 @@ namespace UnityEngine
         public float orthographicSize = 5f;
         public float fieldOfView = 60f;
         public Color backgroundColor;
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            return new Vector3(position.x + Screen.width / 2f, position.y + Screen.height / 2f, position.z);
+        }
+    }
+
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+
+    public class Canvas : Behaviour
+    {
+        public Camera worldCamera;
+        public RenderMode renderMode;
+    }
+
+    public static class RectTransformUtility
+    {
+        /// <summary>With no camera the point is already in screen space, as for an overlay canvas.</summary>
+        public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint)
+        {
+            return cam == null ? (Vector2)worldPoint : (Vector2)cam.WorldToScreenPoint(worldPoint);
+        }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public bool loop;
+        public bool mute;
+        public bool playOnAwake = true;
+        bool m_playing;
+
+        public bool isPlaying { get { return m_playing; } }
+        public void Play() { m_playing = clip != null; }
+        public void Stop() { m_playing = false; }
+        public void Pause() { m_playing = false; }
+        public void PlayOneShot(AudioClip oneShot) { }
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled = true;
+        public bool isTrigger;
+    }
+
+    public class SphereCollider : Collider
+    {
+        public float radius = 0.5f;
+        public Vector3 center;
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 size = Vector3.one;
+        public Vector3 center;
+    }
+
+    public class CapsuleCollider : Collider
+    {
+        public float radius = 0.5f;
+        public float height = 2f;
+        public Vector3 center;
+    }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity;
+        public Vector3 angularVelocity;
+        public bool isKinematic;
+        public bool useGravity = true;
+        public float mass = 1f;
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        Material m_material;
+
+        public Material material
+        {
+            get { return m_material ?? (m_material = new Material()); }
+            set { m_material = value; }
+        }
+        public Material sharedMaterial { get { return material; } set { material = value; } }
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+    }
+
+    public enum KeyCode { None, Space, Escape, Return, UpArrow, DownArrow, LeftArrow, RightArrow }
+
+    /// <summary>No input device: no key is down and no finger touches the screen.</summary>
+    public static class Input
+    {
+        public static int touchCount { get { return 0; } }
+        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKey(KeyCode key) { return false; }
+        public static bool GetMouseButtonDown(int button) { return false; }
+        public static Vector3 mousePosition { get { return Vector3.zero; } }
+    }
+
+    /// <summary>The Unity asset bundle format cannot be read here: no bundle loads.</summary>
+    public class AssetBundle : Object
+    {
+        public static AssetBundle LoadFromFile(string path) { return null; }
+        public static AssetBundle LoadFromMemory(byte[] binary) { return null; }
+        public Object LoadAsset(string name) { return null; }
+        public T LoadAsset<T>(string name) where T : Object { return null; }
+        public void Unload(bool unloadAllLoadedObjects) { }
+    }
+
+    public class AssetBundleManifest : Object
+    {
+        public string[] GetAllDependencies(string assetBundleName) { return new string[0]; }
+    }
+
+    /// <summary>Android's Java bridge; there is no Java VM here.</summary>
+    public class AndroidJavaObject
+    {
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            throw new System.PlatformNotSupportedException("No Android Java VM");
+        }
+        public T Call<T>(string methodName, params object[] args) { throw new System.PlatformNotSupportedException("No Android Java VM"); }
+        public T GetStatic<T>(string fieldName) { throw new System.PlatformNotSupportedException("No Android Java VM"); }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
     }
 }
