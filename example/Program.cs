@@ -1,6 +1,7 @@
-// The host's part, and no more: it builds what the game's boot scene holds (a GameObject "Main"
-// with ZaldeVex.Main) and runs the engine stand-in's frame loop in real time for the seconds given
-// on the command line (3 by default). Debug output goes to the console.
+// The host's part, and no more: it builds what the game's scenes hold at the start (the boot
+// scene's GameObject "Main" with ZaldeVex.Main, and the menu scene's UIControoler, which starts the
+// Client object, the login and the UI manager) and runs the engine stand-in's frame loop in real
+// time for the seconds given on the command line (3 by default). Debug output goes to the console.
 using System.Globalization;
 using UnityEngine;
 
@@ -10,6 +11,7 @@ class Program
     {
         float seconds = args.Length > 0 ? float.Parse(args[0], CultureInfo.InvariantCulture) : 3f;
         new GameObject("Main").AddComponent<ZaldeVex.Main>();
+        new GameObject("UIControoler").AddComponent<UIControoler>();
         EngineLoop.Run(seconds, true);
         Debug.Log("Stopped after " + seconds + " s");
     }

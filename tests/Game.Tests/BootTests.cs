@@ -17,6 +17,7 @@ namespace Game.Tests
         {
             EngineLoop.Reset();
             Resources.ClearRegistered();
+            Director.Instance.Destroy();   // as at a program's start, whatever ran before
             Application.logMessageReceived += (c, s, t) => Logs.Add(c);
             new GameObject("Main").AddComponent<Main>();
             Second = new GameObject("Main2");

@@ -28,6 +28,8 @@ namespace Game.Tests
         {
             EngineLoop.Reset();
             Resources.ClearRegistered();
+            foreach (var file in Directory.GetFiles(DataPath)) File.Delete(file);   // profile and prefs
+            PlayerPrefs.DeleteAll();
             Application.logMessageReceived += Collect;
         }
 
