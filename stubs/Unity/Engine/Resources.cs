@@ -17,11 +17,16 @@ namespace UnityEngine
 
         /// <summary>
         /// Stand-in only: registers an asset under a Resources path. A GameObject leaves the world and
-        /// becomes a prefab: it gets no messages, is not found, and Instantiate clones it.
+        /// its parent and becomes a prefab: it gets no messages, is not found, and Instantiate clones
+        /// it. Build it under an inactive object when its components must not wake before that.
         /// </summary>
         public static void Register(string path, Object asset)
         {
-            if (asset is GameObject go) EngineLoop.MakeAsset(go);
+            if (asset is GameObject go)
+            {
+                EngineLoop.MakeAsset(go);
+                go.transform.SetParentRaw(null);
+            }
             sAssets[path] = asset;
         }
 
