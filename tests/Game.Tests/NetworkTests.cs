@@ -10,28 +10,8 @@ using ZaldeVex;
 namespace Game.Tests
 {
     /// <summary>The game's client against the stand-in server on 127.0.0.1:11001 (game-server.example).</summary>
-    public class NetworkTests : World
+    public class NetworkTests : ServedWorld
     {
-        readonly GameServer.Server server = new GameServer.Server(11001) { Log = null };
-
-        public NetworkTests() { server.Start(); }
-
-        public override void Dispose()
-        {
-            server.Stop();
-            base.Dispose();
-        }
-
-        /// <summary>What the menu scene's UIControoler makes: the Client object, whose UserItem logs in.</summary>
-        static UserItem LoggedIn()
-        {
-            var client = new GameObject("Client");
-            client.AddComponent<LoginMediator>();
-            var user = client.AddComponent<UserItem>();
-            Assert.True(EngineLoop.RunUntil(() => user.MsgA.User.UserId > 0));
-            return user;
-        }
-
         int Place(int rankType, UserInfo user)
         {
             return server.Store.GetMyRank(new GetMyRankR { GameName = "snake2", RankType = rankType, User = user }).Rank;

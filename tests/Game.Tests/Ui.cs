@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Xunit;
 using ZaldeVex;
 
 namespace Game.Tests
@@ -58,6 +59,14 @@ namespace Game.Tests
             return Build(new GameObject("Canvas"), ":Canvas", "Normal", "Fixed", "PopUp", "PopUp/_UIMaskPanel", "UImask");
         }
 
+        /// <summary>An open form under the Canvas's nodes (the menu's buttons may share its name).</summary>
+        protected static GameObject Form(string name)
+        {
+            var canvas = GameObject.Find("Canvas").transform;
+            var form = canvas.Find("Normal/" + name) ?? canvas.Find("PopUp/" + name);
+            return form != null && form.gameObject.activeSelf ? form.gameObject : null;
+        }
+
         protected static void Click(GameObject go) { EventTriggerListener.Get(go).OnPointerClick(null); }
 
         protected static void Click(GameObject root, string path) { Click(root.transform.Find(path).gameObject); }
@@ -75,6 +84,30 @@ namespace Game.Tests
         }
 
         protected static string T(string key) { return Translator.Instance.GetText(key); }
+    }
+
+    /// <summary>Test helper: a UI world with the stand-in game server on 127.0.0.1:11001 (game-server.example).</summary>
+    public abstract class ServedWorld : UiWorld
+    {
+        protected readonly GameServer.Server server = new GameServer.Server(11001) { Log = null };
+
+        protected ServedWorld() { server.Start(); }
+
+        public override void Dispose()
+        {
+            server.Stop();
+            base.Dispose();
+        }
+
+        /// <summary>What the menu scene's UIControoler makes: the Client object, whose UserItem logs in.</summary>
+        protected static UserItem LoggedIn()
+        {
+            var client = new GameObject("Client");
+            client.AddComponent<LoginMediator>();
+            var user = client.AddComponent<UserItem>();
+            Assert.True(EngineLoop.RunUntil(() => user.MsgA.User.UserId > 0));
+            return user;
+        }
     }
 
     static class Fluent
