@@ -26,19 +26,19 @@ public class AI_Trigger : MonoBehaviour
                 v = UnityEngine.Random.Range(-1f, 0f);
                 AI_headCon.direction = new Vector3(h, 0f, v);
             }
-            if (AI_headCon.direction.x >= 0 && AI_headCon.direction.z < 0)
+            else if (AI_headCon.direction.x >= 0 && AI_headCon.direction.z < 0)
             {
                 h = UnityEngine.Random.Range(-1f, 0f);
                 v = UnityEngine.Random.Range(0f, 1f);
                 AI_headCon.direction = new Vector3(h, 0f, v);
             }
-            if (AI_headCon.direction.x < 0 && AI_headCon.direction.z >= 0)
+            else if (AI_headCon.direction.x < 0 && AI_headCon.direction.z >= 0)
             {
                 h = UnityEngine.Random.Range(1f, 0f);
                 v = UnityEngine.Random.Range(-1f, 0f);
                 AI_headCon.direction = new Vector3(h, 0f, v);
             }
-            if (AI_headCon.direction.x < 0 && AI_headCon.direction.z < 0)
+            else if (AI_headCon.direction.x < 0 && AI_headCon.direction.z < 0)
             {
                 h = UnityEngine.Random.Range(1f, 0f);
                 v = UnityEngine.Random.Range(1f, 0f);
@@ -48,7 +48,7 @@ public class AI_Trigger : MonoBehaviour
         }
 
         // Body tags of other snakes; hitting its own body must not make the snake turn.
-        if (other.tag.Equals("food_yellow_body") || other.tag.Equals("food_red_body") || other.tag.Equals("food_blue_body") ||
+        if (other.tag.Equals("food_yellow_body") || other.tag.Equals("food_red_body") || other.tag.Equals("food_blue_body") || other.tag.Equals("food_green_body") ||
             other.tag.Equals("food_violet_body") || 
             other.tag.Equals("food_long_one_body") || other.tag.Equals("food_long_two_body") || other.tag.Equals("food_long_three_body") || other.tag.Equals("food_long_four_body") || other.tag.Equals("food_long_five_body") || other.tag.Equals("food_long_six_body") || other.tag.Equals("food_long_seven_body")
             )
@@ -64,19 +64,19 @@ public class AI_Trigger : MonoBehaviour
                     v = UnityEngine.Random.Range(-1f, 0f);
                     AI_headCon.direction = new Vector3(h, 0f, v);
                 }
-                if (AI_headCon.direction.x >= 0 && AI_headCon.direction.z < 0)
+                else if (AI_headCon.direction.x >= 0 && AI_headCon.direction.z < 0)
                 {
                     h = UnityEngine.Random.Range(-1f, 0f);
                     v = UnityEngine.Random.Range(0f, 1f);
                     AI_headCon.direction = new Vector3(h, 0f, v);
                 }
-                if (AI_headCon.direction.x < 0 && AI_headCon.direction.z >= 0)
+                else if (AI_headCon.direction.x < 0 && AI_headCon.direction.z >= 0)
                 {
                     h = UnityEngine.Random.Range(1f, 0f);
                     v = UnityEngine.Random.Range(-1f, 0f);
                     AI_headCon.direction = new Vector3(h, 0f, v);
                 }
-                if (AI_headCon.direction.x < 0 && AI_headCon.direction.z < 0)
+                else if (AI_headCon.direction.x < 0 && AI_headCon.direction.z < 0)
                 {
                     h = UnityEngine.Random.Range(1f, 0f);
                     v = UnityEngine.Random.Range(1f, 0f);

@@ -448,13 +448,12 @@ public class food_controller : MonoBehaviour
 
     /// <summary>
     /// Called by InvokeRepeating from Start: first after 5 seconds, then every 6 seconds, until
-    /// bombspawn cancels it. The distance test checks xzV3, the field last set by SpawnFoodMethod,
-    /// and not colorPosition.
+    /// bombspawn cancels it. Vector3.zero from TheOnePosition means no free spot, so nothing spawns.
     /// </summary>
     void ColorSpawn()
     {
         colorPosition = TheOnePosition();
-        if (Vector3.Distance(xzV3, Vector3.zero) < 0.1f)
+        if (Vector3.Distance(colorPosition, Vector3.zero) > 0.1f)
         {
             colorSpere = Instantiate(Resources.Load("food_color") as GameObject, colorPosition, Quaternion.identity);
             colorSpere.GetComponent<Ball>().myPosition = colorPosition;

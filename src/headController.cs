@@ -108,7 +108,7 @@ public class headController : MonoBehaviour
 
 	private int wanNengQiu_int;
 
-	private string threeRemove_color;
+	private string threeRemove_color = string.Empty;
 
 	private int k;
 
