@@ -3,7 +3,6 @@ using Config;
 using System;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 
 public class InitAppShopping : MonoBehaviour,IStoreListener {
     private IStoreController m_Controller;
