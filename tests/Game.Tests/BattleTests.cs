@@ -120,7 +120,7 @@ namespace Game.Tests
                 Assert.Equal(coins -= price, user.player.mCoin);
                 Assert.False(panel.activeSelf);
             }
-            var saved = BinarySerializer.DeserializeMethod<Player>(string.Format(BinarySerializer.filePath1, user.version));
+            var saved = SavedProfile();
             Assert.Equal(coins, saved.mCoin);
         }
 
@@ -154,7 +154,7 @@ namespace Game.Tests
 
             user.player.mCoin = 42;
             Application.Quit();
-            var saved = BinarySerializer.DeserializeMethod<Player>(string.Format(BinarySerializer.filePath1, user.version));
+            var saved = SavedProfile();
             Assert.Equal(42, saved.mCoin);
         }
 

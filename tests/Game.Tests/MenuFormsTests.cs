@@ -145,7 +145,7 @@ namespace Game.Tests
             Assert.Equal(" 110", Text(achievement, "Image/money/Text"));
             Assert.False(menu.transform.Find("Achevement/redPoint").gameObject.activeSelf);
             Assert.Equal(string.Format(T("ADD_GOLD"), T("ACHIEVEMENT_NAME9"), 10), LastTip());
-            var saved = BinarySerializer.DeserializeMethod<Player>(string.Format(BinarySerializer.filePath1, UserItem.instance.version));
+            var saved = SavedProfile();
             Assert.Equal(110, saved.mCoin);
             Assert.Equal(1, saved.mAchivList[9].achivementLev);
         }
@@ -203,7 +203,7 @@ namespace Game.Tests
             Click(panel, "Image/button");
             Assert.Equal(T("MODIFY_SUCCESS"), LastTip());
             Assert.False(panel.activeSelf);
-            Assert.Equal("Alice", BinarySerializer.DeserializeMethod<Player>(string.Format(BinarySerializer.filePath1, user.version)).userName);
+            Assert.Equal("Alice", SavedProfile().userName);
             var me = new GetRankingInfoR { GameName = "snake2", RankType = 2, User = user.MsgA.User };
             Assert.True(EngineLoop.RunUntil(() => server.Store.GetRankingInfo(me).SelfInfo.UserName == "Alice"));
         }

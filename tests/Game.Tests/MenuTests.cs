@@ -89,7 +89,7 @@ namespace Game.Tests
             Click(setUp, "language/English");
             Assert.Equal("ZhCn", Translator.Instance.GetCurrentLanguage());
             Assert.True(setUp.transform.Find("language/Chinese").gameObject.activeSelf);
-            var saved = BinarySerializer.DeserializeMethod<Player>(string.Format(BinarySerializer.filePath1, UserItem.instance.version));
+            var saved = SavedProfile();
             Assert.Equal("ZhCn", saved.mLanguage);
 
             Click(setUp, "close_button");

@@ -49,7 +49,7 @@ namespace Game.Tests
 
             Assert.Equal(1230, server.Store.GetRankingInfo(new GetRankingInfoR { GameName = "snake2", RankType = 2, User = me }).SelfInfo.Score);
             Assert.Equal(200050123, server.Store.GetRankingInfo(new GetRankingInfoR { GameName = "snake2", RankType = 3, User = me }).SelfInfo.Score);
-            var saved = BinarySerializer.DeserializeMethod<Player>(string.Format(BinarySerializer.filePath1, user.version));
+            var saved = SavedProfile();
             Assert.True(saved.AchievementOne && saved.MaxScoreTwo && saved.MaxStartThree);
         }
 

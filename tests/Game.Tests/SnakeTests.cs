@@ -187,7 +187,7 @@ namespace Game.Tests
 
             Assert.Equal(" 18", head.score_text.text);   // the shown score counts up one a frame
             Assert.Equal(3, gc.level);
-            var saved = BinarySerializer.DeserializeMethod<Player>(string.Format(BinarySerializer.filePath1, user.version));
+            var saved = SavedProfile();
             Assert.Equal(2, saved.maxStartCount);
             Assert.Equal(3, saved.mAchivList[0].progress);   // tier-one merges
             Assert.Equal(1, saved.mAchivList[1].progress);   // tier-two merges

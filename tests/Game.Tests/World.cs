@@ -37,6 +37,12 @@ namespace Game.Tests
 
         protected bool Logged(string text) { lock (Logs) return Logs.Exists(l => l.Contains(text)); }
 
+        /// <summary>The profile as saved in its file.</summary>
+        protected static Player SavedProfile()
+        {
+            return BinarySerializer.DeserializeMethod<Player>(string.Format(BinarySerializer.filePath1, UserItem.instance.version));
+        }
+
         protected static void Frames(int n)
         {
             for (int i = 0; i < n; i++) EngineLoop.Tick();
