@@ -14,22 +14,15 @@ namespace UnityEngine
             }
         }
 
-        public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
-        public Color backgroundColor;
-
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
             return new Vector3(position.x + Screen.width / 2f, position.y + Screen.height / 2f, position.z);
         }
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
     public class Canvas : Behaviour
     {
         public Camera worldCamera;
-        public RenderMode renderMode;
     }
 
     public static class RectTransformUtility
@@ -44,17 +37,12 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
         bool m_playing;
 
         public bool isPlaying { get { return m_playing; } }
         public void Play() { m_playing = clip != null; }
         public void Stop() { m_playing = false; }
-        public void Pause() { m_playing = false; }
-        public void PlayOneShot(AudioClip oneShot) { }
     }
 
     public class Collider : Component
@@ -66,29 +54,22 @@ namespace UnityEngine
     public class SphereCollider : Collider
     {
         public float radius = 0.5f;
-        public Vector3 center;
     }
 
     public class BoxCollider : Collider
     {
         public Vector3 size = Vector3.one;
-        public Vector3 center;
     }
 
     public class CapsuleCollider : Collider
     {
         public float radius = 0.5f;
         public float height = 2f;
-        public Vector3 center;
     }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public Vector3 angularVelocity;
-        public bool isKinematic;
-        public bool useGravity = true;
-        public float mass = 1f;
     }
 
     public class Renderer : Component
@@ -101,7 +82,6 @@ namespace UnityEngine
             get { return m_material ?? (m_material = new Material()); }
             set { m_material = value; }
         }
-        public Material sharedMaterial { get { return material; } set { material = value; } }
     }
 
     public class MeshRenderer : Renderer { }
@@ -119,9 +99,6 @@ namespace UnityEngine
     {
         public static int touchCount { get { return 0; } }
         public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKey(KeyCode key) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
     }
 
     /// <summary>The Unity asset bundle format cannot be read here: no bundle loads.</summary>

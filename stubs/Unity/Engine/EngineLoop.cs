@@ -15,7 +15,6 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> sBehaviours = new List<MonoBehaviour>();
         static readonly List<KeyValuePair<Object, float>> sDestroys = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<(Type, string, int), MethodInfo> sMethods = new Dictionary<(Type, string, int), MethodInfo>();
-        internal static readonly Stopwatch sClock = Stopwatch.StartNew();
         internal static event Action BeforeFrame;
         /// <summary>Runs after the Update messages; the plug-in stand-ins (tweens, timers) step here.</summary>
         internal static event Action AfterUpdate;

@@ -52,7 +52,6 @@ namespace UnityEngine
                 return p == null || p.gameObject.activeInHierarchy;
             }
         }
-        public bool isStatic { get; set; }
 
         public void SetActive(bool value)
         {
@@ -61,8 +60,6 @@ namespace UnityEngine
             m_activeSelf = value;
             EngineLoop.ActivationChanged(this, was);
         }
-
-        public bool CompareTag(string t) { return tag == t; }
 
         internal void Attach(Component c)
         {
@@ -144,16 +141,6 @@ namespace UnityEngine
             foreach (Transform child in go.transform) Collect(child.gameObject, type, includeInactive, list);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (var t = m_transform; t != null; t = t.parent)
-            {
-                var c = t.gameObject.GetComponent(typeof(T));
-                if (c != null) return (T)(object)c;
-            }
-            return default(T);
-        }
-
         static T[] Cast<T>(Component[] items)
         {
             var result = new T[items.Length];
@@ -188,8 +175,6 @@ namespace UnityEngine
                 if (go.name == name && go.activeInHierarchy) return go;
             return null;
         }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
@@ -231,7 +216,6 @@ namespace UnityEngine
         internal override string GetName() { return m_go != null ? m_go.name : ""; }
         internal override void SetName(string value) { if (m_go != null) m_go.name = value; }
 
-        public bool CompareTag(string t) { return m_go.tag == t; }
         public T GetComponent<T>() { return m_go.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_go.GetComponent(type); }
         public Component GetComponent(string type) { return m_go.GetComponent(type); }
@@ -240,7 +224,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive) { return m_go.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_go.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_go.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return m_go.GetComponentInParent<T>(); }
         public void SendMessage(string methodName) { m_go.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { m_go.SendMessage(methodName, value); }
 
@@ -272,6 +255,5 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled { get { return m_enabled && m_go != null && m_go.activeInHierarchy; } }
     }
 }

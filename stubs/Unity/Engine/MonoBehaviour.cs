@@ -13,8 +13,6 @@ namespace UnityEngine
         internal readonly List<Coroutine> m_coroutines = new List<Coroutine>();
         internal readonly List<Invocation> m_invokes = new List<Invocation>();
 
-        public bool useGUILayout = true;
-
         public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -36,17 +34,6 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)EngineLoop.Call(this, methodName, new object[0]));
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null) routine.Stop();
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var co in m_coroutines.ToArray())
-                if (co.Runs(routine)) co.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (var co in m_coroutines.ToArray()) co.Stop();
@@ -63,9 +50,6 @@ namespace UnityEngine
 
         public void CancelInvoke(string methodName) { m_invokes.RemoveAll(i => i.method == methodName); }
 
-        public bool IsInvoking(string methodName) { return m_invokes.Exists(i => i.method == methodName); }
-
-        public bool IsInvoking() { return m_invokes.Count > 0; }
     }
 
     internal class Invocation
@@ -84,23 +68,7 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    public sealed class WaitForSecondsRealtime : YieldInstruction
-    {
-        internal readonly float m_Seconds;
-        public WaitForSecondsRealtime(float seconds) { m_Seconds = seconds; }
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
 
     public class AsyncOperation : YieldInstruction
     {
@@ -109,7 +77,6 @@ namespace UnityEngine
         public bool isDone { get { return m_done; } }
         public float progress { get { return m_progress; } }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
         public event Action<AsyncOperation> completed;
         internal void Complete()
         {
@@ -127,7 +94,6 @@ namespace UnityEngine
     {
         readonly MonoBehaviour m_owner;
         readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
-        readonly IEnumerator m_routine;
         object m_wait;
         int m_yieldFrame;
         float m_wakeTime;
@@ -136,11 +102,8 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_owner = owner;
-            m_routine = routine;
             m_stack.Push(routine);
         }
-
-        internal bool Runs(IEnumerator routine) { return m_routine == routine; }
 
         internal void Stop()
         {
@@ -157,7 +120,6 @@ namespace UnityEngine
             switch (m_wait)
             {
                 case WaitForSeconds _: return Time.time >= m_wakeTime;
-                case WaitForSecondsRealtime _: return Time.realtimeSinceStartup >= m_wakeTime;
                 case Coroutine c: return c.m_done;
                 case AsyncOperation op: return op.isDone;
                 case WaitForEndOfFrame _: return false;
@@ -198,7 +160,6 @@ namespace UnityEngine
                 m_wait = y;
                 m_yieldFrame = Time.frameCount;
                 if (y is WaitForSeconds w) m_wakeTime = Time.time + w.m_Seconds;
-                if (y is WaitForSecondsRealtime r) m_wakeTime = Time.realtimeSinceStartup + r.m_Seconds;
                 return;
             }
         }

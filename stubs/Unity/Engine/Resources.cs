@@ -79,7 +79,6 @@ namespace UnityEngine
             return op;
         }
 
-        public static void UnloadAsset(Object assetToUnload) { }
     }
 
     public class TextAsset : Object

@@ -12,31 +12,22 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float fixedTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
-        public static float timeSinceLevelLoad { get { return time - sLevelLoadTime; } }
-        public static float realtimeSinceStartup { get { return (float)EngineLoop.sClock.Elapsed.TotalSeconds; } }
-        static float sLevelLoadTime;
 
         internal static void Advance(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
-            unscaledTime += dt;
         }
-
-        internal static void LevelLoaded() { sLevelLoadTime = time; }
 
         internal static void Reset()
         {
-            deltaTime = unscaledDeltaTime = time = unscaledTime = fixedTime = sLevelLoadTime = 0;
+            deltaTime = time = fixedTime = 0;
             timeScale = 1f;
         }
     }
@@ -53,12 +44,9 @@ namespace UnityEngine
         public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogError(object message, Object context) { Write(LogType.Error, message); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }
         public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 
         static void Write(LogType type, object message)
         {
@@ -101,12 +89,7 @@ namespace UnityEngine
         }
 
         public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string temporaryCachePath { get { return Path.GetTempPath(); } }
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
         public static string version { get { return "1.0"; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
@@ -156,8 +139,6 @@ namespace UnityEngine
             }
         }
 
-        public static string deviceModel { get { return "StandIn"; } }
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
     }
 
     public static class PlayerPrefs
@@ -216,7 +197,6 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Set(key, "i" + value); }
-        public static void SetFloat(string key, float value) { Set(key, "f" + value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, "s" + value); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
@@ -225,24 +205,10 @@ namespace UnityEngine
             return Values.TryGetValue(key, out var v) && v[0] == 'i' ? int.Parse(v.Substring(1)) : defaultValue;
         }
 
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            return Values.TryGetValue(key, out var v) && v[0] == 'f'
-                ? float.Parse(v.Substring(1), System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
-        }
-
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue)
         {
             return Values.TryGetValue(key, out var v) && v[0] == 's' ? v.Substring(1) : defaultValue;
-        }
-
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
-        public static void DeleteKey(string key)
-        {
-            if (Values.Remove(key)) Save();
         }
 
         public static void DeleteAll()

@@ -54,7 +54,6 @@ namespace UnityEngine.SceneManagement
                 if (!sNames.Contains(load.Key)) sNames.Add(load.Key);
                 EngineLoop.DestroySceneObjects();
                 sActive = new Scene { name = load.Key, buildIndex = sNames.IndexOf(load.Key) };
-                Time.LevelLoaded();
                 sceneLoaded?.Invoke(sActive, LoadSceneMode.Single);
                 EngineLoop.SendToAll("OnLevelWasLoaded", sActive.buildIndex);
                 load.Value.Complete();

@@ -7,7 +7,6 @@ namespace UnityEngine.UI
     public class Graphic : UIBehaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
     }
 
     public class MaskableGraphic : Graphic { }
@@ -15,7 +14,6 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Image : MaskableGraphic
@@ -26,7 +24,6 @@ namespace UnityEngine.UI
 
     public class Selectable : UIBehaviour
     {
-        public bool interactable = true;
     }
 
     public class Slider : Selectable
@@ -69,6 +66,5 @@ namespace UnityEngine.UI
 
     public class Shadow : UIBehaviour
     {
-        public Color effectColor = new Color(0, 0, 0, 0.5f);
     }
 }
