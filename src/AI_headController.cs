@@ -60,16 +60,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
         // The score starts at 1, below the first threshold of 3 in exp_array, so UpdateLevel
         // matches no band and the level stays at 1 until the first merge.
         this.score_int = 1;
-        // Each tier is worth 3 times the one below it: 5, 15, 45, 135, 405, 1215. This matches
-        // three merged balls making one ball of the next tier. long_six breaks the pattern (3545,
-        // not 3645), while the popup text for that merge shows 3645.
+        // Each tier is worth 3 times the one below it: 5, 15, 45, 135, 405, 1215, 3645. This
+        // matches three merged balls making one ball of the next tier.
         this.normal_sphere_Score = 5;
         this.long_one_sphere_Score = 15;
         this.long_two_sphere_Score = 45;
         this.long_three_sphere_Score = 135;
         this.long_four_sphere_Score = 405;
         this.long_five_sphere_Score = 1215;
-        this.long_six_sphere_Score = 3545;
+        this.long_six_sphere_Score = 3645;
         this.long_seven_sphere_Score = 10935;
         this.shen_long_sphere_Score = 15000;
         // This is the length the tail is trimmed back to in three(). Merges raise it to between 9
@@ -344,6 +343,7 @@ public class AI_headController : UnityEngine.MonoBehaviour
                 }
                 this.gamecon.killCount = ZaldeVex.MonoSingleton<UserItem>.instance.player.mAchivList[8].progress;
                 this.gamecon.killCount++;
+                ZaldeVex.MonoSingleton<UserItem>.instance.player.mAchivList[8].progress = this.gamecon.killCount;
                 BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, ZaldeVex.MonoSingleton<UserItem>.instance.version), ZaldeVex.MonoSingleton<UserItem>.instance.player);
                 this.gamecon.JudgeAchievementIsComplete();
             }

@@ -98,6 +98,7 @@ public class CoinItem : MonoBehaviour
                 Together.TGSDK.ShowCPView(showAppID);
                 Together.TGSDK.ReportCPClose(showAppID);
             }
+            CallbackVideo();
             Together.TGSDK.ShowAd(showAppID);
         }
         else
@@ -109,8 +110,8 @@ public class CoinItem : MonoBehaviour
     void CallbackVideo()
     {
 
-        // AdCloseCallback is a single shared slot. Whichever component assigned it last gets the
-        // reward, and Dialog assigns it as well.
+        // AdCloseCallback is a single shared slot, which Dialog assigns as well, so it is assigned
+        // again just before this item shows its ad.
         Together.TGSDK.AdCloseCallback = msg =>
         {
             // Every close is counted and grants ShopFreeCoin (30), with today's weekday written

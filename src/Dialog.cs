@@ -106,6 +106,7 @@ public class Dialog : ZaldeVex.UIFormawork.BaseUIForm
                 Together.TGSDK.ShowCPView(showAppID);
                 Together.TGSDK.ReportCPClose(showAppID);
             }
+            CallbackVideo();
             Together.TGSDK.ShowAd(showAppID);
         }
         else
@@ -117,8 +118,8 @@ public class Dialog : ZaldeVex.UIFormawork.BaseUIForm
     void CallbackVideo()
     {
 
-        // This replaces any earlier ad-close handler, including the one CoinItem sets, so after
-        // this point every ad close pays out the bubble reward.
+        // This replaces any earlier ad-close handler, including the one CoinItem sets. It is
+        // assigned again just before the bubble's ad is shown, so that close pays the bubble reward.
         Together.TGSDK.AdCloseCallback = msg =>
         {
             int coin = 0;

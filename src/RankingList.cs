@@ -346,6 +346,9 @@ public class RankingList : BaseUIForm
         {
             return;
         }
+
+        noData.SetActive(false);
+
         SelectBtn(ButtonSynthesisTimes, ButtonMaxScore, ButtonEightStarSphere);
         if (!mRankBtnBools[2])
         {
@@ -779,7 +782,6 @@ public class RankingList : BaseUIForm
             case 1:
                 {
                     myRanking1.transform.Find("ranking").GetComponent<Text>().text = "--";
-                    myRanking3.transform.Find("ranking").GetComponent<Text>().text = "--";
                     // The name falls back in this order: the server profile name, then the local
                     // player name, then the localized "PLAYER_NAME" text. An empty string counts
                     // as missing at each step.
@@ -801,7 +803,6 @@ public class RankingList : BaseUIForm
             case 2:
                 {
                     myRanking2.transform.Find("ranking").GetComponent<Text>().text = "--";
-                    myRanking3.transform.Find("ranking").GetComponent<Text>().text = "--";
                     if (!string.IsNullOrEmpty(mUser.MsgA.User.UserName))
                     {
                         myRanking2.transform.Find("name").GetComponent<Text>().text = mUser.MsgA.User.UserName;

@@ -189,7 +189,7 @@ public class food_controller : MonoBehaviour
 
     /// <summary>
     /// Uses a narrower area than TheOnePosition, x in -34..34 and z in -16..16, with the same 1.05
-    /// spacing and the same Vector3.zero result on failure. Its retry counter is not reset here.
+    /// spacing and the same Vector3.zero result on failure.
     /// </summary>
     public Vector3 TheOnePositionRotationBomb()
     {
@@ -206,6 +206,7 @@ public class food_controller : MonoBehaviour
                     TheOnePositionRotationBomb_jishu++;
                     if (TheOnePositionRotationBomb_jishu > 10)
                     {
+                        TheOnePositionRotationBomb_jishu = 0;
                         return Vector3.zero;
                     }
                     return TheOnePositionRotationBomb();

@@ -692,7 +692,7 @@ public class gamecontroller : MonoBehaviour
         gameTime = PlayerPrefs.GetInt("GameTime");
         if (z > 0)
         {
-            gameTime += recordTIme2[z - 1] - recordTIme1[z - 1];
+            gameTime += (int)Time.time - recordTIme2[z - 1];
         }
         else
         {
@@ -952,7 +952,7 @@ public class gamecontroller : MonoBehaviour
             {
                 if (color_1[i].GetComponent<body_controller>().index < 0)
                 {
-                    color_1[i].GetComponent<body_controller>().headcontroller.list_body_gb.Remove(color_1[i]);
+                    list_body_gb.Remove(color_1[i]);
                     Destroy(color_1[i]);
                 }
             }
@@ -971,7 +971,7 @@ public class gamecontroller : MonoBehaviour
             {
                 if (color_2[i].GetComponent<body_controller>().index < 0)
                 {
-                    color_2[i].GetComponent<body_controller>().headcontroller.list_body_gb.Remove(color_2[i]);
+                    list_body_gb.Remove(color_2[i]);
                     Destroy(color_2[i]);
 
                 }
@@ -991,7 +991,7 @@ public class gamecontroller : MonoBehaviour
             {
                 if (color_3[i].GetComponent<body_controller>().index < 0)
                 {
-                    color_3[i].GetComponent<body_controller>().headcontroller.list_body_gb.Remove(color_3[i]);
+                    list_body_gb.Remove(color_3[i]);
                     Destroy(color_3[i]);
                 }
             }
@@ -1010,7 +1010,7 @@ public class gamecontroller : MonoBehaviour
             {
                 if (color_4[i].GetComponent<body_controller>().index < 0)
                 {
-                    color_4[i].GetComponent<body_controller>().headcontroller.list_body_gb.Remove(color_4[i]);
+                    list_body_gb.Remove(color_4[i]);
                     Destroy(color_4[i]);
                 }
             }
@@ -1029,7 +1029,7 @@ public class gamecontroller : MonoBehaviour
             {
                 if (color_5[i].GetComponent<body_controller>().index < 0)
                 {
-                    color_5[i].GetComponent<body_controller>().headcontroller.list_body_gb.Remove(color_5[i]);
+                    list_body_gb.Remove(color_5[i]);
                     Destroy(color_5[i]);
                 }
             }
@@ -1048,7 +1048,7 @@ public class gamecontroller : MonoBehaviour
             {
                 if (color_6[i].GetComponent<body_controller>().index < 0)
                 {
-                    color_6[i].GetComponent<body_controller>().headcontroller.list_body_gb.Remove(color_6[i]);
+                    list_body_gb.Remove(color_6[i]);
                     Destroy(color_6[i]);
                 }
             }
@@ -1067,7 +1067,7 @@ public class gamecontroller : MonoBehaviour
             {
                 if (color_7[i].GetComponent<body_controller>().index < 0)
                 {
-                    color_7[i].GetComponent<body_controller>().headcontroller.list_body_gb.Remove(color_7[i]);
+                    list_body_gb.Remove(color_7[i]);
                     Destroy(color_7[i]);
                 }
             }
@@ -1086,7 +1086,7 @@ public class gamecontroller : MonoBehaviour
             {
                 if (color_8[i].GetComponent<body_controller>().index < 0)
                 {
-                    color_8[i].GetComponent<body_controller>().headcontroller.list_body_gb.Remove(color_8[i]);
+                    list_body_gb.Remove(color_8[i]);
                     Destroy(color_8[i]);
                 }
             }
@@ -1493,7 +1493,7 @@ public class gamecontroller : MonoBehaviour
         player_array = GameObject.FindGameObjectsWithTag("Player");
         for (int j = 0; j < player_array.Length; j++)
         {
-            for (int i = j + 1; i < player_array.Length - 1; i++)
+            for (int i = j + 1; i < player_array.Length; i++)
             {
                 if (player_array[j].GetComponent<AI_headController>() != null)
                 {
@@ -1683,6 +1683,7 @@ public class gamecontroller : MonoBehaviour
             MonoSingleton<UserItem>.instance.player.IsFirstClickSpitBall = 1;
             BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, mUser.version), mUser.player);
             Time.timeScale = 1;
+            MonoSingleton<UserItem>.instance.mOpenPanel = false;
             spitBall3Mask.SetActive(false);
             spitBall3_jiantou.gameObject.SetActive(false);
             spitBall3_jiantou_bool_1 = false;
@@ -1929,6 +1930,7 @@ public class gamecontroller : MonoBehaviour
             judeAchievement.Add(i);
             achievementCount = MonoSingleton<UserItem>.instance.player.mAchivList[11].progress;
             achievementCount++;
+            MonoSingleton<UserItem>.instance.player.mAchivList[11].progress = achievementCount;
         }
 
         if (MonoSingleton<UserItem>.instance.player.mAchivList[11].achivementLev == 0)

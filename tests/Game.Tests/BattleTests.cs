@@ -102,6 +102,7 @@ namespace Game.Tests
 
             EngineLoop.Run(60f);   // past a minute of play the revive is paid
             Hit("rotationBomb");
+            Assert.InRange(PlayerPrefs.GetInt("GameTime"), 60, 61);   // played since the revive
             Assert.Equal("10", Text(panel, "panel/buy/Text"));
             Click(panel, "panel/buy");
             Assert.Equal(T("GOLD_UNENOUGH2"), LastTip());
@@ -156,6 +157,53 @@ namespace Game.Tests
             Application.Quit();
             var saved = SavedProfile();
             Assert.Equal(42, saved.mCoin);
+        }
+
+        [Fact]
+        public void EarlyWasteLeavesTheBodyTheFirstSpitEndsTheLessonAndTheTopSnakeRanksFirst()
+        {
+            var gc = Battle();
+            var user = UserItem.instance;
+            gc.foodCon.ballManager = gc.gameObject.AddComponent<BallManager>();   // food_controller.Start finds it
+            foreach (var c in new[] { "red", "blue" })
+            {
+                Prefab("food_" + c, ":Ball,SphereCollider").tag = "food_" + c;
+                Prefab("food_" + c + "_body", ":SphereCollider").tag = "food_" + c + "_body";
+            }
+            foreach (var path in new[] { "Effects/tuowei/tuowei", "Effects/Synthesis/hecheng", "LevelUp", "Effects/guangmang/guangmang" }) Prefab(path);
+            Prefab("level_text_effect", "Text:Text");
+            Prefab("bullet_blue", ":bullet_controller,Rigidbody,SphereCollider");
+
+            SnakeTests.Eat(Head(), "red", "red", "red");   // before the head has left a trail eight steps long
+            Frames(1);
+            Assert.Empty(gc.list_body_gb);
+            EngineLoop.Run(0.5f);
+
+            gc.StartJudge_ = true;   // as food_controller.Start sets it for a two-star player
+            SnakeTests.Eat(Head(), "red", "blue");
+            EngineLoop.Run(0.6f);
+            Assert.True(user.mOpenPanel && Time.timeScale == 0);   // the first-spit lesson
+            gc.spawnbullet();
+            Assert.False(user.mOpenPanel);
+            EngineLoop.SendToAll("OnApplicationFocus", false);
+            Assert.Equal(0f, Time.timeScale);
+
+            for (int i = 0; i < 8; i++)
+            {
+                var row = Build(new GameObject("row" + i), ":Slider", "name:Text", "level_Text:Text", "exp_Text:Text");
+                gc.list_name_text.Add(row.transform.Find("name").GetComponent<Text>());
+                gc.list_transform.Add(row.transform);
+            }
+            for (int i = 1; i <= 15; i++)
+            {
+                var ai = Build(new GameObject("AI_head") { tag = "Player" }, ":AI_headController").GetComponent<AI_headController>();
+                ai.enabled = false;
+                ai.play_name = "AI" + i;
+                ai.level = i == 15 ? 3 : 1;   // the top snake is found last
+            }
+            Click(gc.pause_gb);   // play on
+            Frames(2);
+            Assert.Equal("AI15", gc.list_name_text[0].text);
         }
 
         [Fact]

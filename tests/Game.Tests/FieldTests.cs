@@ -102,6 +102,10 @@ namespace Game.Tests
             Assert.InRange(refilled.Length, 24 + 30, 24 + 50);
             AssertApart(refilled, balls);
             Assert.All(refilled, p => Assert.True(p.transform.position.x >= 1));
+
+            // A bomb's spot is given up after 11 blocked draws, then the count starts again.
+            int noSpot = Enumerable.Range(0, 60).Count(_ => food.TheOnePositionRotationBomb() == Vector3.zero);
+            Assert.InRange(noSpot, 0, 16);
         }
 
         [Fact]
@@ -218,6 +222,38 @@ namespace Game.Tests
             EngineLoop.Run(3f);
             Assert.All(heads, h => Assert.True(h.capsuleCollider == null && !h.capsuleCollider_bool && h.IsTrigger));
             Assert.Equal(15, Heads().Length);
+        }
+
+        [Fact]
+        public void AnAiMergeOfLongSixScores3645AndAnAiDyingOnThePlayersBodyCountsAKill()
+        {
+            var (game, food, _) = Field(stars: 3, food: false, ai: true);
+            food.ballManager = game.GetComponent<BallManager>();   // as food_controller.Start finds it
+            game.audioClip = new AudioClip[7];   // set in the scene's inspector
+            Prefab("food_long_six", ":Ball,SphereCollider").tag = "food_long_six";
+            foreach (var path in new[] { "food_long_six_body", "food_long_seven_body", "Effects/Synthesis/hecheng", "Effects/bomb/2D_WaterHit_01",
+                "Effects/xuanzhuanlanse/xuanzhuanlanse", "Effects/xuanzhuanhua/xuanzhuanhua", "Effects/mofa/mofa" }) Prefab(path);
+            Prefab("level_text_effect", "Text:Text");
+            Frames(2);
+            var eater = Heads()[0];
+            int score = eater.score_int;
+            for (int i = 0; i < 3; i++)
+            {
+                var pellet = (GameObject)Object.Instantiate(Resources.Load("food_long_six"), eater.transform.position, Quaternion.identity);
+                food.ballManager.ball_Dic.Add(pellet.GetComponent<Ball>().mIndox, pellet.GetComponent<Ball>());
+                eater.SendMessage("OnTriggerEnter", pellet.GetComponent<Collider>());
+            }
+            EngineLoop.Run(0.5f);
+            Assert.Equal(score + 3645, eater.score_int);
+
+            EngineLoop.Run(2.6f);   // past the shield
+            var victim = Heads()[1];
+            var body = new GameObject("food_red_body") { tag = "food_red_body" };
+            body.AddComponent<body_controller>().enabled = false;
+            victim.SendMessage("OnTriggerEnter", body.AddComponent<SphereCollider>());
+            EngineLoop.Tick();
+            Assert.True(victim == null);
+            Assert.Equal(1, SavedProfile().mAchivList[8].progress);
         }
 
         static bool TurnsAway(AI_headController head, Collider other)

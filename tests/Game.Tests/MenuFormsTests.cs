@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Msg;
+using Together;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -80,12 +81,14 @@ namespace Game.Tests
         [Fact]
         public void RankingListShowsTheServersBoards()
         {
-            var menu = MainMenu();
+            Build(MenuCanvas(), "Normal/MainUIForm:AudioSource");   // the menu's node, without its form, which uploads the profile's scores
+            LoggedIn();
             var other = new UserInfo { DeviceId = "other", UserName = "Bob" };
             other = server.Store.Regist(other).User;
             server.Store.Upload(new UploadR { GameName = "snake2", RankType = 3, User = other, Score = 300070000 });
             server.Store.Upload(new UploadR { GameName = "snake2", RankType = 2, User = other, Score = 900 });
             server.Store.Upload(new UploadR { GameName = "snake2", RankType = 2, User = UserItem.instance.MsgA.User, Score = 500 });
+            server.Store.Upload(new UploadR { GameName = "snake2", RankType = 3, User = UserItem.instance.MsgA.User, Score = 200030000 });
 
             Prefab("RankingGrid", "rankingText:Text", "name:Text", "times:Text", "first", "second", "third", "sphere:Images");
             Prefab("RankingGridNew", "rankingText:Text", "name:Text", "times:Text", "first", "second", "third");
@@ -97,14 +100,16 @@ namespace Game.Tests
                 specs.AddRange(new[] { "ScrollRect" + i + ":ScrollRect", "ScrollRect" + i + "/GridGroup:RectTransform",
                     "myRanking" + i + "/ranking:Text", "myRanking" + i + "/name:Text", "myRanking" + i + "/score:Text" });
             Prefab("Battle/RankingList", specs.ToArray());
-            Click(menu, "RankingList");
+            UIManager.GetInstance().ShowUIForms("Battle/RankingList");
+            EngineLoop.Tick();
             var ranking = Form("RankingList");
 
             var board3 = ranking.transform.Find("ScrollRect3/GridGroup");
-            Assert.True(EngineLoop.RunUntil(() => board3.childCount == 1));
+            Assert.True(EngineLoop.RunUntil(() => board3.childCount == 2));
             Assert.Equal("Bob", Text(board3.GetChild(0).gameObject, "name"));
             Assert.Equal("7", Text(board3.GetChild(0).gameObject, "times"));
-            Assert.Equal("--", Text(ranking, "myRanking3/score"));
+            Assert.Equal("3", Text(ranking, "myRanking3/score"));
+            Assert.Equal("2", Text(ranking, "myRanking3/ranking"));
 
             Click(ranking, "ButtonMaxScore");
             var board2 = ranking.transform.Find("ScrollRect2/GridGroup");
@@ -112,6 +117,44 @@ namespace Game.Tests
             Assert.Equal(new[] { "Bob", "900" }, new[] { Text(board2.GetChild(0).gameObject, "name"), Text(board2.GetChild(0).gameObject, "times") });
             Assert.Equal("500", Text(board2.GetChild(1).gameObject, "times"));
             Assert.Equal("2", Text(ranking, "myRanking2/ranking"));
+
+            Click(ranking, "ButtonEightStarSphere");   // its handler shows board 1, which is empty
+            var noData = ranking.transform.Find("NOData").gameObject;
+            Assert.True(EngineLoop.RunUntil(() => noData.activeSelf));
+            Click(ranking, "ButtonSynthesisTimes");   // and this one board 3
+            Assert.Equal("2", Text(ranking, "myRanking3/ranking"));
+            Assert.False(noData.activeSelf);
+        }
+
+        [Fact]
+        public void EachAdPaysTheRewardOfTheButtonThatShowedIt()
+        {
+            var menu = MainMenu();
+            Prefab("Battle/Dialog", ":Dialog", "Tittle:Texts", "Des:Texts", "SureBtn/Text:Texts", "CancleBtn/Text:Texts");
+            Prefab("Battle/StoreUIForm", ":StoreUIForm,InitAppShopping", "CloseBtn", "BG/Grid", "BG/CoinText/Coin:Texts", "BG/RotateUI", "BG/ShopText:Texts");
+            Prefab("CoinItem", ":CoinItem,Images", "des:Texts", "price/Text:Texts", "videoIcon", "Icon:Images");
+            Click(menu, "ShoppingMall");
+            Frames(2);
+            Click(menu, "Bubbles");
+            var dialog = Form("Dialog");
+            Click(dialog, "CancleBtn");
+            var user = UserItem.instance;
+            int coins = user.player.mCoin;
+
+            TGSDK.StandInMakeAdAvailable();
+            Click(Form("StoreUIForm").transform.Find("BG/Grid").GetChild(0).gameObject);   // the free coins
+            Assert.True(TGSDK.StandInCloseAd());
+            Assert.Equal(coins + 30, user.player.mCoin);
+            Assert.Equal(1, PlayerPrefs.GetInt("WatchtvCount"));
+            Assert.True(menu.transform.Find("Bubbles").gameObject.activeSelf);
+
+            Click(menu, "Bubbles");
+            TGSDK.StandInMakeAdAvailable();
+            Click(dialog, "SureBtn");
+            Assert.True(TGSDK.StandInCloseAd());
+            Assert.InRange(user.player.mCoin, coins + 30 + 20, coins + 30 + 100);
+            Assert.False(menu.transform.Find("Bubbles").gameObject.activeSelf || dialog.activeSelf);
+            Assert.Equal(1, PlayerPrefs.GetInt("WatchtvCount"));
         }
 
         [Fact]

@@ -146,12 +146,14 @@ namespace Game.Tests
         [Fact]
         public void FreeCoinsVideoPaysThirtyAtMostFiveTimesADay()
         {
+            PlayerPrefs.SetInt("WatchtvCount", 3);   // three watched earlier today
+            PlayerPrefs.SetString("week", System.DateTime.Now.DayOfWeek.ToString());
             var free = OpenStore().transform.Find("BG/Grid").GetChild(0).gameObject;
             int coins = UserItem.instance.player.mCoin;
             Click(free);
             Assert.Equal(T("ADV_PROMPT2"), LastTip());
 
-            for (int i = 1; i <= 5; i++)
+            for (int i = 1; i <= 2; i++)
             {
                 TGSDK.StandInMakeAdAvailable();
                 Click(free);
@@ -162,7 +164,7 @@ namespace Game.Tests
             Click(free);
             Assert.False(TGSDK.StandInIsShowingAd);
             Assert.Equal(T("ADV_PROMPT1"), LastTip());
-            Assert.Equal(coins + 150, UserItem.instance.player.mCoin);
+            Assert.Equal(coins + 60, UserItem.instance.player.mCoin);
         }
     }
 }

@@ -77,7 +77,7 @@ namespace Game.Tests
             return pellet;
         }
 
-        static void Eat(headController head, params string[] colours) { foreach (var c in colours) Eat(head, c); }
+        internal static void Eat(headController head, params string[] colours) { foreach (var c in colours) Eat(head, c); }
 
         static PointerEventData Touch(float x, float y) { return new PointerEventData(null) { position = new Vector2(x, y) }; }
 
@@ -168,6 +168,7 @@ namespace Game.Tests
             var head = Snake();
             var gc = Game();
             var user = UserItem.instance;
+            user.player.mAchivList[0].progress = user.player.mAchivList[1].progress = 4;   // one merge short of each first tier
 
             Eat(head, "red", "red", "red");
             EngineLoop.Run(0.3f);
@@ -189,8 +190,9 @@ namespace Game.Tests
             Assert.Equal(3, gc.level);
             var saved = SavedProfile();
             Assert.Equal(2, saved.maxStartCount);
-            Assert.Equal(3, saved.mAchivList[0].progress);   // tier-one merges
-            Assert.Equal(1, saved.mAchivList[1].progress);   // tier-two merges
+            Assert.Equal(7, saved.mAchivList[0].progress);   // tier-one merges
+            Assert.Equal(5, saved.mAchivList[1].progress);   // tier-two merges
+            Assert.Equal(3, saved.mAchivList[11].progress);   // finished: the two above and any merge (progress 18 of 10)
         }
 
         [Fact]
