@@ -130,9 +130,7 @@ namespace Game.Tests
         public void EachAdPaysTheRewardOfTheButtonThatShowedIt()
         {
             var menu = MainMenu();
-            Prefab("Battle/Dialog", ":Dialog", "Tittle:Texts", "Des:Texts", "SureBtn/Text:Texts", "CancleBtn/Text:Texts");
-            Prefab("Battle/StoreUIForm", ":StoreUIForm,InitAppShopping", "CloseBtn", "BG/Grid", "BG/CoinText/Coin:Texts", "BG/RotateUI", "BG/ShopText:Texts");
-            Prefab("CoinItem", ":CoinItem,Images", "des:Texts", "price/Text:Texts", "videoIcon", "Icon:Images");
+            MenuTests.AdForms();
             Click(menu, "ShoppingMall");
             Frames(2);
             Click(menu, "Bubbles");

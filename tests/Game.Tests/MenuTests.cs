@@ -43,7 +43,7 @@ namespace Game.Tests
         public void DialogShowsItsTextsAndWithNoAdShowsTheTip()
         {
             MenuCanvas();
-            Prefab("Battle/Dialog", ":Dialog", "Tittle:Texts", "Des:Texts", "SureBtn/Text:Texts", "CancleBtn/Text:Texts");
+            AdForms();
             ShowTip.instance.ShowDialogueWindow("Bubbles", "BUBBLES_TITLE", "BUBBLES", "ACHIEVEMENT_RECEIVE_REWARD", "CANCEL1");
 
             var dialog = GameObject.Find("Dialog");
@@ -96,11 +96,18 @@ namespace Game.Tests
             Assert.False(setUp.activeSelf);
         }
 
+        /// <summary>The prefabs of the forms that show ads: the bubble dialog, and the store with its items.</summary>
+        internal static void AdForms()
+        {
+            Prefab("Battle/Dialog", ":Dialog", "Tittle:Texts", "Des:Texts", "SureBtn/Text:Texts", "CancleBtn/Text:Texts");
+            Prefab("Battle/StoreUIForm", ":StoreUIForm,InitAppShopping", "CloseBtn", "BG/Grid", "BG/CoinText/Coin:Texts", "BG/RotateUI", "BG/ShopText:Texts");
+            Prefab("CoinItem", ":CoinItem,Images", "des:Texts", "price/Text:Texts", "videoIcon", "Icon:Images");
+        }
+
         static GameObject OpenStore()
         {
             MenuCanvas();
-            Prefab("Battle/StoreUIForm", ":StoreUIForm,InitAppShopping", "CloseBtn", "BG/Grid", "BG/CoinText/Coin:Texts", "BG/RotateUI", "BG/ShopText:Texts");
-            Prefab("CoinItem", ":CoinItem,Images", "des:Texts", "price/Text:Texts", "videoIcon", "Icon:Images");
+            AdForms();
             UIManager.GetInstance().ShowUIForms(XConsts.StoreUIForm);
             EngineLoop.Tick();
             EngineLoop.Tick();
