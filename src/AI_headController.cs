@@ -1174,6 +1174,7 @@ public class AI_headController : UnityEngine.MonoBehaviour
                 }
                 else
                 {
+                    this.threeRemove_color = this.list_body_gb[i].GetComponent<AI_body_controller>().color;
                     GameObject gameObject10 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
                     this.gamecon.ienum_(gameObject10);
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
@@ -1217,6 +1218,7 @@ public class AI_headController : UnityEngine.MonoBehaviour
                         this.score_int += this.normal_sphere_Score;
                         gameObject10.transform.Find("Text").GetComponent<Text>().text = "分数+5";
                     }
+                    this.threeRemove_color = string.Empty;
                 }
                 this.AI_UpdateTailEffect();
             }

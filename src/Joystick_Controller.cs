@@ -63,7 +63,7 @@ public class joystick_controller : MonoBehaviour, IPointerDownHandler, IPointerU
             // and places the joystick at the touch point.
             if (eventData.position.y < 117 && eventData.position.x > 102)
             {
-                joystick.position = new Vector2(eventData.position.x, 101);
+                joystick.position = new Vector2(eventData.position.x, 117);
             }
             else if (eventData.position.y > 117 && eventData.position.x < 102)
             {

@@ -172,8 +172,8 @@ public class food_controller : MonoBehaviour
             {
                 if (Vector3.Distance(new Vector3(x, 3.533f, z), a.myPosition) < 1.05f)
                 {
-                    // The retry counter is a field, so it is shared across calls and reset only
-                    // when the attempt gives up. A successful pick leaves it as it is.
+                    // The retry counter is a field, reset when the attempt gives up and when a
+                    // pick succeeds, so each call has its own ten retries.
                     TheOnePosition_jishu++;
                     if (TheOnePosition_jishu > 10)
                     {
@@ -184,6 +184,7 @@ public class food_controller : MonoBehaviour
                 }
             }
         }
+        TheOnePosition_jishu = 0;
         return new Vector3(x, 3.533f, z);
     }
 
@@ -213,6 +214,7 @@ public class food_controller : MonoBehaviour
                 }
             }
         }
+        TheOnePositionRotationBomb_jishu = 0;
         return new Vector3(x, 3.533f, z);
     }
 
@@ -243,6 +245,7 @@ public class food_controller : MonoBehaviour
                 }
             }
         }
+        AIDeathTheOnePosition_jishu = 0;
         return new Vector3(x_AIDeath, 3.533f, z_AIDeath);
     }
     /// <summary>

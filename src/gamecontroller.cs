@@ -1284,7 +1284,10 @@ public class gamecontroller : MonoBehaviour
         destroyWasteSpere();
         if (Input.touchCount > 0)
         {
-            main_head.SetActive(true);
+            if (main_head != null)
+            {
+                main_head.SetActive(true);
+            }
             AIcontroller.SetActive(true);
             foodcontroller.SetActive(true);
             playerName.SetActive(true);
@@ -1564,7 +1567,7 @@ public class gamecontroller : MonoBehaviour
                 }
                 else
                 {
-                    if (player_array.Length > 8)
+                    if (player_array.Length >= 8)
                     {
                         //重置人名
                         list_name_text[i].text = player_array[i].GetComponent<headController>().play_name.text;

@@ -716,6 +716,7 @@ public class headController : MonoBehaviour
 					gbcon.list_body_gb.RemoveAt(num + 1);
 					gbcon.list_body_gb.RemoveAt(num);
 					gbcon.list_body_gb.RemoveAt(num - 1);
+					gbcon.body_leg -= 2;
 					// The achievement counter is read from the saved profile, incremented, written
 					// back and saved at once, so progress carries across runs.
 					gbcon.oneStarCount = mUser.player.mAchivList[0].progress;
@@ -774,6 +775,7 @@ public class headController : MonoBehaviour
 					gbcon.list_body_gb.RemoveAt(num + 1);
 					gbcon.list_body_gb.RemoveAt(num);
 					gbcon.list_body_gb.RemoveAt(num - 1);
+					gbcon.body_leg -= 2;
 					gbcon.oneStarCount = mUser.player.mAchivList[0].progress;
 					gbcon.oneStarCount++;
 					mUser.player.mAchivList[0].progress = gbcon.oneStarCount;

@@ -225,26 +225,34 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnAiMergeOfLongSixScores3645AndAnAiDyingOnThePlayersBodyCountsAKill()
+        public void AnAiGreenTripleInTheGreenMoonScores10ALongSixMerge3645AndAnAiDyingOnThePlayersBodyCountsAKill()
         {
             var (game, food, _) = Field(stars: 3, food: false, ai: true);
             food.ballManager = game.GetComponent<BallManager>();   // as food_controller.Start finds it
             game.audioClip = new AudioClip[7];   // set in the scene's inspector
             Prefab("food_long_six", ":Ball,SphereCollider").tag = "food_long_six";
             foreach (var path in new[] { "food_long_six_body", "food_long_seven_body", "Effects/Synthesis/hecheng", "Effects/bomb/2D_WaterHit_01",
+                "food_green_body", "food_long_one_body", "Effects/UI_Light_04_Loop/UI_Light_04_Loop", "Effects/huoquan/huoquan",
                 "Effects/xuanzhuanlanse/xuanzhuanlanse", "Effects/xuanzhuanhua/xuanzhuanhua", "Effects/mofa/mofa" }) Prefab(path);
             Prefab("level_text_effect", "Text:Text");
             Frames(2);
             var eater = Heads()[0];
             int score = eater.score_int;
-            for (int i = 0; i < 3; i++)
+            void Merge(string pellets)   // three pellets met where the eater is; the exact pass runs 0.4 s later
             {
-                var pellet = (GameObject)Object.Instantiate(Resources.Load("food_long_six"), eater.transform.position, Quaternion.identity);
-                food.ballManager.ball_Dic.Add(pellet.GetComponent<Ball>().mIndox, pellet.GetComponent<Ball>());
-                eater.SendMessage("OnTriggerEnter", pellet.GetComponent<Collider>());
+                for (int i = 0; i < 3; i++)
+                {
+                    var pellet = (GameObject)Object.Instantiate(Resources.Load(pellets), eater.transform.position, Quaternion.identity);
+                    food.ballManager.ball_Dic.Add(pellet.GetComponent<Ball>().mIndox, pellet.GetComponent<Ball>());
+                    eater.SendMessage("OnTriggerEnter", pellet.GetComponent<Collider>());
+                }
+                EngineLoop.Run(0.5f);
             }
-            EngineLoop.Run(0.5f);
-            Assert.Equal(score + 3645, eater.score_int);
+            eater.actID = AI_headController.ActivityID.GreenMood;
+            Merge("food_green");
+            Assert.Equal(score + 10, eater.score_int);   // a green triple counts double under the green moon
+            Merge("food_long_six");
+            Assert.Equal(score + 10 + 3645, eater.score_int);
 
             EngineLoop.Run(2.6f);   // past the shield
             var victim = Heads()[1];

@@ -89,7 +89,7 @@ namespace Game.Tests
             var knob = stick.blackPoint.transform;
 
             stick.OnPointerDown(Touch(300, 50));
-            Assert.Equal(new Vector3(300, 101, 0), stick.joystick.position);   // kept above the bottom edge
+            Assert.Equal(new Vector3(300, 117, 0), stick.joystick.position);   // kept above the bottom edge
             stick.OnPointerDown(Touch(300, 300));
             Assert.Equal(new Vector3(300, 300, 0), stick.joystick.position);   // comes under the finger
             stick.OnDrag(Touch(300, 400));
@@ -175,6 +175,7 @@ namespace Game.Tests
             Assert.Equal(3, gc.list_body_gb.Count);   // merges wait 0.4 s, so the triple shows first
             EngineLoop.Run(0.15f);
             Assert.Equal(new[] { "long_one" }, Body());
+            Assert.Equal(1, gc.body_leg);   // three segments went and one came
             Assert.Equal(3, head.score_int_move);
             Assert.Equal(1, gc.MaxStart);
             Assert.Equal(10, gc.body_array_max);
