@@ -45,18 +45,18 @@ public class AchievementCompletPanel : BaseUIForm
             {
                 achi.MainUIFormAudioSource.Play();
             }
-            // Tiers 0, 1 and 2 pay 10, 20 and 50 coins. For example, 100 coins at tier 1 becomes
-            // 120.
+            // Tiers 0, 1 and 2 pay the achievement's RewardNum1, 2 and 3. For example, with 20 at
+            // tier 1, 100 coins become 120.
             switch (UserItem.instance.player.mAchivList[achievementName].achivementLev)
             {
                 case 0:
-                    rewardNumber = 10;
+                    rewardNumber = achi.achievenmentData[achievementName].RewardNum1;
                     break;
                 case 1:
-                    rewardNumber = 20;
+                    rewardNumber = achi.achievenmentData[achievementName].RewardNum2;
                     break;
                 case 2:
-                    rewardNumber = 50;
+                    rewardNumber = achi.achievenmentData[achievementName].RewardNum3;
                     break;
                 default: break;
             }

@@ -89,13 +89,13 @@ public class AchievementItem:MonoBehaviour {
         //未达成
         switch(UserItem.instance.player.mAchivList[achievementName].achivementLev) {
             case 0:
-                rewardNumber = 10;
+                rewardNumber = achi.achievenmentData[achievementName].RewardNum1;
                 break;
             case 1:
-                rewardNumber = 20;
+                rewardNumber = achi.achievenmentData[achievementName].RewardNum2;
                 break;
             case 2:
-                rewardNumber = 50;
+                rewardNumber = achi.achievenmentData[achievementName].RewardNum3;
                 break;
             default:
                 break;

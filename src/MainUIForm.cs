@@ -53,10 +53,11 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
         mScreenProportion = ScreenWidths / 1024;
         mBubbles = transform.Find("Bubbles").gameObject;
         mPath = mBubbles.transform.Find("bubblesIcon").GetComponent<DOTweenPath>();
-        mPath.wps.ForEach(delegate (Vector3 pos)
+        mPath.wps = mPath.wps.ConvertAll(delegate (Vector3 pos)
         {
             pos = RectTransformUtility.WorldToScreenPoint(GameObject.Find("Canvas").GetComponent<Canvas>().worldCamera, pos);
             pos = pos * mScreenProportion;
+            return pos;
         });
     }
 

@@ -97,9 +97,9 @@ public class RankingList : BaseUIForm
             myRanking3.SetActive(true);
             // Each list is emptied here so the next fetch can rebuild it without stacking new rows
             // under old ones.
-            childs = GridGroup1Transform1.GetComponentsInChildren<Transform>();
+            childs = GridGroup1Transform1.GetComponentsInChildren<Transform>(true);
             ForDes(childs);
-            childs = GridGroup1Transform2.GetComponentsInChildren<Transform>();
+            childs = GridGroup1Transform2.GetComponentsInChildren<Transform>(true);
             ForDes(childs);
             childs = GridGroup1Transform3.GetComponentsInChildren<Transform>();
             ForDes(childs);
@@ -619,9 +619,9 @@ public class RankingList : BaseUIForm
                         return;
                     }
                     GetRankingInfoA ranKingInfo = mUser.RankList[1];
-                    // The cached layout uses 28 units per row and a width of 264. For example, 20
-                    // rows give 264 × 560.
-                    GridGroup1.sizeDelta = new Vector2(264, 28f * ranKingInfo.RankList.Count);
+                    // The cached rows are 33 units high, as in UpdateRankingDate, and the width is
+                    // 264. For example, 20 rows give 264 × 660.
+                    GridGroup1.sizeDelta = new Vector2(264, 33f * ranKingInfo.RankList.Count);
                     for (int i = 0; i < ranKingInfo.RankList.Count; i++)
                     {
                         GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
@@ -661,7 +661,7 @@ public class RankingList : BaseUIForm
                         return;
                     }
                     GetRankingInfoA ranKingInfo = mUser.RankList[2];
-                    GridGroup2.sizeDelta = new Vector2(264, 28f * ranKingInfo.RankList.Count);
+                    GridGroup2.sizeDelta = new Vector2(264, 33f * ranKingInfo.RankList.Count);
                     for (int i = 0; i < ranKingInfo.RankList.Count; i++)
                     {
                         GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
@@ -705,7 +705,7 @@ public class RankingList : BaseUIForm
                     // Here the star is clamped after the "sphere" object is activated and before
                     // its sprite is set. This keeps the loaded path within 1–8, as on the live
                     // path.
-                    GridGroup3.sizeDelta = new Vector2(264, 28f * ranKingInfo.RankList.Count);
+                    GridGroup3.sizeDelta = new Vector2(264, 33f * ranKingInfo.RankList.Count);
                     for (int i = 0; i < ranKingInfo.RankList.Count; i++)
                     {
                         int star = 1;

@@ -119,8 +119,14 @@ public class Rule : BaseUIForm, IEndDragHandler {
                                                 closeButton.SetActive(false);
 
                                                 // Rewinds to the first page so the next opening
-                                                // starts at page one.
+                                                // starts at page one: its dot, the next-page button,
+                                                // and drags measured from there.
                                                 scrollRect.horizontalNormalizedPosition = 0f;
+                                                scrollRectHNP = 0f;
+                                                go = 0f;
+                                                judge = true;
+                                                startGame.gameObject.SetActive(false);
+                                                nextPage.gameObject.SetActive(true);
                                               }
                               });
 

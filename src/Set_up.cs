@@ -215,8 +215,8 @@ public class Set_up : BaseUIForm {
     // operation and Title use Text, while the others use Texts. Each GetComponent must match the
     // component on its object.
     transform.Find("operation").GetComponent<Text>().text = Translator.Instance.GetText("SET_UP_OPERATION");
-    transform.Find("VoiceText").GetComponent<Texts>().text = Translator.Instance.GetText("GAME_MUSIC");
-    transform.Find("MusicText").GetComponent<Texts>().text = Translator.Instance.GetText("GAME_SOUND");
+    transform.Find("VoiceText").GetComponent<Texts>().text = Translator.Instance.GetText("GAME_SOUND");
+    transform.Find("MusicText").GetComponent<Texts>().text = Translator.Instance.GetText("GAME_MUSIC");
     transform.Find("language").GetComponent<Texts>().text = Translator.Instance.GetText("LANGUAGE");
     transform.Find("LeftRightHand/Text").GetComponent<Texts>().text = Translator.Instance.GetText("LEFT_HAND_RIGHT_HAND_SWITCH");
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Msg;
+using DG.Tweening;
 using Together;
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,10 +24,11 @@ namespace Game.Tests
             UnityEngine.SceneManagement.SceneManager.LoadScene("newStart");
             EngineLoop.Tick();
             MenuCanvas();
-            Prefab("Battle/MainUIForm", new[] { ":MainUIForm,AudioSource", "Bubbles/bubblesIcon:DOTweenPath", "Bubbles/bubblesIcon/coin:Images",
+            var form = Prefab("Battle/MainUIForm", new[] { ":MainUIForm,AudioSource", "Bubbles/bubblesIcon:DOTweenPath", "Bubbles/bubblesIcon/coin:Images",
                 "FiveStar", "Share", "game_name:Images", "Frame/WorldRankingNum:Text", "Frame/StarSphere:Images", "Frame/StarSphereNumber:Text",
                 "Frame/Coin:Text", "Frame/CoinNum:Text", "Frame/Text:Text", "Frame/WorldRanking:Text", "RankingList", "SetUp", "Rule",
                 "Achevement/redPoint", "ShoppingMall", "startGame" }.Concat(Stars.Select(s => s + ":Images")).ToArray());
+            form.transform.Find("Bubbles/bubblesIcon").GetComponent<DOTweenPath>().wps.Add(new Vector3(100, 200, 0));   // the bubble's path
             new GameObject("UIControoler").AddComponent<UIControoler>();
             var user = GameObject.Find("Client").GetComponent<UserItem>();
             prepare?.Invoke(user.player);
@@ -43,6 +45,7 @@ namespace Game.Tests
             Assert.Equal("42", Text(menu, "Frame/CoinNum"));
             Assert.Equal("3", Text(menu, "Frame/StarSphereNumber"));
             Assert.Equal(T("COINS") + ":", Text(menu, "Frame/Coin"));
+            Assert.Equal(new Vector3(125, 250, 0), menu.transform.Find("Bubbles/bubblesIcon").GetComponent<DOTweenPath>().wps[0]);   // on screen, scaled to 1280 of 1024 px
 
             Prefab("Battle/RankingList", ":RankingList");
             Prefab("Battle/Achievement", ":Achievement");
@@ -124,6 +127,11 @@ namespace Game.Tests
             Click(ranking, "ButtonSynthesisTimes");   // and this one board 3
             Assert.Equal("2", Text(ranking, "myRanking3/ranking"));
             Assert.False(noData.activeSelf);
+
+            EngineLoop.Tick(300f);   // closed after five minutes, every board is emptied for the next fetch
+            Click(ranking, "close_button");
+            EngineLoop.Tick();
+            Assert.Equal(0, board2.childCount);
         }
 
         [Fact]
@@ -178,16 +186,17 @@ namespace Game.Tests
             Assert.Equal(" 100", Text(achievement, "Image/money/Text"));
             Assert.True(achievement.transform.Find("ScrollPanel/Content/row9/button").gameObject.activeSelf);
 
+            achievement.GetComponent<Achievement>().achievenmentData[9] = new Data("", "", "", 10, 100, 1000, 25, 40, 80);   // another first reward
             Click(achievement, "ScrollPanel/Content/row9/button");
             var claimed = UserItem.instance.player.mAchivList[9];
-            Assert.Equal(110, UserItem.instance.player.mCoin);
+            Assert.Equal(125, UserItem.instance.player.mCoin);
             Assert.Equal(1, claimed.achivementLev);
             Assert.Equal(0, claimed.isFinish);   // 15 of the next tier's 100
-            Assert.Equal(" 110", Text(achievement, "Image/money/Text"));
+            Assert.Equal(" 125", Text(achievement, "Image/money/Text"));
             Assert.False(menu.transform.Find("Achevement/redPoint").gameObject.activeSelf);
-            Assert.Equal(string.Format(T("ADD_GOLD"), T("ACHIEVEMENT_NAME9"), 10), LastTip());
+            Assert.Equal(string.Format(T("ADD_GOLD"), T("ACHIEVEMENT_NAME9"), 25), LastTip());
             var saved = SavedProfile();
-            Assert.Equal(110, saved.mCoin);
+            Assert.Equal(125, saved.mCoin);
             Assert.Equal(1, saved.mAchivList[9].achivementLev);
         }
 
@@ -218,6 +227,17 @@ namespace Game.Tests
             Assert.False(rule.transform.Find("nextPage").gameObject.activeSelf);
             Assert.True(rule.transform.Find("close_button").gameObject.activeSelf);
             Assert.Equal(1, PlayerPrefs.GetInt("RuleIsOpen"));
+
+            PlayerPrefs.SetInt("RuleOpenFromStartButton", 0);   // read again from the menu's rules button, closed and opened again
+            Click(rule, "close_button");
+            UIManager.GetInstance().ShowUIForms("Battle/Rule");
+            EngineLoop.Tick();
+            Assert.Equal(0f, scroll.horizontalNormalizedPosition);
+            Assert.True(rule.transform.Find("point1").gameObject.activeSelf && rule.transform.Find("nextPage").gameObject.activeSelf);
+            Assert.False(rule.transform.Find("point3").gameObject.activeSelf || rule.transform.Find("startGameRule").gameObject.activeSelf);
+            scroll.horizontalNormalizedPosition = 0.2f;   // dragged a little to the right
+            rule.GetComponent<Rule>().OnEndDrag(null);
+            Assert.True(EngineLoop.RunUntil(() => scroll.horizontalNormalizedPosition == 0.5f));
         }
 
         [Fact]

@@ -75,6 +75,8 @@ namespace Game.Tests
             EngineLoop.Tick();
             var setUp = GameObject.Find("Set_up");
             Assert.Equal(T("SET_UP"), Text(setUp, "Title"));
+            Assert.Equal(T("GAME_SOUND"), Text(setUp, "VoiceText"));
+            Assert.Equal(T("GAME_MUSIC"), Text(setUp, "MusicText"));
 
             Click(setUp, "Voice");
             Click(setUp, "Music");
