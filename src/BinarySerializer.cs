@@ -35,11 +35,11 @@ public class BinarySerializer{
         if (!File.Exists(path)) {
             return default(T);
         }
-        FileStream fsRead = new FileStream(path, FileMode.Open);
-        BinaryFormatter bf = new BinaryFormatter();
-        T obj = (T)bf.Deserialize(fsRead);
-        fsRead.Close();
-        return obj;
+        using (FileStream fsRead = new FileStream(path, FileMode.Open)) {
+            BinaryFormatter bf = new BinaryFormatter();
+            T obj = (T)bf.Deserialize(fsRead);
+            return obj;
+        }
     }
 
     /// <summary>

@@ -103,13 +103,16 @@ public static class CfgMgr
         tableVersion[t.Name] = (long)value;
         //take it
         tables[t.Name] = obj;
+        // The id maps below were built from the table this one replaces.
+        shop_map.Clear();
+        string_resource_map.Clear();
     }
 
     private static Dictionary<int, Config.shop.Types.Record> shop_map = new Dictionary<int, Config.shop.Types.Record>();
     public static Config.shop.Types.Record GetRecordById(this Config.shop obj, int id)
     {
-        // The map is rebuilt only when the record count changes, and a later duplicate id
-        // overwrites an earlier one.
+        // The map is rebuilt when the record count changes or the table is replaced, and a later
+        // duplicate id overwrites an earlier one.
         if (shop_map.Count != obj.Records.Count)
         {
             shop_map.Clear();
@@ -125,8 +128,8 @@ public static class CfgMgr
     private static Dictionary<int, Config.string_resource.Types.Record> string_resource_map = new Dictionary<int, Config.string_resource.Types.Record>();
     public static Config.string_resource.Types.Record GetRecordById(this Config.string_resource obj, int Id)
     {
-        // Follows the same rules as the shop map: a rebuild on a count change, and a throw on an
-        // unknown id.
+        // Follows the same rules as the shop map: a rebuild on a count change or a new table, and a
+        // throw on an unknown id.
         if (string_resource_map.Count != obj.Records.Count)
         {
             string_resource_map.Clear();

@@ -385,10 +385,10 @@ public class MainClient : MonoSingleton<MainClient> {
     private bool mPause;
 
     void OnApplicationFocus(bool hasFocus) {
-        mPause = false;
+        mPause = !hasFocus;
     }
 
     void OnApplicationPause(bool pauseStatus) {
-        mPause = true;
+        mPause = pauseStatus;
     }
 }

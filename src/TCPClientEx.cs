@@ -42,6 +42,7 @@ public class TCPClientEx
             }
             catch
             {
+                if (client != null && !client.Connected) client.Close();
                 rlt = -1;
             }
         });
@@ -64,7 +65,7 @@ public class TCPClientEx
     float dur;
     public void Update(float delta)
     {
-        if (rlt != 0 && OnResult != null) OnResult(rlt > 0);
+        if (rlt != 0 && OnResult != null) { bool ok = rlt > 0; rlt = 0; OnResult(ok); }
         if (!Connected) return;
 
         while (Connected && client.Available > 0)

@@ -25,6 +25,7 @@ namespace ZaldeVex
 
         public override void Init()
         {
+            mInstance = this;
             // Kept across scene loads, so the cached bundles and manifest outlive scene changes.
             DontDestroyOnLoad(gameObject);
             LoadManifest();

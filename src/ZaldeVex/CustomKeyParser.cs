@@ -61,7 +61,7 @@ namespace ZaldeVex
             int indexBegin = key.IndexOf("#{");
             int indexEnd = key.IndexOf('}');
 
-            if (indexEnd > indexBegin)
+            if (indexBegin >= 0 && indexEnd > indexBegin)
             {
                 System.Text.StringBuilder sbFindKey = new System.Text.StringBuilder();
 

@@ -25,6 +25,7 @@ namespace Game.Tests
             Assert.Equal("HelloWorld", t.GetText("CustomKey"));
             Assert.Equal("[Test text one]", t.GetText("[#{TEST1}]"));
             Assert.Equal("NO_SUCH_KEY", t.GetText("NO_SUCH_KEY"));
+            Assert.Equal("{TEST1}", t.GetText("{TEST1}"));   // a brace with no "#{" before it
         }
 
         [Fact]
@@ -37,12 +38,14 @@ namespace Game.Tests
             Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => shop.GetRecordById(99));
 
             string file = Path.Combine(Application.persistentDataPath, "cfgdata", "shop");
-            var newer = new shop { Version = 7 };
-            newer.Records.Add(new shop.Types.Record { Id = 1, ProductId = "p", Vrmb = 5 });
+            var newer = shop.Clone();
+            newer.Version = 7;
+            newer.Records[0].ProductId = "p";   // as many records as before
             try
             {
                 CfgMgr.SaveTable("shop", newer.ToByteArray());
                 Assert.Equal(7, CfgMgr.GetTableVersion("shop"));
+                Assert.Equal("p", CfgMgr.GetTable<shop>().GetRecordById(newer.Records[0].Id).ProductId);
                 Assert.Throws<InvalidProtocolBufferException>(() => CfgMgr.SaveTable("shop", new byte[] { 0xff, 0xff }));
                 Assert.Equal(newer.ToByteArray(), File.ReadAllBytes(file));
 

@@ -37,6 +37,10 @@ namespace Game.Tests
             ui.ShowUIForms("Battle/StoreUIForm");
             Assert.Same(store, GameObject.Find("StoreUIForm"));
             Assert.Equal(2, canvas.transform.Find("PopUp").childCount);
+
+            Object.Destroy(BundleLoad.instance.gameObject);   // the forms' loader lets go of its bundles
+            EngineLoop.Tick();
+            Assert.True(Logged("Clear Bundles"));
         }
 
         [Fact]

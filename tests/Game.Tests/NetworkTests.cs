@@ -30,6 +30,8 @@ namespace Game.Tests
         public void PingLoopSetsPingFromThePong()
         {
             LoggedIn();
+            EngineLoop.SendToAll("OnApplicationFocus", true);   // back from the background
+            EngineLoop.SendToAll("OnApplicationPause", false);
             MainClient.instance.Ping = -1;
             Assert.True(EngineLoop.RunUntil(() => Logged("Ping rtt")));
             Assert.InRange(MainClient.instance.Ping, 0, 5000);
@@ -105,7 +107,8 @@ namespace Game.Tests
             var client = new TCPClientEx();
             var received = new List<byte[]>();
             bool? result = null;
-            client.OnResult = ok => result = ok;
+            int results = 0;
+            client.OnResult = ok => { result = ok; results++; };
             client.OnMsgReceived = m => received.Add(m);
             client.BeginConnect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
             using (var peer = listener.AcceptSocket())
@@ -126,6 +129,7 @@ namespace Game.Tests
                 }
             }
             listener.Stop();
+            Assert.Equal(1, results);   // the connect's result is told once
             Assert.Equal(2, received.Count);
             Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, received[0]);
             Assert.Equal(new byte[] { 9 }, received[1]);
