@@ -230,8 +230,9 @@ namespace Game.Tests
 
             PlayerPrefs.SetInt("RuleOpenFromStartButton", 0);   // read again from the menu's rules button, closed and opened again
             Click(rule, "close_button");
-            UIManager.GetInstance().ShowUIForms("Battle/Rule");
+            Click(menu, "Rule");
             EngineLoop.Tick();
+            Assert.True(rule.transform.Find("close_button").gameObject.activeSelf);
             Assert.Equal(0f, scroll.horizontalNormalizedPosition);
             Assert.True(rule.transform.Find("point1").gameObject.activeSelf && rule.transform.Find("nextPage").gameObject.activeSelf);
             Assert.False(rule.transform.Find("point3").gameObject.activeSelf || rule.transform.Find("startGameRule").gameObject.activeSelf);
