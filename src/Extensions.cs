@@ -8,7 +8,7 @@ public static class Extensions
         fullFilePath = fileName;
         // A copy under the read/write "0_0_1" folder wins over StreamingAssets. On a miss,
         // fullFilePath stays equal to fileName and false is returned.
-        string path = ZaldeVex.ResourcePath.ReadWritePath + "/" + 0 + "_" + 0 + "_" + 1 + "/" + fileName;
+        string path = ZaldeVex.ResourcePath.ReadWritePath + "/" + ZaldeVex.XConsts.main_version + "_" + ZaldeVex.XConsts.minor_version + "_" + ZaldeVex.XConsts.build_version + "/" + fileName;
         if (!File.Exists(path))
         {
             path = Application.streamingAssetsPath + "/" + fileName;
