@@ -19,10 +19,10 @@ public class LoginMediator : MonoBehaviour {
         var str = string.Empty;
 
         //连接
-        str = "Connect game-server.example:" + 11001;
+        str = "Connect game-server.example:" + XConsts._PORT_GLOBAL_RELEASE;
         UnityEngine.Debug.LogFormat("Connect Server{0}", str);
         if (!MainClient.instance.Connected) {
-            yield return MainClient.instance.Connect("game-server.example", 11001);
+            yield return MainClient.instance.Connect("game-server.example", XConsts._PORT_GLOBAL_RELEASE);
         }
 
         //设备登录

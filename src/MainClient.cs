@@ -191,7 +191,7 @@ public class MainClient : MonoSingleton<MainClient> {
     /// <param name="receiveAct">接收回调方法</param>
     private IEnumerator DoRequest(MsgType t, Action sendAct, Action<byte[]> receiveAct) {
         if (!Connected && !mIsConnecting) {
-            yield return Connect("game-server.example", 11001);
+            yield return Connect("game-server.example", XConsts._PORT_GLOBAL_RELEASE);
         }
 
         while (mIsConnecting) {
@@ -353,7 +353,7 @@ public class MainClient : MonoSingleton<MainClient> {
     private IEnumerator Send<T>(MsgType t, T msg) where T : IMessage {
         if (!Connected && !mIsConnecting) {
             //强制重新登陆
-            yield return Connect("game-server.example", 11001);
+            yield return Connect("game-server.example", XConsts._PORT_GLOBAL_RELEASE);
         }
 
         if (Connected) {
