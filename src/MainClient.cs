@@ -91,7 +91,6 @@ public class MainClient : MonoSingleton<MainClient> {
             }
         }
         Debug.Log("Wait Connected");
-        var count = 0;
         while (!hasResult) {
             yield return null;
         }
