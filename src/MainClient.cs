@@ -306,13 +306,13 @@ public class MainClient : MonoSingleton<MainClient> {
     /// </summary>
     /// <param name="rankType">1 最高分数成就 2 最高分数 3 皇冠</param>
     /// <returns></returns>
-    public IEnumerator Uplod(int rankType, int sorce, UserInfo user) {
+    public IEnumerator Upload(int rankType, int score, UserInfo user) {
         yield return DoRequest(MsgType.TheUploadA, () => {
             UploadR upR = new UploadR();
             upR.GameName = XConsts.GetGameName();
             upR.RankType = rankType;
             upR.User = user;
-            upR.Score = sorce;
+            upR.Score = score;
             if (UserItem.instance.player != null)
                 SetBool(rankType, false);
             Debug.Log("Upload 3");

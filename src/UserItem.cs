@@ -267,9 +267,9 @@ public class UserItem : MonoSingleton<UserItem>
         }
     }
 
-    public IEnumerator Upload(int RankType, int sore)
+    public IEnumerator Upload(int RankType, int score)
     {
-        yield return MainClient.instance.Uplod(RankType, sore, MsgA.User);
+        yield return MainClient.instance.Upload(RankType, score, MsgA.User);
     }
 
     public IEnumerator GetRankingInfoR(string gameName, int rankType, Action<GetRankingInfoA> callBack)
