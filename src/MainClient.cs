@@ -314,31 +314,31 @@ public class MainClient : MonoSingleton<MainClient> {
             upR.User = user;
             upR.Score = score;
             if (UserItem.instance.player != null)
-                SetBool(rankType, false);
+                SetUploaded(rankType, false);
             Debug.Log("Upload 3");
             WriteMsg<UploadR>(MsgType.TheUploadR, upR);
         }, (byte[] bmsg) => {
             UploadA upA = new UploadA();
             Packer.UnpackMsg<UploadA>(bmsg, upA);
             if (UserItem.instance.player != null) {
-                SetBool(upA.RankType, true);
+                SetUploaded(upA.RankType, true);
             }
         });
     }
 
-    private void SetBool(int rankType, bool isTrue) {
+    private void SetUploaded(int rankType, bool uploaded) {
         switch (rankType) {
             case 1:
-                UserItem.instance.player.AchievementOne = isTrue;
+                UserItem.instance.player.AchievementOne = uploaded;
                 break;
             case 2:
-                UserItem.instance.player.MaxScoreTwo = isTrue;
+                UserItem.instance.player.MaxScoreTwo = uploaded;
                 break;
             case 3:
-                UserItem.instance.player.MaxStartThree = isTrue;
+                UserItem.instance.player.MaxStartThree = uploaded;
                 break;
         }
-        if (isTrue) {
+        if (uploaded) {
             BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, UserItem.instance.version), UserItem.instance.player);
         }
     }
