@@ -140,16 +140,16 @@ namespace ZaldeVex
             }
             // Dependencies are loaded and cached before the requested bundle. A dependency that
             // cannot be found is skipped without an error.
-            string[] dependcenies = mRootManifest.GetAllDependencies(subpath);
-            for (int i = 0, max = dependcenies.Length; i < max; ++i)
+            string[] dependencies = mRootManifest.GetAllDependencies(subpath);
+            for (int i = 0, max = dependencies.Length; i < max; ++i)
             {
-                string tmp = dependcenies[i].ToLower();
-                if (!dict.ContainsKey(tmp))
+                string depend_key = dependencies[i].ToLower();
+                if (!dict.ContainsKey(depend_key))
                 {
-                    AssetBundle dependAb = GetPlatform(tmp);
+                    AssetBundle dependAb = GetPlatform(depend_key);
                     if (dependAb != null)
                     {
-                        dict.Add(tmp, dependAb);
+                        dict.Add(depend_key, dependAb);
                     }
                 }
             }
