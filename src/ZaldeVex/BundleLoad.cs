@@ -100,7 +100,7 @@ namespace ZaldeVex
             if (obj.GetType() == typeof(GameObject))
             {
                 GameObject originGo = obj as GameObject;
-                GameObject go = Instantiate(originGo) as GameObject;
+                GameObject go = Instantiate(originGo);
                 if (tParent != null)
                     go.transform.SetParent(tParent);
                 go.name = str_name;

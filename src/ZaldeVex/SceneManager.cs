@@ -62,7 +62,7 @@ namespace ZaldeVex
 			if (obj == null)
 				throw new ArgumentException("no transition prefab found at path " + transitionPrefab);
 
-			GameObject objInst = (GameObject)GameObject.Instantiate(obj);
+			GameObject objInst = GameObject.Instantiate(obj);
 			Transition transition = objInst.GetComponent<Transition>();
 			if (transition == null)
 				throw new ArgumentException("no transition found at prefab " + transitionPrefab);
