@@ -15,8 +15,7 @@ public class IOSNativeBridge {
   }
 
   public static string ISN_GetUID() {
-    var UID = "null";
-    return UID;
+    return "null";
   }
 
 
@@ -27,8 +26,7 @@ public class IOSNativeBridge {
   public static void SetPrivateData(string data) {}
 
   public static string ISN_GetUBundleVersion() {
-    var UID = "null";
-    return UID;
+    return "null";
   }
 
   public static void ISN_OnExitApp() {

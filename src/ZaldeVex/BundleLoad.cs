@@ -169,8 +169,7 @@ namespace ZaldeVex
 
             // The asset name is the last path segment. For example, "ui/card1" loads asset "card1"
             // from bundle "ui/card1".
-            var o = ab.LoadAsset<T>(SubString(subpath));
-            return o;
+            return ab.LoadAsset<T>(SubString(subpath));
         }
 
         T LoadFromBundle<T>(string subpath) where T : UnityEngine.Object
