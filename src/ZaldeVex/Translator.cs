@@ -124,13 +124,13 @@ namespace ZaldeVex
                 }
 
                 int from = next + 1;
-                int toUint = Int32.MaxValue;
+                int to = Int32.MaxValue;
                 next = from;
                 while (next < availableText.Length)
                 {
                     if (availableText[next] == '}')
                     {
-                        toUint = next;
+                        to = next;
                         break;
                     }
 
@@ -138,13 +138,13 @@ namespace ZaldeVex
                 }
 
                 // With no closing brace, the '#' and the rest of the text are copied literally.
-                if (toUint >= availableText.Length)
+                if (to >= availableText.Length)
                 {
                     formattedText.Append(availableText[i]);
                     continue;
                 }
 
-                if (from == toUint) // 对应的字符串中，#{} 里面没有内容，就代表向 values 取值
+                if (from == to) // 对应的字符串中，#{} 里面没有内容，就代表向 values 取值
                 {
                     // A "#{}" with no value left adds nothing, and extra values are ignored.
                     if (index < values.Length)
@@ -154,12 +154,12 @@ namespace ZaldeVex
                 }
                 else
                 {
-                    string toParse = availableText.Substring(from, toUint - from);
+                    string toParse = availableText.Substring(from, to - from);
                     formattedText.Append(GetText(toParse, values));
                 }
 
                 // Jumps to the '}'; the loop's i++ then moves past it.
-                i = toUint;
+                i = to;
             }
 
             return formattedText.ToString();
