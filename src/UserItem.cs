@@ -15,7 +15,7 @@ public class UserItem : MonoSingleton<UserItem>
     public LoginMediator mLoginMediator;
     Msg.RegistA mMsg;
     Dictionary<int, Msg.GetRankingInfoA> mRankList = new Dictionary<int, GetRankingInfoA>();
-    Dictionary<int, AchievementItem> mAchivementDic;
+    Dictionary<int, AchievementItem> mAchievementDic;
     Msg.GetRankingInfoA mGetRankingInfo;
     Msg.UserInfo mUserInfo;
     Msg.UploadR mUploadInfo;
@@ -161,16 +161,16 @@ public class UserItem : MonoSingleton<UserItem>
         }
     }
 
-    public Dictionary<int, AchievementItem> AchivementDic
+    public Dictionary<int, AchievementItem> AchievementDic
     {
         get
         {
-            return mAchivementDic;
+            return mAchievementDic;
         }
 
         set
         {
-            mAchivementDic = value;
+            mAchievementDic = value;
         }
     }
 
