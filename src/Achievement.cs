@@ -45,8 +45,7 @@ public class Achievement : BaseUIForm
 	private void Start()
 	{
 		nameText = base.transform.Find("Image/Text").GetComponent<Text>();
-		bool flag = string.IsNullOrEmpty(MonoSingleton<UserItem>.instance.MsgA.User.UserName);
-		if (flag)
+		if (string.IsNullOrEmpty(MonoSingleton<UserItem>.instance.MsgA.User.UserName))
 		{
 			nameText.text = Translator.Instance.GetText("PLAYER_NAME", new object[0]);
 		}
@@ -60,8 +59,7 @@ public class Achievement : BaseUIForm
 		{
 			// A stored Voice value of 0 means sound is on, so the click sound plays only in that
 			// case.
-			bool flag2 = PlayerPrefs.GetInt("Voice") == 0;
-			if (flag2)
+			if (PlayerPrefs.GetInt("Voice") == 0)
 			{
 				MainUIFormAudioSource.Play();
 			}
@@ -97,16 +95,14 @@ public class Achievement : BaseUIForm
 		EventTriggerListener.Get(renamePanelEnterButton).onClick += delegate
 		{
 			// An empty name is rejected before the space check.
-			bool flag2 = string.IsNullOrEmpty(inputField.text);
-			if (flag2)
+			if (string.IsNullOrEmpty(inputField.text))
 			{
 				ShowTip.instance.ShowTips(Translator.Instance.GetText("NAME_NOT_NULL", new object[0]));
 			}
 			else
 			{
 				// A name with a space anywhere in it is rejected, including at the start or end.
-				bool flag3 = !string.IsNullOrEmpty(inputField.text) && inputField.text.IndexOf(" ", 0) != -1;
-				if (flag3)
+				if (!string.IsNullOrEmpty(inputField.text) && inputField.text.IndexOf(" ", 0) != -1)
 				{
 					ShowTip.instance.ShowTips(Translator.Instance.GetText("NAME_NOT_SPACE", new object[0]));
 				}
@@ -192,8 +188,7 @@ public class Achievement : BaseUIForm
 		{
 			// Rows 0 to 6 share one text key and are numbered i + 1. Rows 7 and up use a key with
 			// the index appended, such as ACHIEVEMENT_NAME7.
-			bool flag = i <= 6;
-			if (flag)
+			if (i <= 6)
 			{
 				achievenmentArray[i].transform.Find("name").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_NAME", new object[0]), i + 1);
 			}
@@ -201,16 +196,13 @@ public class Achievement : BaseUIForm
 			{
 				achievenmentArray[i].transform.Find("name").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_NAME" + i, new object[0]);
 			}
-			bool flag2 = i > 6;
-			if (flag2)
+			if (i > 6)
 			{
-				bool flag3 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 0;
-				if (flag3)
+				if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 0)
 				{
 					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt1);
 					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum1.ToString();
-					bool flag4 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
-					if (flag4)
+					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 					{
 						achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 						achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
@@ -230,13 +222,11 @@ public class Achievement : BaseUIForm
 				}
 				else
 				{
-					bool flag5 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 1;
-					if (flag5)
+					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 1)
 					{
 						achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 						achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum2.ToString();
-						bool flag6 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
-						if (flag6)
+						if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 						{
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
@@ -257,14 +247,12 @@ public class Achievement : BaseUIForm
 					}
 					else
 					{
-						bool flag7 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 2;
-						if (flag7)
+						if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 2)
 						{
 							achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum3.ToString();
-							bool flag8 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
-							if (flag8)
+							if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 							{
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
@@ -283,8 +271,7 @@ public class Achievement : BaseUIForm
 						}
 						else
 						{
-							bool flag9 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev >= 3;
-							if (flag9)
+							if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev >= 3)
 							{
 								achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
@@ -301,15 +288,13 @@ public class Achievement : BaseUIForm
 			}
 			else
 			{
-				bool flag10 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 0;
-				if (flag10)
+				if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 0)
 				{
 					// The shared text takes two arguments: the star number i + 1 and the
 					// threshold.
 					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt1);
 					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum1.ToString();
-					bool flag11 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
-					if (flag11)
+					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 					{
 						achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 						achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
@@ -326,13 +311,11 @@ public class Achievement : BaseUIForm
 				}
 				else
 				{
-					bool flag12 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 1;
-					if (flag12)
+					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 1)
 					{
 						achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 						achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum2.ToString();
-						bool flag13 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
-						if (flag13)
+						if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 						{
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
@@ -351,14 +334,12 @@ public class Achievement : BaseUIForm
 					}
 					else
 					{
-						bool flag14 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 2;
-						if (flag14)
+						if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 2)
 						{
 							achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum3.ToString();
-							bool flag15 = MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0;
-							if (flag15)
+							if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 							{
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
@@ -377,8 +358,7 @@ public class Achievement : BaseUIForm
 						}
 						else
 						{
-							bool flag16 = MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev >= 3;
-							if (flag16)
+							if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev >= 3)
 							{
 								achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
@@ -421,49 +401,42 @@ public class Achievement : BaseUIForm
 		// This loop reads mAchivList[0] to [11], so the list needs at least twelve entries.
 		for (int i = 0; i < 12; i++)
 		{
-			bool flag = i < 3 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
-			if (flag)
+			if (i < 3 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1)
 			{
 				achievementPositionfloat = 1f;
 				return;
 			}
-			bool flag2 = i == 3 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
-			if (flag2)
+			if (i == 3 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1)
 			{
 				achievementPositionfloat = 0.9f;
 				achievementPositionBool = true;
 				break;
 			}
-			bool flag3 = i == 4 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
-			if (flag3)
+			if (i == 4 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1)
 			{
 				achievementPositionfloat = 0.71f;
 				achievementPositionBool = true;
 				break;
 			}
-			bool flag4 = i == 5 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
-			if (flag4)
+			if (i == 5 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1)
 			{
 				achievementPositionfloat = 0.56f;
 				achievementPositionBool = true;
 				break;
 			}
-			bool flag5 = i == 6 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
-			if (flag5)
+			if (i == 6 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1)
 			{
 				achievementPositionfloat = 0.38f;
 				achievementPositionBool = true;
 				break;
 			}
-			bool flag6 = i == 7 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
-			if (flag6)
+			if (i == 7 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1)
 			{
 				achievementPositionfloat = 0.21f;
 				achievementPositionBool = true;
 				break;
 			}
-			bool flag7 = i > 7 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1;
-			if (flag7)
+			if (i > 7 && MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1)
 			{
 				achievementPositionfloat = 0f;
 				achievementPositionBool = true;
@@ -474,20 +447,17 @@ public class Achievement : BaseUIForm
 
 	private void Update()
 	{
-		bool flag = achievementPositionBool;
-		if (flag)
+		if (achievementPositionBool)
 		{
 			// Moves down at 1.5 normalized units per second. Going from 1 to 0.38 takes about 0.41
 			// seconds.
-			bool flag2 = (double)scrollRect.verticalNormalizedPosition >= (double)achievementPositionfloat;
-			if (flag2)
+			if ((double)scrollRect.verticalNormalizedPosition >= (double)achievementPositionfloat)
 			{
 				scrollRect.verticalNormalizedPosition -= Time.deltaTime * 1.5f;
 			}
 			// Snaps to the target once it is within 0.01. Because this check is signed, a list
 			// already below the target, which does not move, also stops here on the first frame.
-			bool flag3 = scrollRect.verticalNormalizedPosition - achievementPositionfloat < 0.01f;
-			if (flag3)
+			if (scrollRect.verticalNormalizedPosition - achievementPositionfloat < 0.01f)
 			{
 				scrollRect.verticalNormalizedPosition = achievementPositionfloat;
 				achievementPositionBool = false;
