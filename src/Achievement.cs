@@ -47,7 +47,7 @@ public class Achievement : BaseUIForm
 		nameText = base.transform.Find("Image/Text").GetComponent<Text>();
 		if (string.IsNullOrEmpty(MonoSingleton<UserItem>.instance.MsgA.User.UserName))
 		{
-			nameText.text = Translator.Instance.GetText("PLAYER_NAME", new object[0]);
+			nameText.text = Translator.Instance.GetText("PLAYER_NAME");
 		}
 		else
 		{
@@ -78,7 +78,7 @@ public class Achievement : BaseUIForm
 		UpDateAchievementPosition();
 		AddEventAchievement();
 		UpdataCoin();
-		base.transform.Find("title").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_NAME11", new object[0]);
+		base.transform.Find("title").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_NAME11");
 		renameButtonGB = base.transform.Find("rename").gameObject;
 		renamePanelGB = base.transform.Find("renamePanel").gameObject;
 		renamePanelCloseButton = base.transform.Find("renamePanel/Image/closeButton").gameObject;
@@ -97,14 +97,14 @@ public class Achievement : BaseUIForm
 			// An empty name is rejected before the space check.
 			if (string.IsNullOrEmpty(inputField.text))
 			{
-				ShowTip.instance.ShowTips(Translator.Instance.GetText("NAME_NOT_NULL", new object[0]));
+				ShowTip.instance.ShowTips(Translator.Instance.GetText("NAME_NOT_NULL"));
 			}
 			else
 			{
 				// A name with a space anywhere in it is rejected, including at the start or end.
 				if (!string.IsNullOrEmpty(inputField.text) && inputField.text.IndexOf(" ", 0) != -1)
 				{
-					ShowTip.instance.ShowTips(Translator.Instance.GetText("NAME_NOT_SPACE", new object[0]));
+					ShowTip.instance.ShowTips(Translator.Instance.GetText("NAME_NOT_SPACE"));
 				}
 				else
 				{
@@ -117,16 +117,16 @@ public class Achievement : BaseUIForm
 					BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, MonoSingleton<UserItem>.instance.version), MonoSingleton<UserItem>.instance.player);
 					base.StartCoroutine(UpdateName(inputField.text));
 					// Success is shown at once, without waiting for UpdateName to finish.
-					ShowTip.instance.ShowTips(Translator.Instance.GetText("MODIFY_SUCCESS", new object[0]));
+					ShowTip.instance.ShowTips(Translator.Instance.GetText("MODIFY_SUCCESS"));
 					nameText.text = MonoSingleton<UserItem>.instance.player.userName;
 					renamePanelGB.SetActive(false);
 				}
 			}
 		};
-		base.transform.Find("rename/Text").GetComponent<Text>().text = Translator.Instance.GetText("RENAME", new object[0]);
-		base.transform.Find("renamePanel/Image/title").GetComponent<Text>().text = Translator.Instance.GetText("RENAME", new object[0]);
-		base.transform.Find("renamePanel/Image/InputField/Placeholder").GetComponent<Text>().text = Translator.Instance.GetText("CLICK_NEW_NAME", new object[0]);
-		base.transform.Find("renamePanel/Image/button/Text").GetComponent<Text>().text = Translator.Instance.GetText("CONFIRM1", new object[0]);
+		base.transform.Find("rename/Text").GetComponent<Text>().text = Translator.Instance.GetText("RENAME");
+		base.transform.Find("renamePanel/Image/title").GetComponent<Text>().text = Translator.Instance.GetText("RENAME");
+		base.transform.Find("renamePanel/Image/InputField/Placeholder").GetComponent<Text>().text = Translator.Instance.GetText("CLICK_NEW_NAME");
+		base.transform.Find("renamePanel/Image/button/Text").GetComponent<Text>().text = Translator.Instance.GetText("CONFIRM1");
 		achievementMask = base.transform.Find("mask").gameObject;
 		EventTriggerListener.Get(achievementMask).onClick += delegate
 		{
@@ -190,17 +190,17 @@ public class Achievement : BaseUIForm
 			// the index appended, such as ACHIEVEMENT_NAME7.
 			if (i <= 6)
 			{
-				achievenmentArray[i].transform.Find("name").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_NAME", new object[0]), i + 1);
+				achievenmentArray[i].transform.Find("name").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_NAME"), i + 1);
 			}
 			else
 			{
-				achievenmentArray[i].transform.Find("name").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_NAME" + i, new object[0]);
+				achievenmentArray[i].transform.Find("name").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_NAME" + i);
 			}
 			if (i > 6)
 			{
 				if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 0)
 				{
-					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt1);
+					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt1);
 					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum1.ToString();
 					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 					{
@@ -231,7 +231,7 @@ public class Achievement : BaseUIForm
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt2);
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt2);
 							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt2;
 							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt2;
 						}
@@ -239,7 +239,7 @@ public class Achievement : BaseUIForm
 						{
 							// A reward is waiting here, so the text names the tier-1 threshold
 							// that was just met rather than the next one.
-							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt1);
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt1);
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
@@ -257,13 +257,13 @@ public class Achievement : BaseUIForm
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt3);
 								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt3;
 								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt3;
 							}
 							else
 							{
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt2);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt2);
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
@@ -276,7 +276,7 @@ public class Achievement : BaseUIForm
 								achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star3").gameObject.SetActive(true);
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i, new object[0]), achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt3);
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(true);
@@ -292,7 +292,7 @@ public class Achievement : BaseUIForm
 				{
 					// The shared text takes two arguments: the star number i + 1 and the
 					// threshold.
-					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt1);
+					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt1);
 					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum1.ToString();
 					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 					{
@@ -320,13 +320,13 @@ public class Achievement : BaseUIForm
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt2);
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt2);
 							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt2;
 							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt2;
 						}
 						else
 						{
-							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt1);
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt1);
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
@@ -344,13 +344,13 @@ public class Achievement : BaseUIForm
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt3);
 								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt3;
 								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt3;
 							}
 							else
 							{
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt2);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt2);
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
@@ -363,7 +363,7 @@ public class Achievement : BaseUIForm
 								achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star3").gameObject.SetActive(true);
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION", new object[0]), i + 1, achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt3);
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(true);
@@ -379,13 +379,13 @@ public class Achievement : BaseUIForm
 	public void UpdatePanelFixedDate()
 	{
 		// Integer division drops the remainder, so a stored GameTime of 150 shows as 2.
-		base.transform.Find("Image/gameTime").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_GAMETIME", new object[0]), PlayerPrefs.GetInt("GameTime") / 60);
+		base.transform.Find("Image/gameTime").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_GAMETIME"), PlayerPrefs.GetInt("GameTime") / 60);
 		for (int i = 0; i < achievenmentArray.Length; i++)
 		{
 			// These labels do not depend on player state, so they are set once in Start.
-			achievenmentArray[i].transform.Find("RewardNum/reward").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_REWARD", new object[0]);
-			achievenmentArray[i].transform.Find("button/Text").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_RECEIVE_REWARD", new object[0]);
-			achievenmentArray[i].transform.Find("Completed").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_COMPLETED", new object[0]);
+			achievenmentArray[i].transform.Find("RewardNum/reward").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_REWARD");
+			achievenmentArray[i].transform.Find("button/Text").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_RECEIVE_REWARD");
+			achievenmentArray[i].transform.Find("Completed").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_COMPLETED");
 		}
 	}
 
