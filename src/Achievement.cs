@@ -211,7 +211,7 @@ public class Achievement : BaseUIForm
 						// Fill is progress divided by the current threshold. For example, a
 						// progress of 25 against a threshold of 50 gives 0.5. The value is a
 						// float, so the division is not truncated.
-						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt1;
+						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt1;
 					}
 					else
 					{
@@ -233,7 +233,7 @@ public class Achievement : BaseUIForm
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt2);
 							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt2;
-							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt2;
+							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt2;
 						}
 						else
 						{
@@ -259,7 +259,7 @@ public class Achievement : BaseUIForm
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt3);
 								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt3;
-								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt3;
+								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt3;
 							}
 							else
 							{
@@ -300,7 +300,7 @@ public class Achievement : BaseUIForm
 						achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 						achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
 						achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt1;
-						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt1;
+						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt1;
 					}
 					else
 					{
@@ -322,7 +322,7 @@ public class Achievement : BaseUIForm
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt2);
 							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt2;
-							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt2;
+							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt2;
 						}
 						else
 						{
@@ -346,7 +346,7 @@ public class Achievement : BaseUIForm
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt3);
 								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt3;
-								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = (float)MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / (float)achievenmentData[i].InforInt3;
+								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt3;
 							}
 							else
 							{
@@ -451,7 +451,7 @@ public class Achievement : BaseUIForm
 		{
 			// Moves down at 1.5 normalized units per second. Going from 1 to 0.38 takes about 0.41
 			// seconds.
-			if ((double)scrollRect.verticalNormalizedPosition >= (double)achievementPositionfloat)
+			if (scrollRect.verticalNormalizedPosition >= achievementPositionfloat)
 			{
 				scrollRect.verticalNormalizedPosition -= Time.deltaTime * 1.5f;
 			}

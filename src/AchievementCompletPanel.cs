@@ -64,7 +64,7 @@ public class AchievementCompletPanel : BaseUIForm
             //领取数量
             UserItem.instance.player.mCoin = currentRewardNumber;
             //等级提升
-            level = (int)UserItem.instance.player.mAchivList[achievementName].achivementLev;
+            level = UserItem.instance.player.mAchivList[achievementName].achivementLev;
             level++;
             UserItem.instance.player.mAchivList[achievementName].achivementLev = level;
             // From tier 3 on, none of the checks below match, so isFinish stays 0 and nothing more
