@@ -427,26 +427,26 @@ public class RankingList : BaseUIForm
 
                     for (int i = 0; i < ranKingInfo.RankList.Count; i++)
                     {
-                        GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
-                        obj.transform.SetParent(GridGroup1Transform1, false);
+                        GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
+                        row.transform.SetParent(GridGroup1Transform1, false);
                         // The displayed rank is the list position plus one, so the server list
                         // order is the ranking order.
-                        obj.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        obj.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        obj.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
+                        row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
+                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
                         // Only the first three rows show a medal, and only when that many rows
                         // exist.
                         if (i == 0)
                         {
-                            obj.transform.Find("first").gameObject.SetActive(true);
+                            row.transform.Find("first").gameObject.SetActive(true);
                         }
                         else if (i == 1)
                         {
-                            obj.transform.Find("second").gameObject.SetActive(true);
+                            row.transform.Find("second").gameObject.SetActive(true);
                         }
                         else if (i == 2)
                         {
-                            obj.transform.Find("third").gameObject.SetActive(true);
+                            row.transform.Find("third").gameObject.SetActive(true);
                         }
                     }
                     // A negative RankNo or Score means the player has no entry, and "--" is shown
@@ -476,22 +476,22 @@ public class RankingList : BaseUIForm
                     GridGroup2.sizeDelta = new Vector2(255, 33f * ranKingInfo.RankList.Count);
                     for (int i = 0; i < ranKingInfo.RankList.Count; i++)
                     {
-                        GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
-                        obj.transform.SetParent(GridGroup1Transform2, false);
-                        obj.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        obj.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        obj.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
+                        GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
+                        row.transform.SetParent(GridGroup1Transform2, false);
+                        row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
+                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
                         if (i == 0)
                         {
-                            obj.transform.Find("first").gameObject.SetActive(true);
+                            row.transform.Find("first").gameObject.SetActive(true);
                         }
                         else if (i == 1)
                         {
-                            obj.transform.Find("second").gameObject.SetActive(true);
+                            row.transform.Find("second").gameObject.SetActive(true);
                         }
                         else if (i == 2)
                         {
-                            obj.transform.Find("third").gameObject.SetActive(true);
+                            row.transform.Find("third").gameObject.SetActive(true);
                         }
                     }
                     if (ranKingInfo.SelfInfo.RankNo < 0)
@@ -521,12 +521,12 @@ public class RankingList : BaseUIForm
                     for (int i = 0; i < ranKingInfo.RankList.Count; i++)
                     {
                         int star = 1;
-                        int num = 0;
+                        int count = 0;
 
                         // For the sphere board the single Score value is split into a star level
                         // and a count. The count goes in the "times" column and the star picks the
                         // sphere sprite.
-                        MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.RankList[i].Score, out star, out num);
+                        MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.RankList[i].Score, out star, out count);
                         // Star values outside 1–8 fall back to 1, so the sprite path always names
                         // one of "Textures/SevenLongSphere/1" to "/8".
                         if (star <= 0 || star > 8)
@@ -534,24 +534,24 @@ public class RankingList : BaseUIForm
                             star = 1;
                         }
 
-                        GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGrid"), transform.position, Quaternion.identity);
-                        obj.transform.SetParent(GridGroup1Transform3, false);
-                        obj.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        obj.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        obj.transform.Find("times").GetComponent<Text>().text = num.ToString();
-                        obj.transform.Find("sphere").gameObject.SetActive(true);
-                        obj.transform.Find("sphere").GetComponent<Images>().sprite = Resources.Load<Sprite>("Textures/SevenLongSphere/" + star.ToString());
+                        GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGrid"), transform.position, Quaternion.identity);
+                        row.transform.SetParent(GridGroup1Transform3, false);
+                        row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
+                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = count.ToString();
+                        row.transform.Find("sphere").gameObject.SetActive(true);
+                        row.transform.Find("sphere").GetComponent<Images>().sprite = Resources.Load<Sprite>("Textures/SevenLongSphere/" + star.ToString());
                         if (i == 0)
                         {
-                            obj.transform.Find("first").gameObject.SetActive(true);
+                            row.transform.Find("first").gameObject.SetActive(true);
                         }
                         else if (i == 1)
                         {
-                            obj.transform.Find("second").gameObject.SetActive(true);
+                            row.transform.Find("second").gameObject.SetActive(true);
                         }
                         else if (i == 2)
                         {
-                            obj.transform.Find("third").gameObject.SetActive(true);
+                            row.transform.Find("third").gameObject.SetActive(true);
                         }
                     }
                     if (ranKingInfo.SelfInfo.RankNo < 0)
@@ -565,10 +565,10 @@ public class RankingList : BaseUIForm
 
                     myRanking3.transform.Find("name").GetComponent<Text>().text = ranKingInfo.SelfInfo.UserName;
 
-                    int star2 = 1;
-                    int num2 = 0;
+                    int selfStar = 1;
+                    int selfCount = 0;
 
-                    MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.SelfInfo.Score, out star2, out num2);
+                    MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.SelfInfo.Score, out selfStar, out selfCount);
 
                     // With a negative self score the sphere icon is hidden, so no sprite is shown
                     // for a player without an entry.
@@ -581,13 +581,13 @@ public class RankingList : BaseUIForm
                     {
                         myRanking3.transform.Find("sphere").gameObject.SetActive(true);
 
-                        if (star2 <= 0 || star2 > 8)
+                        if (selfStar <= 0 || selfStar > 8)
                         {
-                            star2 = 1;
+                            selfStar = 1;
                         }
 
-                        myRanking3.transform.Find("sphere").GetComponent<Image>().sprite = Resources.Load<Sprite>("Textures/SevenLongSphere/" + star2.ToString());
-                        myRanking3.transform.Find("score").GetComponent<Text>().text = num2.ToString();
+                        myRanking3.transform.Find("sphere").GetComponent<Image>().sprite = Resources.Load<Sprite>("Textures/SevenLongSphere/" + selfStar.ToString());
+                        myRanking3.transform.Find("score").GetComponent<Text>().text = selfCount.ToString();
                     }
                 }
                 break;
@@ -624,11 +624,11 @@ public class RankingList : BaseUIForm
                     GridGroup1.sizeDelta = new Vector2(264, 33f * ranKingInfo.RankList.Count);
                     for (int i = 0; i < ranKingInfo.RankList.Count; i++)
                     {
-                        GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
-                        obj.transform.SetParent(GridGroup1Transform1, false);
-                        obj.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        obj.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        obj.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
+                        GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
+                        row.transform.SetParent(GridGroup1Transform1, false);
+                        row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
+                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
                     }
                     if (ranKingInfo.SelfInfo.RankNo < 0)
                     {
@@ -664,11 +664,11 @@ public class RankingList : BaseUIForm
                     GridGroup2.sizeDelta = new Vector2(264, 33f * ranKingInfo.RankList.Count);
                     for (int i = 0; i < ranKingInfo.RankList.Count; i++)
                     {
-                        GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
-                        obj.transform.SetParent(GridGroup1Transform2, false);
-                        obj.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        obj.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        obj.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
+                        GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
+                        row.transform.SetParent(GridGroup1Transform2, false);
+                        row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
+                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
                     }
                     if (ranKingInfo.SelfInfo.RankNo < 0)
                     {
@@ -709,30 +709,30 @@ public class RankingList : BaseUIForm
                     for (int i = 0; i < ranKingInfo.RankList.Count; i++)
                     {
                         int star = 1;
-                        int num = 0;
+                        int count = 0;
 
-                        MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.RankList[i].Score, out star, out num);
+                        MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.RankList[i].Score, out star, out count);
 
-                        GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGrid"), transform.position, Quaternion.identity);
-                        obj.transform.SetParent(GridGroup1Transform3, false);
-                        obj.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        obj.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        obj.transform.Find("times").GetComponent<Text>().text = num.ToString();
-                        obj.transform.Find("sphere").gameObject.SetActive(true);
+                        GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGrid"), transform.position, Quaternion.identity);
+                        row.transform.SetParent(GridGroup1Transform3, false);
+                        row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
+                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = count.ToString();
+                        row.transform.Find("sphere").gameObject.SetActive(true);
 
                         if (star <= 0 || star > 8)
                         {
                             star = 1;
                         }
 
-                        obj.transform.Find("sphere").GetComponent<Images>().sprite = Resources.Load<Sprite>("Textures/SevenLongSphere/" + (star).ToString());
+                        row.transform.Find("sphere").GetComponent<Images>().sprite = Resources.Load<Sprite>("Textures/SevenLongSphere/" + (star).ToString());
 
                     }
 
-                    int star2 = 1;
-                    int num2 = 0;
+                    int selfStar = 1;
+                    int selfCount = 0;
 
-                    MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.SelfInfo.Score, out star2, out num2);
+                    MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.SelfInfo.Score, out selfStar, out selfCount);
 
 
                     if (ranKingInfo.SelfInfo.RankNo < 0)
@@ -754,13 +754,13 @@ public class RankingList : BaseUIForm
                     {
                         myRanking3.transform.Find("sphere").gameObject.SetActive(true);
 
-                        if (star2 <= 0 || star2 > 8)
+                        if (selfStar <= 0 || selfStar > 8)
                         {
-                            star2 = 1;
+                            selfStar = 1;
                         }
 
-                        myRanking3.transform.Find("sphere").GetComponent<Image>().sprite = Resources.Load<Sprite>("Textures/SevenLongSphere/" + star2.ToString());
-                        myRanking3.transform.Find("score").GetComponent<Text>().text = num2.ToString();
+                        myRanking3.transform.Find("sphere").GetComponent<Image>().sprite = Resources.Load<Sprite>("Textures/SevenLongSphere/" + selfStar.ToString());
+                        myRanking3.transform.Find("score").GetComponent<Text>().text = selfCount.ToString();
                     }
                 }
                 break;
