@@ -388,52 +388,52 @@ public class RankingList : BaseUIForm
     /// the list from one of three sources, in order: live server rows, then the cached copy in
     /// mUser.RankList for the same type, then the "no data" state.
     /// </summary>
-    private void GetServerRanking(GetRankingInfoA ranKingInfo)
+    private void GetServerRanking(GetRankingInfoA rankingInfo)
     {
         mGet = true;
-        if (ranKingInfo.RankType >= 0 && ranKingInfo.RankType < mHasRequest.Length)
+        if (rankingInfo.RankType >= 0 && rankingInfo.RankType < mHasRequest.Length)
         {
             // The board is marked as fetched even when the server list is empty, so a board that
             // falls back to cache or to "no data" is not requested again until a reset.
-            mHasRequest[ranKingInfo.RankType] = true;
+            mHasRequest[rankingInfo.RankType] = true;
         }
 
         turnAroundBool = false;
         turnAround.SetActive(false);
-        if (ranKingInfo.RankList.Count > 0)
+        if (rankingInfo.RankList.Count > 0)
         {
-            this.UpdateRankingDate(ranKingInfo);
+            this.UpdateRankingDate(rankingInfo);
         }
-        else if (mUser.RankList.Count > 0 && mUser.RankList.ContainsKey(ranKingInfo.RankType) && mUser.RankList[ranKingInfo.RankType].RankList.Count > 0)
+        else if (mUser.RankList.Count > 0 && mUser.RankList.ContainsKey(rankingInfo.RankType) && mUser.RankList[rankingInfo.RankType].RankList.Count > 0)
         {
-            this.UpdateRankingDateByte(ranKingInfo.RankType);
+            this.UpdateRankingDateByte(rankingInfo.RankType);
         }
         else
         {
-            this.UpdateRankingDateNot(ranKingInfo.RankType);
+            this.UpdateRankingDateNot(rankingInfo.RankType);
         }
     }
 
-    private void UpdateRankingDate(GetRankingInfoA ranKingInfo)
+    private void UpdateRankingDate(GetRankingInfoA rankingInfo)
     {
         noData.SetActive(false);
-        switch (ranKingInfo.RankType)
+        switch (rankingInfo.RankType)
         {
             case 1:
                 {
                     // Content height is 33 units per row, so the ScrollRect can scroll exactly
                     // over all rows. For example, 20 rows give 255 × 660.
-                    GridGroup1.sizeDelta = new Vector2(255, 33f * ranKingInfo.RankList.Count);
+                    GridGroup1.sizeDelta = new Vector2(255, 33f * rankingInfo.RankList.Count);
 
-                    for (int i = 0; i < ranKingInfo.RankList.Count; i++)
+                    for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
                         row.transform.SetParent(GridGroup1Transform1, false);
                         // The displayed rank is the list position plus one, so the server list
                         // order is the ranking order.
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        row.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
+                        row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = rankingInfo.RankList[i].Score + string.Empty;
                         // Only the first three rows show a medal, and only when that many rows
                         // exist.
                         if (i == 0)
@@ -451,36 +451,36 @@ public class RankingList : BaseUIForm
                     }
                     // A negative RankNo or Score means the player has no entry, and "--" is shown
                     // instead of the number.
-                    if (ranKingInfo.SelfInfo.RankNo < 0)
+                    if (rankingInfo.SelfInfo.RankNo < 0)
                     {
                         myRanking1.transform.Find("ranking").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking1.transform.Find("ranking").GetComponent<Text>().text = ranKingInfo.SelfInfo.RankNo.ToString();
+                        myRanking1.transform.Find("ranking").GetComponent<Text>().text = rankingInfo.SelfInfo.RankNo.ToString();
                     }
-                    myRanking1.transform.Find("name").GetComponent<Text>().text = ranKingInfo.SelfInfo.UserName;
-                    if (ranKingInfo.SelfInfo.Score < 0)
+                    myRanking1.transform.Find("name").GetComponent<Text>().text = rankingInfo.SelfInfo.UserName;
+                    if (rankingInfo.SelfInfo.Score < 0)
                     {
                         myRanking1.transform.Find("score").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking1.transform.Find("score").GetComponent<Text>().text = ranKingInfo.SelfInfo.Score.ToString();
+                        myRanking1.transform.Find("score").GetComponent<Text>().text = rankingInfo.SelfInfo.Score.ToString();
                     }
 
                 }
                 break;
             case 2:
                 {
-                    GridGroup2.sizeDelta = new Vector2(255, 33f * ranKingInfo.RankList.Count);
-                    for (int i = 0; i < ranKingInfo.RankList.Count; i++)
+                    GridGroup2.sizeDelta = new Vector2(255, 33f * rankingInfo.RankList.Count);
+                    for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
                         row.transform.SetParent(GridGroup1Transform2, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        row.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
+                        row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = rankingInfo.RankList[i].Score + string.Empty;
                         if (i == 0)
                         {
                             row.transform.Find("first").gameObject.SetActive(true);
@@ -494,31 +494,31 @@ public class RankingList : BaseUIForm
                             row.transform.Find("third").gameObject.SetActive(true);
                         }
                     }
-                    if (ranKingInfo.SelfInfo.RankNo < 0)
+                    if (rankingInfo.SelfInfo.RankNo < 0)
                     {
                         myRanking2.transform.Find("ranking").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking2.transform.Find("ranking").GetComponent<Text>().text = ranKingInfo.SelfInfo.RankNo.ToString();
+                        myRanking2.transform.Find("ranking").GetComponent<Text>().text = rankingInfo.SelfInfo.RankNo.ToString();
                     }
 
-                    myRanking2.transform.Find("name").GetComponent<Text>().text = ranKingInfo.SelfInfo.UserName;
-                    if (ranKingInfo.SelfInfo.Score < 0)
+                    myRanking2.transform.Find("name").GetComponent<Text>().text = rankingInfo.SelfInfo.UserName;
+                    if (rankingInfo.SelfInfo.Score < 0)
                     {
                         myRanking2.transform.Find("score").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking2.transform.Find("score").GetComponent<Text>().text = ranKingInfo.SelfInfo.Score.ToString();
+                        myRanking2.transform.Find("score").GetComponent<Text>().text = rankingInfo.SelfInfo.Score.ToString();
                     }
 
                 }
                 break;
             case 3:
                 {
-                    GridGroup3.sizeDelta = new Vector2(255, 33f * ranKingInfo.RankList.Count);
-                    for (int i = 0; i < ranKingInfo.RankList.Count; i++)
+                    GridGroup3.sizeDelta = new Vector2(255, 33f * rankingInfo.RankList.Count);
+                    for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         int star = 1;
                         int count = 0;
@@ -526,7 +526,7 @@ public class RankingList : BaseUIForm
                         // For the sphere board the single Score value is split into a star level
                         // and a count. The count goes in the "times" column and the star picks the
                         // sphere sprite.
-                        MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.RankList[i].Score, out star, out count);
+                        MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(rankingInfo.RankList[i].Score, out star, out count);
                         // Star values outside 1–8 fall back to 1, so the sprite path always names
                         // one of "Textures/SevenLongSphere/1" to "/8".
                         if (star <= 0 || star > 8)
@@ -537,7 +537,7 @@ public class RankingList : BaseUIForm
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGrid"), transform.position, Quaternion.identity);
                         row.transform.SetParent(GridGroup1Transform3, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
+                        row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
                         row.transform.Find("times").GetComponent<Text>().text = count.ToString();
                         row.transform.Find("sphere").gameObject.SetActive(true);
                         row.transform.Find("sphere").GetComponent<Images>().sprite = Resources.Load<Sprite>("Textures/SevenLongSphere/" + star.ToString());
@@ -554,25 +554,25 @@ public class RankingList : BaseUIForm
                             row.transform.Find("third").gameObject.SetActive(true);
                         }
                     }
-                    if (ranKingInfo.SelfInfo.RankNo < 0)
+                    if (rankingInfo.SelfInfo.RankNo < 0)
                     {
                         myRanking3.transform.Find("ranking").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking3.transform.Find("ranking").GetComponent<Text>().text = ranKingInfo.SelfInfo.RankNo.ToString();
+                        myRanking3.transform.Find("ranking").GetComponent<Text>().text = rankingInfo.SelfInfo.RankNo.ToString();
                     }
 
-                    myRanking3.transform.Find("name").GetComponent<Text>().text = ranKingInfo.SelfInfo.UserName;
+                    myRanking3.transform.Find("name").GetComponent<Text>().text = rankingInfo.SelfInfo.UserName;
 
                     int selfStar = 1;
                     int selfCount = 0;
 
-                    MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.SelfInfo.Score, out selfStar, out selfCount);
+                    MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(rankingInfo.SelfInfo.Score, out selfStar, out selfCount);
 
                     // With a negative self score the sphere icon is hidden, so no sprite is shown
                     // for a player without an entry.
-                    if (ranKingInfo.SelfInfo.Score < 0)
+                    if (rankingInfo.SelfInfo.Score < 0)
                     {
                         myRanking3.transform.Find("score").GetComponent<Text>().text = "--";
                         myRanking3.transform.Find("sphere").gameObject.SetActive(false);
@@ -618,35 +618,35 @@ public class RankingList : BaseUIForm
                     {
                         return;
                     }
-                    GetRankingInfoA ranKingInfo = mUser.RankList[1];
+                    GetRankingInfoA rankingInfo = mUser.RankList[1];
                     // The cached rows are 33 units high, as in UpdateRankingDate, and the width is
                     // 264. For example, 20 rows give 264 × 660.
-                    GridGroup1.sizeDelta = new Vector2(264, 33f * ranKingInfo.RankList.Count);
-                    for (int i = 0; i < ranKingInfo.RankList.Count; i++)
+                    GridGroup1.sizeDelta = new Vector2(264, 33f * rankingInfo.RankList.Count);
+                    for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
                         row.transform.SetParent(GridGroup1Transform1, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        row.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
+                        row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = rankingInfo.RankList[i].Score + string.Empty;
                     }
-                    if (ranKingInfo.SelfInfo.RankNo < 0)
+                    if (rankingInfo.SelfInfo.RankNo < 0)
                     {
                         myRanking1.transform.Find("ranking").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking1.transform.Find("ranking").GetComponent<Text>().text = ranKingInfo.SelfInfo.RankNo.ToString();
+                        myRanking1.transform.Find("ranking").GetComponent<Text>().text = rankingInfo.SelfInfo.RankNo.ToString();
                     }
 
-                    myRanking1.transform.Find("name").GetComponent<Text>().text = ranKingInfo.SelfInfo.UserName;
-                    if (ranKingInfo.SelfInfo.Score < 0)
+                    myRanking1.transform.Find("name").GetComponent<Text>().text = rankingInfo.SelfInfo.UserName;
+                    if (rankingInfo.SelfInfo.Score < 0)
                     {
                         myRanking1.transform.Find("score").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking1.transform.Find("score").GetComponent<Text>().text = ranKingInfo.SelfInfo.Score.ToString();
+                        myRanking1.transform.Find("score").GetComponent<Text>().text = rankingInfo.SelfInfo.Score.ToString();
                     }
                 }
                 break;
@@ -660,33 +660,33 @@ public class RankingList : BaseUIForm
                     {
                         return;
                     }
-                    GetRankingInfoA ranKingInfo = mUser.RankList[2];
-                    GridGroup2.sizeDelta = new Vector2(264, 33f * ranKingInfo.RankList.Count);
-                    for (int i = 0; i < ranKingInfo.RankList.Count; i++)
+                    GetRankingInfoA rankingInfo = mUser.RankList[2];
+                    GridGroup2.sizeDelta = new Vector2(264, 33f * rankingInfo.RankList.Count);
+                    for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
                         row.transform.SetParent(GridGroup1Transform2, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
-                        row.transform.Find("times").GetComponent<Text>().text = ranKingInfo.RankList[i].Score + string.Empty;
+                        row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
+                        row.transform.Find("times").GetComponent<Text>().text = rankingInfo.RankList[i].Score + string.Empty;
                     }
-                    if (ranKingInfo.SelfInfo.RankNo < 0)
+                    if (rankingInfo.SelfInfo.RankNo < 0)
                     {
                         myRanking2.transform.Find("ranking").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking2.transform.Find("ranking").GetComponent<Text>().text = ranKingInfo.SelfInfo.RankNo.ToString();
+                        myRanking2.transform.Find("ranking").GetComponent<Text>().text = rankingInfo.SelfInfo.RankNo.ToString();
                     }
 
-                    myRanking2.transform.Find("name").GetComponent<Text>().text = ranKingInfo.SelfInfo.UserName;
-                    if (ranKingInfo.SelfInfo.Score < 0)
+                    myRanking2.transform.Find("name").GetComponent<Text>().text = rankingInfo.SelfInfo.UserName;
+                    if (rankingInfo.SelfInfo.Score < 0)
                     {
                         myRanking2.transform.Find("score").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking2.transform.Find("score").GetComponent<Text>().text = ranKingInfo.SelfInfo.Score.ToString();
+                        myRanking2.transform.Find("score").GetComponent<Text>().text = rankingInfo.SelfInfo.Score.ToString();
                     }
                 }
                 break;
@@ -700,23 +700,23 @@ public class RankingList : BaseUIForm
                     {
                         return;
                     }
-                    GetRankingInfoA ranKingInfo = mUser.RankList[3];
+                    GetRankingInfoA rankingInfo = mUser.RankList[3];
 
                     // Here the star is clamped after the "sphere" object is activated and before
                     // its sprite is set. This keeps the loaded path within 1–8, as on the live
                     // path.
-                    GridGroup3.sizeDelta = new Vector2(264, 33f * ranKingInfo.RankList.Count);
-                    for (int i = 0; i < ranKingInfo.RankList.Count; i++)
+                    GridGroup3.sizeDelta = new Vector2(264, 33f * rankingInfo.RankList.Count);
+                    for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         int star = 1;
                         int count = 0;
 
-                        MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.RankList[i].Score, out star, out count);
+                        MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(rankingInfo.RankList[i].Score, out star, out count);
 
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGrid"), transform.position, Quaternion.identity);
                         row.transform.SetParent(GridGroup1Transform3, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
-                        row.transform.Find("name").GetComponent<Text>().text = ranKingInfo.RankList[i].UserName;
+                        row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
                         row.transform.Find("times").GetComponent<Text>().text = count.ToString();
                         row.transform.Find("sphere").gameObject.SetActive(true);
 
@@ -732,20 +732,20 @@ public class RankingList : BaseUIForm
                     int selfStar = 1;
                     int selfCount = 0;
 
-                    MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(ranKingInfo.SelfInfo.Score, out selfStar, out selfCount);
+                    MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(rankingInfo.SelfInfo.Score, out selfStar, out selfCount);
 
 
-                    if (ranKingInfo.SelfInfo.RankNo < 0)
+                    if (rankingInfo.SelfInfo.RankNo < 0)
                     {
                         myRanking3.transform.Find("ranking").GetComponent<Text>().text = "--";
                     }
                     else
                     {
-                        myRanking3.transform.Find("ranking").GetComponent<Text>().text = ranKingInfo.SelfInfo.RankNo.ToString();
+                        myRanking3.transform.Find("ranking").GetComponent<Text>().text = rankingInfo.SelfInfo.RankNo.ToString();
                     }
 
-                    myRanking3.transform.Find("name").GetComponent<Text>().text = ranKingInfo.SelfInfo.UserName;
-                    if (ranKingInfo.SelfInfo.Score < 0)
+                    myRanking3.transform.Find("name").GetComponent<Text>().text = rankingInfo.SelfInfo.UserName;
+                    if (rankingInfo.SelfInfo.Score < 0)
                     {
                         myRanking3.transform.Find("score").GetComponent<Text>().text = "--";
                         myRanking3.transform.Find("sphere").gameObject.SetActive(false);
