@@ -14,16 +14,16 @@ public class RankingList : BaseUIForm
     GameObject ButtonEightStarSphere;
 
     GameObject ScrollRect1;
-    Transform GridGroup1Transform1;
+    Transform GridGroup1Transform;
     RectTransform GridGroup1;
 
     GameObject ScrollRect2;
     RectTransform GridGroup2;
-    Transform GridGroup1Transform2;
+    Transform GridGroup2Transform;
 
     GameObject ScrollRect3;
     RectTransform GridGroup3;
-    Transform GridGroup1Transform3;
+    Transform GridGroup3Transform;
 
     GameObject myRanking1;
     GameObject myRanking2;
@@ -97,11 +97,11 @@ public class RankingList : BaseUIForm
             myRanking3.SetActive(true);
             // Each list is emptied here so the next fetch can rebuild it without stacking new rows
             // under old ones.
-            childs = GridGroup1Transform1.GetComponentsInChildren<Transform>(true);
+            childs = GridGroup1Transform.GetComponentsInChildren<Transform>(true);
             ForDes(childs);
-            childs = GridGroup1Transform2.GetComponentsInChildren<Transform>(true);
+            childs = GridGroup2Transform.GetComponentsInChildren<Transform>(true);
             ForDes(childs);
-            childs = GridGroup1Transform3.GetComponentsInChildren<Transform>();
+            childs = GridGroup3Transform.GetComponentsInChildren<Transform>();
             ForDes(childs);
 
             // The spinner is shown again and judge is set, so the next Update issues a fresh type
@@ -188,9 +188,9 @@ public class RankingList : BaseUIForm
         GridGroup1 = ScrollRect1.transform.Find("GridGroup").GetComponent<RectTransform>();
         GridGroup2 = ScrollRect2.transform.Find("GridGroup").GetComponent<RectTransform>();
         GridGroup3 = ScrollRect3.transform.Find("GridGroup").GetComponent<RectTransform>();
-        GridGroup1Transform1 = ScrollRect1.transform.Find("GridGroup").GetComponent<Transform>();
-        GridGroup1Transform2 = ScrollRect2.transform.Find("GridGroup").GetComponent<Transform>();
-        GridGroup1Transform3 = ScrollRect3.transform.Find("GridGroup").GetComponent<Transform>();
+        GridGroup1Transform = ScrollRect1.transform.Find("GridGroup").GetComponent<Transform>();
+        GridGroup2Transform = ScrollRect2.transform.Find("GridGroup").GetComponent<Transform>();
+        GridGroup3Transform = ScrollRect3.transform.Find("GridGroup").GetComponent<Transform>();
         myRanking1 = transform.Find("myRanking1").gameObject;
         myRanking2 = transform.Find("myRanking2").gameObject;
         myRanking3 = transform.Find("myRanking3").gameObject;
@@ -428,7 +428,7 @@ public class RankingList : BaseUIForm
                     for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
-                        row.transform.SetParent(GridGroup1Transform1, false);
+                        row.transform.SetParent(GridGroup1Transform, false);
                         // The displayed rank is the list position plus one, so the server list
                         // order is the ranking order.
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
@@ -477,7 +477,7 @@ public class RankingList : BaseUIForm
                     for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
-                        row.transform.SetParent(GridGroup1Transform2, false);
+                        row.transform.SetParent(GridGroup2Transform, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
                         row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
                         row.transform.Find("times").GetComponent<Text>().text = rankingInfo.RankList[i].Score + string.Empty;
@@ -535,7 +535,7 @@ public class RankingList : BaseUIForm
                         }
 
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGrid"), transform.position, Quaternion.identity);
-                        row.transform.SetParent(GridGroup1Transform3, false);
+                        row.transform.SetParent(GridGroup3Transform, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
                         row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
                         row.transform.Find("times").GetComponent<Text>().text = count.ToString();
@@ -625,7 +625,7 @@ public class RankingList : BaseUIForm
                     for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
-                        row.transform.SetParent(GridGroup1Transform1, false);
+                        row.transform.SetParent(GridGroup1Transform, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
                         row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
                         row.transform.Find("times").GetComponent<Text>().text = rankingInfo.RankList[i].Score + string.Empty;
@@ -665,7 +665,7 @@ public class RankingList : BaseUIForm
                     for (int i = 0; i < rankingInfo.RankList.Count; i++)
                     {
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGridNew"), transform.position, Quaternion.identity);
-                        row.transform.SetParent(GridGroup1Transform2, false);
+                        row.transform.SetParent(GridGroup2Transform, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
                         row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
                         row.transform.Find("times").GetComponent<Text>().text = rankingInfo.RankList[i].Score + string.Empty;
@@ -714,7 +714,7 @@ public class RankingList : BaseUIForm
                         MonoSingleton<UserItem>.instance.ParseStarAndCountFromStarCountWithScore(rankingInfo.RankList[i].Score, out star, out count);
 
                         GameObject row = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("RankingGrid"), transform.position, Quaternion.identity);
-                        row.transform.SetParent(GridGroup1Transform3, false);
+                        row.transform.SetParent(GridGroup3Transform, false);
                         row.transform.Find("rankingText").GetComponent<Text>().text = (i + 1).ToString();
                         row.transform.Find("name").GetComponent<Text>().text = rankingInfo.RankList[i].UserName;
                         row.transform.Find("times").GetComponent<Text>().text = count.ToString();
