@@ -48,7 +48,7 @@ public class RankingList : BaseUIForm
     private Vector2 mSmallImage = new Vector2(102.18f, 57.5f);
     int index;
     bool mGet;
-    private bool mFirtOpen = true;
+    private bool mFirstOpen = true;
     GameObject turnAround;
     Transform[] childs;
     bool turnAroundBool = true;
@@ -402,19 +402,19 @@ public class RankingList : BaseUIForm
         turnAround.SetActive(false);
         if (rankingInfo.RankList.Count > 0)
         {
-            this.UpdateRankingDate(rankingInfo);
+            this.UpdateRankingData(rankingInfo);
         }
         else if (mUser.RankList.Count > 0 && mUser.RankList.ContainsKey(rankingInfo.RankType) && mUser.RankList[rankingInfo.RankType].RankList.Count > 0)
         {
-            this.UpdateRankingDateByte(rankingInfo.RankType);
+            this.UpdateRankingDataByte(rankingInfo.RankType);
         }
         else
         {
-            this.UpdateRankingDateNot(rankingInfo.RankType);
+            this.UpdateRankingDataNot(rankingInfo.RankType);
         }
     }
 
-    private void UpdateRankingDate(GetRankingInfoA rankingInfo)
+    private void UpdateRankingData(GetRankingInfoA rankingInfo)
     {
         noData.SetActive(false);
         switch (rankingInfo.RankType)
@@ -603,7 +603,7 @@ public class RankingList : BaseUIForm
     /// returned no rows. Each case checks again that the cache holds that type and has rows, and
     /// returns early otherwise.
     /// </summary>
-    private void UpdateRankingDateByte(int rankType)
+    private void UpdateRankingDataByte(int rankType)
     {
         noData.SetActive(false);
         switch (rankType)
@@ -619,7 +619,7 @@ public class RankingList : BaseUIForm
                         return;
                     }
                     GetRankingInfoA rankingInfo = mUser.RankList[1];
-                    // The cached rows are 33 units high, as in UpdateRankingDate, and the width is
+                    // The cached rows are 33 units high, as in UpdateRankingData, and the width is
                     // 264. For example, 20 rows give 264 × 660.
                     GridGroup1.sizeDelta = new Vector2(264, 33f * rankingInfo.RankList.Count);
                     for (int i = 0; i < rankingInfo.RankList.Count; i++)
@@ -774,7 +774,7 @@ public class RankingList : BaseUIForm
     /// <summary>
     /// Shows the "no data" label and blanks the player's own row for this board with "--".
     /// </summary>
-    private void UpdateRankingDateNot(int rankType)
+    private void UpdateRankingDataNot(int rankType)
     {
         noData.SetActive(true);
         switch (rankType)
