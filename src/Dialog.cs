@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Dialog : ZaldeVex.UIFormawork.BaseUIForm
 {
-    private Texts mTittle;
+    private Texts mTitle;
     private Texts mDes;
     private Texts mBtnSureDes;
     private Texts mBtnCancelDes;
@@ -31,7 +31,7 @@ public class Dialog : ZaldeVex.UIFormawork.BaseUIForm
         CurrentUIType.UIForms_Type = ZaldeVex.UIFormawork.UIFormType.PopUp;
         CurrentUIType.UIForm_LucencyType = ZaldeVex.UIFormawork.UIFormLucenyType.Lucency;
 
-        mTittle = transform.Find("Tittle").GetComponent<Texts>();
+        mTitle = transform.Find("Tittle").GetComponent<Texts>();
         mDes = transform.Find("Des").GetComponent<Texts>();
         mBtnSureDes = transform.Find("SureBtn/Text").GetComponent<Texts>();
         mBtnCancelDes = transform.Find("CancleBtn/Text").GetComponent<Texts>();
@@ -61,7 +61,7 @@ public class Dialog : ZaldeVex.UIFormawork.BaseUIForm
         });
         ReceiveMessage(MessageCenter.mMsgTypeList[0], (p) =>
         {
-            if (mTittle)
+            if (mTitle)
             {
                 // The message key must match a DialogType name exactly, or Enum.Parse throws.
                 mDialogType = (DialogType)Enum.Parse(typeof(DialogType), p.Key);
@@ -70,11 +70,11 @@ public class Dialog : ZaldeVex.UIFormawork.BaseUIForm
                 // prefab has.
                 if (mDialogType == DialogType.FiveStart)
                 {
-                    mTittle.text = Translator.Instance.GetText(value[0]);
+                    mTitle.text = Translator.Instance.GetText(value[0]);
                 }
                 if (mDialogType == DialogType.Bubbles)
                 {
-                    mTittle.text = Translator.Instance.GetText(value[0]);
+                    mTitle.text = Translator.Instance.GetText(value[0]);
                 }
                 // Values must be a string array of at least 4 translation keys: title,
                 // description, confirm label and cancel label.
