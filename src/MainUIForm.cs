@@ -38,7 +38,7 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
     private Transform startGame;
     private bool startGameBool_1 = true, startGameBool_2 = false;
 
-    private float mBunnlesInterval = 300f;
+    private float mBubblesInterval = 300f;
 
     private float mScreenProportion;
 
@@ -186,23 +186,23 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
         UpdateFrame();
 
 
-        int startCout = 0;
+        int starCount = 0;
         starOneImage = transform.Find("starOne").GetComponent<Images>();
-        mStarImageAry[startCout++] = starOneImage;
+        mStarImageAry[starCount++] = starOneImage;
         starTwoImage = transform.Find("starTwo").GetComponent<Images>();
-        mStarImageAry[startCout++] = starTwoImage;
+        mStarImageAry[starCount++] = starTwoImage;
         starThreeImage = transform.Find("starThree").GetComponent<Images>();
-        mStarImageAry[startCout++] = starThreeImage;
+        mStarImageAry[starCount++] = starThreeImage;
         starFourImage = transform.Find("starFour").GetComponent<Images>();
-        mStarImageAry[startCout++] = starFourImage;
+        mStarImageAry[starCount++] = starFourImage;
         starFiveImage = transform.Find("starFive").GetComponent<Images>();
-        mStarImageAry[startCout++] = starFiveImage;
+        mStarImageAry[starCount++] = starFiveImage;
         starSixImage = transform.Find("starSix").GetComponent<Images>();
-        mStarImageAry[startCout++] = starSixImage;
+        mStarImageAry[starCount++] = starSixImage;
         starSevenImage = transform.Find("starSeven").GetComponent<Images>();
-        mStarImageAry[startCout++] = starSevenImage;
+        mStarImageAry[starCount++] = starSevenImage;
         starLongImage = transform.Find("starLong").GetComponent<Images>();
-        mStarImageAry[startCout++] = starLongImage;
+        mStarImageAry[starCount++] = starLongImage;
 
 
         MaxStarSphereImage = transform.Find("Frame/StarSphere").GetComponent<Images>();
@@ -339,7 +339,7 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
         }
 
         // The bubbles reappear 300 seconds after mLastBubblesActive. Nothing here hides them.
-        if (mLastBubblesActive + mBunnlesInterval <= Time.time)
+        if (mLastBubblesActive + mBubblesInterval <= Time.time)
             mBubbles.SetActive(true);
 
         // Pulses the start button between 1.2 and 0.9. Lerp only approaches its target, so the
