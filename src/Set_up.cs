@@ -27,9 +27,9 @@ public class Set_up : BaseUIForm {
   private AudioSource MainUIFormAudioSource;
 
   private GameObject leftJoyStickImage;
-  private GameObject leftButtonImageDowm;
+  private GameObject leftButtonImageDown;
   private GameObject rightJoyStickImage;
-  private GameObject rightButtonImageDowm;
+  private GameObject rightButtonImageDown;
   private GameObject leftRightHand;
 
   private GameObject close_button;
@@ -182,20 +182,20 @@ public class Set_up : BaseUIForm {
 
     leftJoyStickImage = transform.Find("left_joystick").gameObject;
     rightJoyStickImage = transform.Find("right_joystick").gameObject;
-    leftButtonImageDowm = transform.Find("left_button").gameObject;
-    rightButtonImageDowm = transform.Find("right_button").gameObject;
+    leftButtonImageDown = transform.Find("left_button").gameObject;
+    rightButtonImageDown = transform.Find("right_button").gameObject;
     leftRightHand = transform.Find("LeftRightHand").gameObject;
 
     if (PlayerPrefs.GetInt("Operation") == 0) {
             leftJoyStickImage.SetActive(true);
             rightJoyStickImage.SetActive(false);
-            leftButtonImageDowm.SetActive(true);
-            rightButtonImageDowm.SetActive(false);
+            leftButtonImageDown.SetActive(true);
+            rightButtonImageDown.SetActive(false);
           } else {
             leftJoyStickImage.SetActive(false);
             rightJoyStickImage.SetActive(true);
-            leftButtonImageDowm.SetActive(false);
-            rightButtonImageDowm.SetActive(true);
+            leftButtonImageDown.SetActive(false);
+            rightButtonImageDown.SetActive(true);
           }
 
     EventTriggerListener.Get(leftRightHand).onClick += () => {
@@ -271,8 +271,8 @@ public class Set_up : BaseUIForm {
   public void SetUpButtonLeft() {
     leftJoyStickImage.SetActive(true);
     rightJoyStickImage.SetActive(false);
-    leftButtonImageDowm.SetActive(true);
-    rightButtonImageDowm.SetActive(false);
+    leftButtonImageDown.SetActive(true);
+    rightButtonImageDown.SetActive(false);
 
     PlayerPrefs.SetInt("Operation", 0);
   }
@@ -280,8 +280,8 @@ public class Set_up : BaseUIForm {
   public void SetUpButtonRight() {
     leftJoyStickImage.SetActive(false);
     rightJoyStickImage.SetActive(true);
-    leftButtonImageDowm.SetActive(false);
-    rightButtonImageDowm.SetActive(true);
+    leftButtonImageDown.SetActive(false);
+    rightButtonImageDown.SetActive(true);
 
     PlayerPrefs.SetInt("Operation", 1);
   }
