@@ -21,12 +21,12 @@ namespace ZaldeVex.UIFormawork
             _dicMessages[messageType] += handler;
         }
 
-        public static void RemoveMsgListener(string messageType, DelMessageDelivery handele)
+        public static void RemoveMsgListener(string messageType, DelMessageDelivery handler)
         {
             if (_dicMessages.ContainsKey(messageType))
             {
                 // The key stays after removal, maybe holding null, and SendMessage skips null.
-                _dicMessages[messageType] -= handele;
+                _dicMessages[messageType] -= handler;
             }
         }
 
