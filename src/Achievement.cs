@@ -66,7 +66,7 @@ public class Achievement : BaseUIForm
 			// Closing resets the list to the top and recomputes the target. The next opening then
 			// animates down to a claimable reward again.
 			scrollRect.verticalNormalizedPosition = 1f;
-			UpDateAchievementPosition();
+			UpdateAchievementPosition();
 			this.CloseUIForm();
 		});
 		// The table has to be filled before UpdataPanelData, because that method reads thresholds
@@ -75,7 +75,7 @@ public class Achievement : BaseUIForm
 		UpdataPanelData();
 		UpdatePanelFixedDate();
 		// Only sets the target position. The scrolling itself happens frame by frame in Update.
-		UpDateAchievementPosition();
+		UpdateAchievementPosition();
 		AddEventAchievement();
 		UpdataCoin();
 		base.transform.Find("title").GetComponent<Text>().text = Translator.Instance.GetText("ACHIEVEMENT_NAME11");
@@ -131,7 +131,7 @@ public class Achievement : BaseUIForm
 		EventTriggerListener.Get(achievementMask).onClick += delegate
 		{
 			scrollRect.verticalNormalizedPosition = 1f;
-			UpDateAchievementPosition();
+			UpdateAchievementPosition();
 			this.CloseUIForm();
 		};
 		// A click on the screen background closes the rename panel.
@@ -396,7 +396,7 @@ public class Achievement : BaseUIForm
 	/// layout, and rows 8 and up scroll to the bottom. If no row is claimable, neither field
 	/// changes.
 	/// </summary>
-	private void UpDateAchievementPosition()
+	private void UpdateAchievementPosition()
 	{
 		// This loop reads mAchivList[0] to [11], so the list needs at least twelve entries.
 		for (int i = 0; i < 12; i++)
