@@ -14,8 +14,7 @@ public class Images : Image
         get
         {
             c = base.GetComponent<Images>().color;
-            float a = c.a;
-            return a;
+            return c.a;
         }
         set
         {
