@@ -55,7 +55,7 @@ public class Achievement : BaseUIForm
 		}
 		MainUIFormAudioSource = base.transform.parent.Find("MainUIForm").GetComponent<AudioSource>();
 		scrollRect = base.transform.Find("ScrollPanel").GetComponent<ScrollRect>();
-		this.RigisterButtonObjectEvent("close_button", delegate
+		this.RegisterButtonObjectEvent("close_button", delegate
 		{
 			// A stored Voice value of 0 means sound is on, so the click sound plays only in that
 			// case.

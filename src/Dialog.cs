@@ -36,7 +36,7 @@ public class Dialog : ZaldeVex.UIFormawork.BaseUIForm
         mBtnSureDes = transform.Find("SureBtn/Text").GetComponent<Texts>();
         mBtnCancelDes = transform.Find("CancleBtn/Text").GetComponent<Texts>();
 
-        RigisterButtonObjectEvent("SureBtn", () =>
+        RegisterButtonObjectEvent("SureBtn", () =>
         {
             switch (mDialogType)
             {
@@ -55,7 +55,7 @@ public class Dialog : ZaldeVex.UIFormawork.BaseUIForm
                     break;
             }
         });
-        RigisterButtonObjectEvent("CancleBtn", () =>
+        RegisterButtonObjectEvent("CancleBtn", () =>
         {
             CloseUIForm();
         });

@@ -104,7 +104,7 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
         audioSource.clip = ONchickAudioClip;
 
         //按钮事件注册和音效设置
-        RigisterButtonObjectEvent("RankingList", delegate ()
+        RegisterButtonObjectEvent("RankingList", delegate ()
         {
             // PlayerPrefs.GetInt returns 0 for a missing key, so the click sound plays until
             // "Voice" is set to something other than 0.
@@ -114,7 +114,7 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
             }
             OpenUIForm("Battle/RankingList");
         });
-        RigisterButtonObjectEvent("SetUp", delegate ()
+        RegisterButtonObjectEvent("SetUp", delegate ()
         {
             if (PlayerPrefs.GetInt("Voice") == 0)
             {
@@ -122,7 +122,7 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
             }
             OpenUIForm("Battle/Set_up");
         });
-        RigisterButtonObjectEvent("Rule", delegate ()
+        RegisterButtonObjectEvent("Rule", delegate ()
         {
             if (PlayerPrefs.GetInt("Voice") == 0)
             {
@@ -131,7 +131,7 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
             OpenUIForm("Battle/Rule");
             transform.parent.transform.Find("Rule/close_button").gameObject.SetActive(true);
         });
-        RigisterButtonObjectEvent("Achevement", delegate ()
+        RegisterButtonObjectEvent("Achevement", delegate ()
         {
             if (PlayerPrefs.GetInt("Voice") == 0)
             {
@@ -139,7 +139,7 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
             }
             OpenUIForm("Battle/Achievement");
         });
-        RigisterButtonObjectEvent("ShoppingMall", delegate ()
+        RegisterButtonObjectEvent("ShoppingMall", delegate ()
         {
             if (PlayerPrefs.GetInt("Voice") == 0)
             {
@@ -150,7 +150,7 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
             // under that name.
             GameObject.Find("StoreUIForm").GetComponent<StoreUIForm>().UpdateCoinUI();
         });
-        RigisterButtonObjectEvent("startGame", delegate ()
+        RegisterButtonObjectEvent("startGame", delegate ()
         {
             if (PlayerPrefs.GetInt("Voice") == 0)
             {
@@ -170,12 +170,12 @@ public class MainUIForm : ZaldeVex.UIFormawork.BaseUIForm
 
         });
 
-        RigisterButtonObjectEvent("FiveStar", delegate ()
+        RegisterButtonObjectEvent("FiveStar", delegate ()
         {
             ShowTip.instance.ShowDialogueWindow("FiveStart", "RATING_TITLE", "REVIEW", "TO_REVIEW", "NO_REVIEW");
         });
 
-        RigisterButtonObjectEvent("Share", delegate ()
+        RegisterButtonObjectEvent("Share", delegate ()
         {
             StartCoroutine(OnShare());
         });

@@ -128,22 +128,22 @@ public class RankingList : BaseUIForm
 
     void Awake()
     {
-        RigisterButtonObjectEvent("close_button", () =>
+        RegisterButtonObjectEvent("close_button", () =>
         {
             OnClose();
         });
 
-        RigisterButtonObjectEvent("ButtonSynthesisTimes", () =>
+        RegisterButtonObjectEvent("ButtonSynthesisTimes", () =>
         {
             EventButtonEightStarSphere();
         });
 
-        RigisterButtonObjectEvent("ButtonMaxScore", () =>
+        RegisterButtonObjectEvent("ButtonMaxScore", () =>
         {
             EventButtonMaxScore();
         });
 
-        RigisterButtonObjectEvent("ButtonEightStarSphere", () =>
+        RegisterButtonObjectEvent("ButtonEightStarSphere", () =>
         {
             EventButtonSynthesisTimes();
         });

@@ -103,7 +103,7 @@ public class Rule : BaseUIForm, IEndDragHandler {
 
     mainUiForm = transform.parent.Find("MainUIForm").GetComponent<MainUIForm>();
 
-    RigisterButtonObjectEvent("close_button", () => {
+    RegisterButtonObjectEvent("close_button", () => {
                                 if (PlayerPrefs.GetInt("Voice") == 0) {
                                                 MainUIFormAudioSource.Play();
                                               }

@@ -51,7 +51,7 @@ public class Set_up : BaseUIForm {
     // The close button is wired only in the newStart scene. Elsewhere the popup closes through the
     // mask handler at the end of Start.
     if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "newStart") {
-            RigisterButtonObjectEvent("close_button",
+            RegisterButtonObjectEvent("close_button",
                                       () => {
                                         if (PlayerPrefs.GetInt("Voice") == 0) {
                                                         MainUIFormAudioSource.Play();
@@ -63,7 +63,7 @@ public class Set_up : BaseUIForm {
 
     // Each language object shows the current language, and tapping it switches to the other one.
     // So "English" sets ZhCn and reveals the Chinese object.
-    RigisterButtonObjectEvent("English", () => {
+    RegisterButtonObjectEvent("English", () => {
                                            Translator.Instance.SetCurrentLanguage("ZhCn");
                                            UserItem.instance.player.mLanguage = "ZhCn";
                                            // Persists the player profile to a file path that
@@ -75,7 +75,7 @@ public class Set_up : BaseUIForm {
                                            mLanguageE.gameObject.SetActive(false);
                                          });
 
-    RigisterButtonObjectEvent("Chinese", () => {
+    RegisterButtonObjectEvent("Chinese", () => {
                                            Translator.Instance.SetCurrentLanguage("En");
                                            UserItem.instance.player.mLanguage = "En";
                                            BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, UserItem.instance.version), UserItem.instance.player);

@@ -21,7 +21,7 @@ public class StoreUIForm : ZaldeVex.UIFormawork.BaseUIForm
         // Modal store pop-up; clicks do not pass through to the forms behind it.
         CurrentUIType.UIForm_LucencyType = ZaldeVex.UIFormawork.UIFormLucenyType.ImPenetrable;
 
-        RigisterButtonObjectEvent("CloseBtn", () =>
+        RegisterButtonObjectEvent("CloseBtn", () =>
         {
             CloseUIForm();
             // Closing the store re-enables every pack button that was locked while a purchase was

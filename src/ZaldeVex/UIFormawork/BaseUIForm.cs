@@ -23,7 +23,7 @@ namespace ZaldeVex.UIFormawork
         /// <summary>
         /// Finds the child of that name anywhere below this form and makes delHandle its click.
         /// </summary>
-        protected void RigisterButtonObjectEvent(string buttonName, EventTriggerListener.VoidDelegate delHandle)
+        protected void RegisterButtonObjectEvent(string buttonName, EventTriggerListener.VoidDelegate delHandle)
         {
             Transform button = FindTheChildNode(transform, buttonName);
             if (button != null)
