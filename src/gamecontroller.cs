@@ -23,7 +23,7 @@ public class gamecontroller : MonoBehaviour
 
     [HideInInspector]
     public int level;   //玩家等级
-    private float cdMadkValue = 1;
+    private float cdMaskValue = 1;
     private int judgeLevel = 1;
 
     [SerializeField]
@@ -194,7 +194,7 @@ public class gamecontroller : MonoBehaviour
     private int z;
     private int maxScore;
     private int maxScore_move;
-    private int maxLoneLeg;
+    private int maxLongLeg;
     private headController new_headCon;
     private Vector3 main_head_move_dir;
     private GameObject main_gb;
@@ -427,7 +427,7 @@ public class gamecontroller : MonoBehaviour
         {
             if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1)
             {
-                judeAchievement.Add(i);
+                judgeAchievement.Add(i);
             }
         }
 
@@ -662,8 +662,8 @@ public class gamecontroller : MonoBehaviour
     }
 
     public List<GameObject> list_body_gb = new List<GameObject>();  //存储body球
-    List<int> recordTIme1 = new List<int>();
-    List<int> recordTIme2 = new List<int>();
+    List<int> recordTime1 = new List<int>();
+    List<int> recordTime2 = new List<int>();
 
     public bool StartEnd1 = true;
     public bool StartEnd2 = true;
@@ -692,14 +692,14 @@ public class gamecontroller : MonoBehaviour
         gameTime = PlayerPrefs.GetInt("GameTime");
         if (z > 0)
         {
-            gameTime += (int)Time.time - recordTIme2[z - 1];
+            gameTime += (int)Time.time - recordTime2[z - 1];
         }
         else
         {
             gameTime += (int)Time.time;
         }
         PlayerPrefs.SetInt("GameTime", gameTime);
-        recordTIme1.Add((int)Time.time);
+        recordTime1.Add((int)Time.time);
         z++;
     }
 
@@ -785,7 +785,7 @@ public class gamecontroller : MonoBehaviour
         yield return new WaitForSeconds(1f);
 
         int oldScore = mUser.player.maxScore;
-        maxLoneLeg = PlayerPrefs.GetInt("MaxLoneLeg");
+        maxLongLeg = PlayerPrefs.GetInt("MaxLoneLeg");
         if (oldScore == 0 || new_headCon.score_int > oldScore)
         {
             mUser.player.maxScore = new_headCon.score_int;
@@ -793,7 +793,7 @@ public class gamecontroller : MonoBehaviour
 
         textScore_Max.text = (oldScore.ToString());
 
-        if (maxLoneLeg == 0 || new_headCon.longSphereLeg > maxLoneLeg)
+        if (maxLongLeg == 0 || new_headCon.longSphereLeg > maxLongLeg)
         {
             PlayerPrefs.SetInt("MaxLoneLeg", new_headCon.longSphereLeg);
         }
@@ -825,11 +825,11 @@ public class gamecontroller : MonoBehaviour
 
         if (gameTimes <= 3 && gamePlayTime < 60)
         {
-            UpdateAdvertisementPane(resurrectionTime, mUser.player.LoockVideoCount, true);
+            UpdateAdvertisementPanel(resurrectionTime, mUser.player.LoockVideoCount, true);
         }
         else
         {
-            UpdateAdvertisementPane(resurrectionTime, mUser.player.LoockVideoCount, false);
+            UpdateAdvertisementPanel(resurrectionTime, mUser.player.LoockVideoCount, false);
         }
 
         BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, mUser.version), mUser.player);
@@ -847,7 +847,7 @@ public class gamecontroller : MonoBehaviour
         }
         Advertisement_panelGB.SetActive(true);
     }
-    void UpdateAdvertisementPane(int resurrection, int watchAds, bool isFree)
+    void UpdateAdvertisementPanel(int resurrection, int watchAds, bool isFree)
     {
         if (isFree)
         {
@@ -875,7 +875,7 @@ public class gamecontroller : MonoBehaviour
         gb.GetComponent<RectTransform>().SetAsFirstSibling();
         gb.GetComponent<RectTransform>().localPosition = Vector3.zero;
     }
-    void ActivityOpen_RedStrom()
+    void ActivityOpen_RedStorm()
     {
         GameObject gb = Instantiate(Resources.Load("ActivityRed") as GameObject, transform.position, Quaternion.identity);
         gb.transform.SetParent(canvasGb.transform);
@@ -927,7 +927,7 @@ public class gamecontroller : MonoBehaviour
     /// <summary>
     /// 销毁浪费地球
     /// </summary>
-    void destroyWasteSpere()
+    void destroyWasteSphere()
     {
         color_1 = GameObject.FindGameObjectsWithTag("food_black_body");
         color_2 = GameObject.FindGameObjectsWithTag("food_yellow_body");
@@ -1232,8 +1232,8 @@ public class gamecontroller : MonoBehaviour
 
         if (speedUpEnergyTank_1_bool)
         {
-            cdMadkValue = Mathf.Lerp(cdMadkValue, 0f, Time.deltaTime * 1.1f);
-            if (cdMadkValue < 0.05)
+            cdMaskValue = Mathf.Lerp(cdMaskValue, 0f, Time.deltaTime * 1.1f);
+            if (cdMaskValue < 0.05)
             {
                 DeleteSpeed();
                 IsSpeedUp_bool = false;
@@ -1261,7 +1261,7 @@ public class gamecontroller : MonoBehaviour
                 if (cdMask0.fillAmount < 0.05)
                 {
                     cdMask0.fillAmount = 0;
-                    cdMadkValue = 1f;
+                    cdMaskValue = 1f;
                     speedUpEnergyTank_2_bool = false;
                     IsSpeedUp_bool = true;
                     cdMask0.gameObject.SetActive(false);
@@ -1273,7 +1273,7 @@ public class gamecontroller : MonoBehaviour
                 if (cdMask1.fillAmount < 0.05)
                 {
                     cdMask1.fillAmount = 0;
-                    cdMadkValue = 1f;
+                    cdMaskValue = 1f;
                     speedUpEnergyTank_2_bool = false;
                     IsSpeedUp_bool = true;
                     cdMask1.gameObject.SetActive(false);
@@ -1281,7 +1281,7 @@ public class gamecontroller : MonoBehaviour
             }
         }
 
-        destroyWasteSpere();
+        destroyWasteSphere();
         if (Input.touchCount > 0)
         {
             if (main_head != null)
@@ -1458,7 +1458,7 @@ public class gamecontroller : MonoBehaviour
         {
             audioSourceBGM.Play();
         }
-        recordTIme2.Add((int)Time.time);
+        recordTime2.Add((int)Time.time);
         StartCoroutine(OnTriggerEn());
         for (int i = 0; i < list_body_gb.Count; i++)
         {
@@ -1758,7 +1758,7 @@ public class gamecontroller : MonoBehaviour
         yield return new WaitForSeconds(.8f);
         gb.GetComponent<SphereCollider>().isTrigger = false;
     }
-    void SetSwich(string bullet_color)
+    void SetSwitch(string bullet_color)
     {
         bullet_gb = Instantiate(Resources.Load(bullet_color) as GameObject, new Vector3(transform.position.x, 3.53f, transform.position.z), Quaternion.identity);
     }
@@ -1858,8 +1858,8 @@ public class gamecontroller : MonoBehaviour
     #region 成就系统
 
     Data[] achievenmentData = new Data[12];
-    List<int> judeAchievement = new List<int>();
-    List<int> judeMaxSpherePrompt = new List<int>();
+    List<int> judgeAchievement = new List<int>();
+    List<int> judgeMaxSpherePrompt = new List<int>();
 
     void UpdateAchievenmentData()
     {
@@ -1928,9 +1928,9 @@ public class gamecontroller : MonoBehaviour
     }
     private void JudgeAchievementCount(int i)
     {
-        if (!judeAchievement.Contains(i))
+        if (!judgeAchievement.Contains(i))
         {
-            judeAchievement.Add(i);
+            judgeAchievement.Add(i);
             achievementCount = MonoSingleton<UserItem>.instance.player.mAchivList[11].progress;
             achievementCount++;
             MonoSingleton<UserItem>.instance.player.mAchivList[11].progress = achievementCount;
@@ -2203,7 +2203,7 @@ public class gamecontroller : MonoBehaviour
                     if (MonoSingleton<UserItem>.instance.player.IsFirstClickSpitBall == 0)
                     {
                         StartEnd6 = false;
-                        StartCoroutine(FristSpitBall());
+                        StartCoroutine(FirstSpitBall());
                     }
                 }
                 if (MonoSingleton<UserItem>.instance.player.IsFirstClickSpitBall == 1)
@@ -2229,7 +2229,7 @@ public class gamecontroller : MonoBehaviour
 
 
     }
-    IEnumerator FristSpitBall()
+    IEnumerator FirstSpitBall()
     {
         yield return new WaitForSeconds(.5f);
         MonoSingleton<UserItem>.instance.mOpenPanel = true;
