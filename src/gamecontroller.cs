@@ -1401,8 +1401,8 @@ public class gamecontroller : MonoBehaviour
         if (TGSDK.CouldShowAd(adId))
         {
             //显示点击进入 在展示视频广告时(无奖励时或请求免费广告失败时) 进入后CP 跳转到该广告点击进入的url
-            string obj = TGSDK.GetCPImagePath(adId);
-            if (obj != null)
+            string imagePath = TGSDK.GetCPImagePath(adId);
+            if (imagePath != null)
             {
                 TGSDK.ShowCPView(adId);
                 TGSDK.ReportCPClose(adId);
@@ -1769,47 +1769,47 @@ public class gamecontroller : MonoBehaviour
         switch (MaxStart)
         {
             case 1:
-                int num = MonoSingleton<UserItem>.instance.player.mCoin;
+                int coin = MonoSingleton<UserItem>.instance.player.mCoin;
 
-                num += 1;
-                MonoSingleton<UserItem>.instance.player.mCoin = num;
+                coin += 1;
+                MonoSingleton<UserItem>.instance.player.mCoin = coin;
                 break;
             case 2:
-                num = MonoSingleton<UserItem>.instance.player.mCoin;
-                num += 2;
-                MonoSingleton<UserItem>.instance.player.mCoin = num;
+                coin = MonoSingleton<UserItem>.instance.player.mCoin;
+                coin += 2;
+                MonoSingleton<UserItem>.instance.player.mCoin = coin;
                 break;
             case 3:
-                num = MonoSingleton<UserItem>.instance.player.mCoin;
-                num += 4;
-                MonoSingleton<UserItem>.instance.player.mCoin = num;
+                coin = MonoSingleton<UserItem>.instance.player.mCoin;
+                coin += 4;
+                MonoSingleton<UserItem>.instance.player.mCoin = coin;
                 break;
             case 4:
-                num = MonoSingleton<UserItem>.instance.player.mCoin;
-                num += 8;
-                MonoSingleton<UserItem>.instance.player.mCoin = num;
+                coin = MonoSingleton<UserItem>.instance.player.mCoin;
+                coin += 8;
+                MonoSingleton<UserItem>.instance.player.mCoin = coin;
                 break;
             case 5:
-                num = MonoSingleton<UserItem>.instance.player.mCoin;
-                num += 16;
-                MonoSingleton<UserItem>.instance.player.mCoin = num;
+                coin = MonoSingleton<UserItem>.instance.player.mCoin;
+                coin += 16;
+                MonoSingleton<UserItem>.instance.player.mCoin = coin;
                 break;
             case 6:
-                num = MonoSingleton<UserItem>.instance.player.mCoin;
-                num += 32;
+                coin = MonoSingleton<UserItem>.instance.player.mCoin;
+                coin += 32;
 
-                MonoSingleton<UserItem>.instance.player.mCoin = num;
+                MonoSingleton<UserItem>.instance.player.mCoin = coin;
                 break;
             case 7:
-                num = MonoSingleton<UserItem>.instance.player.mCoin;
-                num += 64;
-                MonoSingleton<UserItem>.instance.player.mCoin = num;
+                coin = MonoSingleton<UserItem>.instance.player.mCoin;
+                coin += 64;
+                MonoSingleton<UserItem>.instance.player.mCoin = coin;
 
                 break;
             case 8:
-                num = MonoSingleton<UserItem>.instance.player.mCoin;
-                num += 128;
-                MonoSingleton<UserItem>.instance.player.mCoin = num;
+                coin = MonoSingleton<UserItem>.instance.player.mCoin;
+                coin += 128;
+                MonoSingleton<UserItem>.instance.player.mCoin = coin;
                 break;
         }
         BinarySerializer.SerializeMethod(string.Format(BinarySerializer.filePath1, mUser.version), mUser.player);
