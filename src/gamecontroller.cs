@@ -337,7 +337,7 @@ public class gamecontroller : MonoBehaviour
 
     void Start()
     {
-        NoicBootGB = GameObject.Find("Canvas").transform.Find("NoiceBoot").gameObject as GameObject;
+        NoicBootGB = GameObject.Find("Canvas").transform.Find("NoiceBoot").gameObject;
 
         mUser = GameObject.Find("Client").GetComponent<UserItem>();
 
@@ -1467,8 +1467,7 @@ public class gamecontroller : MonoBehaviour
 
         body_array();
         main_gb.SetActive(true);
-        GameObject console = Instantiate(Resources.Load("capsuleCollider") as GameObject, new Vector3(main_gb.transform.position.x, 3.53f, main_gb.transform.position.z), Quaternion.identity);
-        capsuleCollider = console;
+        capsuleCollider = Instantiate(Resources.Load("capsuleCollider") as GameObject, new Vector3(main_gb.transform.position.x, 3.53f, main_gb.transform.position.z), Quaternion.identity);
         capsuleCollider_bool = true;
         aiCon.start_c(main_gb);
         freeResurrectionPanel.SetActive(false);
@@ -1542,7 +1541,7 @@ public class gamecontroller : MonoBehaviour
                         list_transform[i].Find("exp_Text").GetComponent<Text>().text = player_array[i].GetComponent<AI_headController>().score_int + "/" + exp_array[player_array[i].GetComponent<AI_headController>().level - 1];
 
                         //ai 数值
-                        sliderValue = ((float)player_array[i].GetComponent<AI_headController>().score_int) / exp_array[(player_array[i].GetComponent<AI_headController>().level - 1)];
+                        sliderValue = player_array[i].GetComponent<AI_headController>().score_int / exp_array[(player_array[i].GetComponent<AI_headController>().level - 1)];
 
                         if (list_transform[i].GetComponent<Slider>().value < sliderValue)
                         {
@@ -1578,7 +1577,7 @@ public class gamecontroller : MonoBehaviour
                         list_transform[i].Find("exp_Text").GetComponent<Text>().text = player_array[i].GetComponent<headController>().score_int + "/" + exp_array[level - 1];
 
                         //数值
-                        sliderValue = ((float)player_array[i].GetComponent<headController>().score_int) / exp_array[(level - 1)];
+                        sliderValue = player_array[i].GetComponent<headController>().score_int / exp_array[(level - 1)];
 
                         if (list_transform[i].GetComponent<Slider>().value < sliderValue)
                         {
