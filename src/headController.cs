@@ -658,19 +658,19 @@ public class headController : MonoBehaviour
 
 	public void threeRemove(GameObject other_gb)
 	{
-		// This scans from the tail toward the head. Each candidate is the triple num + 1, num and
-		// num - 1, and num stops at 1 so num - 1 stays in range.
-		for (int num = gbcon.list_body_gb.Count - 2; num > 0; num--)
+		// This scans from the tail toward the head. Each candidate is the triple i + 1, i and
+		// i - 1, and i stops at 1 so i - 1 stays in range.
+		for (int i = gbcon.list_body_gb.Count - 2; i > 0; i--)
 		{
 			// The triple matches if all three share a colour, or if any of them is the wildcard
 			// "color" and the others agree with each other. Removals inside the loop shrink the
 			// list, and the Count check guards the indices that are read after that.
-			if ((gbcon.list_body_gb.Count >= num + 2 && gbcon.list_body_gb[num + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num].GetComponent<body_controller>().color) && gbcon.list_body_gb[num + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num - 1].GetComponent<body_controller>().color)) || (gbcon.list_body_gb.Count >= num + 2 && gbcon.list_body_gb[num + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num].GetComponent<body_controller>().color) && gbcon.list_body_gb[num - 1].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= num + 2 && gbcon.list_body_gb[num + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num - 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[num].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= num + 2 && gbcon.list_body_gb[num].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num - 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[num + 1].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= num + 2 && gbcon.list_body_gb[num].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num - 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[num].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= num + 2 && gbcon.list_body_gb[num].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num + 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[num].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= num + 2 && gbcon.list_body_gb[num + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num - 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[num - 1].GetComponent<body_controller>().color.Equals("color")))
+			if ((gbcon.list_body_gb.Count >= i + 2 && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i].GetComponent<body_controller>().color) && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i - 1].GetComponent<body_controller>().color)) || (gbcon.list_body_gb.Count >= i + 2 && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i].GetComponent<body_controller>().color) && gbcon.list_body_gb[i - 1].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= i + 2 && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i - 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[i].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= i + 2 && gbcon.list_body_gb[i].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i - 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= i + 2 && gbcon.list_body_gb[i].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i - 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[i].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= i + 2 && gbcon.list_body_gb[i].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[i].GetComponent<body_controller>().color.Equals("color")) || (gbcon.list_body_gb.Count >= i + 2 && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i - 1].GetComponent<body_controller>().color) && gbcon.list_body_gb[i - 1].GetComponent<body_controller>().color.Equals("color")))
 			{
-				k = num + 1;
+				k = i + 1;
 				// Walks the three matched segments. Each wildcard adds one to the score
 				// multiplier. Any other colour is kept as the colour being merged.
-				for (int num2 = 3; num2 > 0; num2--)
+				for (int j = 3; j > 0; j--)
 				{
 					if (gbcon.list_body_gb[k].GetComponent<body_controller>().color.Equals("color"))
 					{
@@ -693,7 +693,7 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 10;
 					}
-					GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 6.47f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 6.47f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject.transform.Rotate(0f, 0f, -90f);
 					gbcon.ienum_(gameObject);
 					if (PlayerPrefs.GetInt("Voice") == 0)
@@ -701,7 +701,7 @@ public class headController : MonoBehaviour
 						audioSource.clip = gbcon.audioClip[0];
 						audioSource.Play();
 					}
-					GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gbcon.ienum_(gameObject2);
 					// The award is the base 3 times the multiplier: no wildcards gives 3, one
 					// wildcard gives 6, two give 9.
@@ -710,12 +710,12 @@ public class headController : MonoBehaviour
 					gameObject2.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+20";
 					// Segments are removed from the highest index down, so the two lower indices
 					// still point at the right objects.
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.body_leg -= 2;
 					// The achievement counter is read from the saved profile, incremented, written
 					// back and saved at once, so progress carries across runs.
@@ -742,9 +742,9 @@ public class headController : MonoBehaviour
 					gameObject3.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject3.GetComponent<body_controller>().color = "long_one";
 					gameObject3.GetComponent<body_controller>().gameCon = gbcon;
-					// The merged ball goes in at num - 1, the slot where the triple began, so the
+					// The merged ball goes in at i - 1, the slot where the triple began, so the
 					// segments ahead of it keep their order.
-					gbcon.list_body_gb.Insert(num - 1, gameObject3);
+					gbcon.list_body_gb.Insert(i - 1, gameObject3);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -759,7 +759,7 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 10;
 					}
-					GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 6.47f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 6.47f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject4.transform.Rotate(0f, 0f, -90f);
 					gbcon.ienum_(gameObject4);
 					if (PlayerPrefs.GetInt("Voice") == 0)
@@ -767,14 +767,14 @@ public class headController : MonoBehaviour
 						audioSource.clip = gbcon.audioClip[0];
 						audioSource.Play();
 					}
-					GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gbcon.ienum_(gameObject5);
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.body_leg -= 2;
 					gbcon.oneStarCount = mUser.player.mAchivList[0].progress;
 					gbcon.oneStarCount++;
@@ -796,7 +796,7 @@ public class headController : MonoBehaviour
 					gameObject6.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject6.GetComponent<body_controller>().color = "long_one";
 					gameObject6.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject6);
+					gbcon.list_body_gb.Insert(i - 1, gameObject6);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -820,11 +820,11 @@ public class headController : MonoBehaviour
 	{
 		// This handles exact matches only: three identical colours, wildcards excluded. Each tier
 		// merges into the next one up.
-		for (int num = gbcon.list_body_gb.Count - 2; num > 0; num--)
+		for (int i = gbcon.list_body_gb.Count - 2; i > 0; i--)
 		{
-			if (gbcon.list_body_gb.Count >= num + 2 && gbcon.list_body_gb[num + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num].GetComponent<body_controller>().color) && gbcon.list_body_gb[num + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[num - 1].GetComponent<body_controller>().color))
+			if (gbcon.list_body_gb.Count >= i + 2 && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i].GetComponent<body_controller>().color) && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i - 1].GetComponent<body_controller>().color))
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 6.47f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+				GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 6.47f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 				gameObject.transform.Rotate(0f, 0f, -90f);
 				gbcon.ienum_(gameObject);
 				if (PlayerPrefs.GetInt("Voice") == 0)
@@ -834,22 +834,22 @@ public class headController : MonoBehaviour
 				}
 				// The ladder runs long_one to long_two, and so on up to long_seven, which becomes
 				// color_1. Points are 3^(tier+1): 9, 27, 81, 243, 729, 2187 and 6561.
-				if (gbcon.list_body_gb[num].GetComponent<body_controller>().color == "long_one")
+				if (gbcon.list_body_gb[i].GetComponent<body_controller>().color == "long_one")
 				{
 					if (gbcon.body_array_max < 12)
 					{
 						gbcon.body_array_max = 12;
 					}
-					GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject2.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+15";
 					gbcon.ienum_(gameObject2);
 					score_int_move += long_one_sphere_Score;
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.twoStarCount = mUser.player.mAchivList[1].progress;
 					gbcon.twoStarCount++;
 					mUser.player.mAchivList[1].progress = gbcon.twoStarCount;
@@ -883,7 +883,7 @@ public class headController : MonoBehaviour
 					gameObject5.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject5.GetComponent<body_controller>().color = "long_two";
 					gameObject5.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject5);
+					gbcon.list_body_gb.Insert(i - 1, gameObject5);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -891,7 +891,7 @@ public class headController : MonoBehaviour
 					}
 					body_array();
 				}
-				else if (gbcon.list_body_gb[num].GetComponent<body_controller>().color == "long_two")
+				else if (gbcon.list_body_gb[i].GetComponent<body_controller>().color == "long_two")
 				{
 					// Bombs spawn on this merge only in the first few games, or while the
 					// profile's best tier is three or lower.
@@ -903,16 +903,16 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 14;
 					}
-					GameObject gameObject7 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject7 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject7.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+45";
 					gbcon.ienum_(gameObject7);
 					score_int_move += long_two_sphere_Score;
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.threeStarCount = mUser.player.mAchivList[2].progress;
 					gbcon.threeStarCount++;
 					mUser.player.mAchivList[2].progress = gbcon.threeStarCount;
@@ -970,7 +970,7 @@ public class headController : MonoBehaviour
 					gameObject8.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject8.GetComponent<body_controller>().color = "long_three";
 					gameObject8.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject8);
+					gbcon.list_body_gb.Insert(i - 1, gameObject8);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -978,23 +978,23 @@ public class headController : MonoBehaviour
 					}
 					body_array();
 				}
-				else if (gbcon.list_body_gb[num].GetComponent<body_controller>().color == "long_three")
+				else if (gbcon.list_body_gb[i].GetComponent<body_controller>().color == "long_three")
 				{
 					gbcon.buildNBSphereBool_4 = true;
 					if (gbcon.body_array_max < 16)
 					{
 						gbcon.body_array_max = 16;
 					}
-					GameObject gameObject10 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject10 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject10.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+135";
 					gbcon.ienum_(gameObject10);
 					score_int_move += long_three_sphere_Score;
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.fourStarCount = mUser.player.mAchivList[3].progress;
 					gbcon.fourStarCount++;
 					mUser.player.mAchivList[3].progress = gbcon.fourStarCount;
@@ -1023,7 +1023,7 @@ public class headController : MonoBehaviour
 					gameObject11.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject11.GetComponent<body_controller>().color = "long_four";
 					gameObject11.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject11);
+					gbcon.list_body_gb.Insert(i - 1, gameObject11);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -1031,7 +1031,7 @@ public class headController : MonoBehaviour
 					}
 					body_array();
 				}
-				else if (gbcon.list_body_gb[num].GetComponent<body_controller>().color == "long_four")
+				else if (gbcon.list_body_gb[i].GetComponent<body_controller>().color == "long_four")
 				{
 					gbcon.buildNBSphereBool_4 = false;
 					gbcon.buildNBSphereValue = 0f;
@@ -1040,16 +1040,16 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 18;
 					}
-					GameObject gameObject14 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject14 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject14.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+405";
 					gbcon.ienum_(gameObject14);
 					score_int_move += long_four_sphere_Score;
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.fiveStarCount = mUser.player.mAchivList[4].progress;
 					gbcon.fiveStarCount++;
 					mUser.player.mAchivList[4].progress = gbcon.fiveStarCount;
@@ -1067,7 +1067,7 @@ public class headController : MonoBehaviour
 					gameObject15.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject15.GetComponent<body_controller>().color = "long_five";
 					gameObject15.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject15);
+					gbcon.list_body_gb.Insert(i - 1, gameObject15);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -1075,22 +1075,22 @@ public class headController : MonoBehaviour
 					}
 					body_array();
 				}
-				else if (gbcon.list_body_gb[num].GetComponent<body_controller>().color == "long_five")
+				else if (gbcon.list_body_gb[i].GetComponent<body_controller>().color == "long_five")
 				{
 					if (gbcon.body_array_max < 20)
 					{
 						gbcon.body_array_max = 20;
 					}
-					GameObject gameObject17 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject17 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject17.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+1215";
 					gbcon.ienum_(gameObject17);
 					score_int_move += long_five_sphere_Score;
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.sixStarCount = mUser.player.mAchivList[5].progress;
 					gbcon.sixStarCount++;
 					mUser.player.mAchivList[5].progress = gbcon.sixStarCount;
@@ -1108,7 +1108,7 @@ public class headController : MonoBehaviour
 					gameObject18.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject18.GetComponent<body_controller>().color = "long_six";
 					gameObject18.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject18);
+					gbcon.list_body_gb.Insert(i - 1, gameObject18);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -1116,22 +1116,22 @@ public class headController : MonoBehaviour
 					}
 					body_array();
 				}
-				else if (gbcon.list_body_gb[num].GetComponent<body_controller>().color == "long_six")
+				else if (gbcon.list_body_gb[i].GetComponent<body_controller>().color == "long_six")
 				{
 					if (gbcon.body_array_max < 22)
 					{
 						gbcon.body_array_max = 22;
 					}
-					GameObject gameObject20 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject20 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject20.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+3645";
 					gbcon.ienum_(gameObject20);
 					score_int_move += long_six_sphere_Score;
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.sevenStarCount = mUser.player.mAchivList[6].progress;
 					gbcon.sevenStarCount++;
 					mUser.player.mAchivList[6].progress = gbcon.sevenStarCount;
@@ -1148,7 +1148,7 @@ public class headController : MonoBehaviour
 					gameObject21.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject21.GetComponent<body_controller>().color = "long_seven";
 					gameObject21.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject21);
+					gbcon.list_body_gb.Insert(i - 1, gameObject21);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -1156,23 +1156,23 @@ public class headController : MonoBehaviour
 					}
 					body_array();
 				}
-				else if (gbcon.list_body_gb[num].GetComponent<body_controller>().color == "long_seven")
+				else if (gbcon.list_body_gb[i].GetComponent<body_controller>().color == "long_seven")
 				{
 					if (gbcon.body_array_max < 24)
 					{
 						gbcon.body_array_max = 24;
 					}
 					longSphereLeg++;
-					GameObject gameObject23 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject23 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject23.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+10935";
 					gbcon.ienum_(gameObject23);
 					score_int_move += long_seven_sphere_Score;
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.longSphereCount = mUser.player.mAchivList[7].progress;
 					gbcon.longSphereCount++;
 					mUser.player.mAchivList[7].progress = gbcon.longSphereCount;
@@ -1190,7 +1190,7 @@ public class headController : MonoBehaviour
 					gameObject24.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject24.GetComponent<body_controller>().color = "color_1";
 					gameObject24.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject24);
+					gbcon.list_body_gb.Insert(i - 1, gameObject24);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -1198,23 +1198,23 @@ public class headController : MonoBehaviour
 					}
 					body_array();
 				}
-				else if (gbcon.list_body_gb[num].GetComponent<body_controller>().color == "color_1")
+				else if (gbcon.list_body_gb[i].GetComponent<body_controller>().color == "color_1")
 				{
 					// Three color_1 balls merge back into one color_1. The length cap grows by one
 					// each time instead of being set to a floor.
 					gbcon.body_array_max++;
 					longSphereLeg++;
-					GameObject gameObject26 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject26 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gameObject26.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+10935";
 					gbcon.ienum_(gameObject26);
 					// This awards 19683, which is 3^9.
 					score_int_move += shen_long_sphere_Score;
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.longSphereCount = mUser.player.mAchivList[7].progress;
 					gbcon.longSphereCount++;
 					mUser.player.mAchivList[7].progress = gbcon.longSphereCount;
@@ -1232,7 +1232,7 @@ public class headController : MonoBehaviour
 					gameObject27.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject27.GetComponent<body_controller>().color = "color_1";
 					gameObject27.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject27);
+					gbcon.list_body_gb.Insert(i - 1, gameObject27);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
@@ -1246,14 +1246,14 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 10;
 					}
-					GameObject gameObject29 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[num].transform.position.x, 4.41f, gbcon.list_body_gb[num].transform.position.z), Quaternion.identity);
+					GameObject gameObject29 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
 					gbcon.ienum_(gameObject29);
-					Destroy(gbcon.list_body_gb[num + 1]);
-					Destroy(gbcon.list_body_gb[num]);
-					Destroy(gbcon.list_body_gb[num - 1]);
-					gbcon.list_body_gb.RemoveAt(num + 1);
-					gbcon.list_body_gb.RemoveAt(num);
-					gbcon.list_body_gb.RemoveAt(num - 1);
+					Destroy(gbcon.list_body_gb[i + 1]);
+					Destroy(gbcon.list_body_gb[i]);
+					Destroy(gbcon.list_body_gb[i - 1]);
+					gbcon.list_body_gb.RemoveAt(i + 1);
+					gbcon.list_body_gb.RemoveAt(i);
+					gbcon.list_body_gb.RemoveAt(i - 1);
 					gbcon.oneStarCount = mUser.player.mAchivList[0].progress;
 					gbcon.oneStarCount++;
 					mUser.player.mAchivList[0].progress = gbcon.oneStarCount;
@@ -1272,7 +1272,7 @@ public class headController : MonoBehaviour
 					gameObject30.GetComponent<body_controller>().head_gb = base.gameObject;
 					gameObject30.GetComponent<body_controller>().color = "long_one";
 					gameObject30.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(num - 1, gameObject30);
+					gbcon.list_body_gb.Insert(i - 1, gameObject30);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
