@@ -1413,10 +1413,10 @@ public class headController : MonoBehaviour
 				int childCount = gbcon.list_body_gb[i].transform.childCount;
 				for (int j = 0; j < childCount; j++)
 				{
-					GameObject gameObject = gbcon.list_body_gb[i].transform.GetChild(j).gameObject;
+					GameObject child = gbcon.list_body_gb[i].transform.GetChild(j).gameObject;
 					if (gbcon.list_body_gb[i].transform.GetChild(j).name != "tuowei(Clone)" && gbcon.list_body_gb[i].transform.GetChild(j).name != "effectx8" && gbcon.list_body_gb[i].transform.GetChild(j).name != "effectx7" && gbcon.list_body_gb[i].transform.GetChild(j).name != "effectx6")
 					{
-						UnityEngine.Object.Destroy(gameObject);
+						UnityEngine.Object.Destroy(child);
 					}
 				}
 			}
@@ -1429,81 +1429,81 @@ public class headController : MonoBehaviour
 			break;
 		case 1:
 		{
-			for (int l = 0; l < gbcon.list_body_gb.Count; l++)
+			for (int i = 0; i < gbcon.list_body_gb.Count; i++)
 			{
-				GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("Effects/UI_Light_04_Loop/UI_Light_04_Loop") as GameObject, transform.position, Quaternion.identity);
-				gameObject3.transform.SetParent(gbcon.list_body_gb[l].transform);
-				gameObject3.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+				GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/UI_Light_04_Loop/UI_Light_04_Loop") as GameObject, transform.position, Quaternion.identity);
+				effect.transform.SetParent(gbcon.list_body_gb[i].transform);
+				effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
 			}
 			break;
 		}
 		case 2:
 		{
-			for (int n = 0; n < gbcon.list_body_gb.Count; n++)
+			for (int i = 0; i < gbcon.list_body_gb.Count; i++)
 			{
-				GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("Effects/guangmang/guangmang") as GameObject, transform.position, Quaternion.identity);
-				gameObject4.transform.SetParent(gbcon.list_body_gb[n].transform);
-				gameObject4.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+				GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/guangmang/guangmang") as GameObject, transform.position, Quaternion.identity);
+				effect.transform.SetParent(gbcon.list_body_gb[i].transform);
+				effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
 			}
 			break;
 		}
 		case 3:
 		{
-			for (int num = 0; num < gbcon.list_body_gb.Count; num++)
+			for (int i = 0; i < gbcon.list_body_gb.Count; i++)
 			{
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("Effects/fengche/fengche") as GameObject, transform.position, Quaternion.identity);
-				gameObject2.transform.SetParent(gbcon.list_body_gb[num].transform);
-				gameObject2.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+				GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/fengche/fengche") as GameObject, transform.position, Quaternion.identity);
+				effect.transform.SetParent(gbcon.list_body_gb[i].transform);
+				effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
 			}
 			break;
 		}
 		case 4:
 		{
-			for (int k = 0; k < gbcon.list_body_gb.Count; k++)
+			for (int i = 0; i < gbcon.list_body_gb.Count; i++)
 			{
-				GameObject gameObject6 = UnityEngine.Object.Instantiate(Resources.Load("Effects/xingxing/xingxing") as GameObject, transform.position, Quaternion.identity);
-				gameObject6.transform.SetParent(gbcon.list_body_gb[k].transform);
-				gameObject6.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+				GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/xingxing/xingxing") as GameObject, transform.position, Quaternion.identity);
+				effect.transform.SetParent(gbcon.list_body_gb[i].transform);
+				effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
 			}
 			break;
 		}
 		case 5:
 		{
-			for (int m = 0; m < gbcon.list_body_gb.Count; m++)
+			for (int i = 0; i < gbcon.list_body_gb.Count; i++)
 			{
-				GameObject gameObject8 = UnityEngine.Object.Instantiate(Resources.Load("Effects/huoquan/huoquan") as GameObject, transform.position, Quaternion.identity);
-				gameObject8.transform.SetParent(gbcon.list_body_gb[m].transform);
-				gameObject8.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+				GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/huoquan/huoquan") as GameObject, transform.position, Quaternion.identity);
+				effect.transform.SetParent(gbcon.list_body_gb[i].transform);
+				effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
 			}
 			break;
 		}
 		case 6:
 		{
-			for (int num2 = 0; num2 < gbcon.list_body_gb.Count; num2++)
+			for (int i = 0; i < gbcon.list_body_gb.Count; i++)
 			{
-				GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("Effects/xuanzhuanlanse/xuanzhuanlanse") as GameObject, transform.position, Quaternion.identity);
-				gameObject5.transform.SetParent(gbcon.list_body_gb[num2].transform);
-				gameObject5.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+				GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/xuanzhuanlanse/xuanzhuanlanse") as GameObject, transform.position, Quaternion.identity);
+				effect.transform.SetParent(gbcon.list_body_gb[i].transform);
+				effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
 			}
 			break;
 		}
 		case 7:
 		{
-			for (int num3 = 0; num3 < gbcon.list_body_gb.Count; num3++)
+			for (int i = 0; i < gbcon.list_body_gb.Count; i++)
 			{
-				GameObject gameObject7 = UnityEngine.Object.Instantiate(Resources.Load("Effects/xuanzhuanhua/xuanzhuanhua") as GameObject, transform.position, Quaternion.identity);
-				gameObject7.transform.SetParent(gbcon.list_body_gb[num3].transform);
-				gameObject7.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+				GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/xuanzhuanhua/xuanzhuanhua") as GameObject, transform.position, Quaternion.identity);
+				effect.transform.SetParent(gbcon.list_body_gb[i].transform);
+				effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
 			}
 			break;
 		}
 		default:
 		{
-			for (int num4 = 0; num4 < gbcon.list_body_gb.Count; num4++)
+			for (int i = 0; i < gbcon.list_body_gb.Count; i++)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Effects/mofa/mofa") as GameObject, transform.position, Quaternion.identity);
-				gameObject.transform.SetParent(gbcon.list_body_gb[num4].transform);
-				gameObject.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+				GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/mofa/mofa") as GameObject, transform.position, Quaternion.identity);
+				effect.transform.SetParent(gbcon.list_body_gb[i].transform);
+				effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
 			}
 			break;
 		}
