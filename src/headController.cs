@@ -275,9 +275,9 @@ public class headController : MonoBehaviour
 				}
 				joystick.Control_bool = false;
 				IsTrigger = false;
-				GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Effects/bomb/2D_WaterHit_01") as GameObject, new Vector3(transform.position.x, 6f, transform.position.z), Quaternion.identity);
-				gameObject.transform.Rotate(0f, 0f, 90f);
-				gbcon.ienum_(gameObject);
+				GameObject hitEffect = UnityEngine.Object.Instantiate(Resources.Load("Effects/bomb/2D_WaterHit_01") as GameObject, new Vector3(transform.position.x, 6f, transform.position.z), Quaternion.identity);
+				hitEffect.transform.Rotate(0f, 0f, 90f);
+				gbcon.ienum_(hitEffect);
 				if (PlayerPrefs.GetInt("Voice") == 0)
 				{
 					audioSource.clip = gbcon.audioClip[5];
@@ -320,9 +320,9 @@ public class headController : MonoBehaviour
 			if (other.gameObject.GetComponent<body_controller>() == null)
 			{
 				IsTrigger = false;
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("Effects/bomb/2D_WaterHit_01") as GameObject, new Vector3(transform.position.x, 6f, transform.position.z), Quaternion.identity);
-				gameObject2.transform.Rotate(0f, 0f, 90f);
-				gbcon.ienum_(gameObject2);
+				GameObject hitEffect = UnityEngine.Object.Instantiate(Resources.Load("Effects/bomb/2D_WaterHit_01") as GameObject, new Vector3(transform.position.x, 6f, transform.position.z), Quaternion.identity);
+				hitEffect.transform.Rotate(0f, 0f, 90f);
+				gbcon.ienum_(hitEffect);
 				if (PlayerPrefs.GetInt("Voice") == 0)
 				{
 					audioSource.clip = gbcon.audioClip[5];
@@ -341,19 +341,19 @@ public class headController : MonoBehaviour
 		// segment then points at this head and the game controller.
 		case "food_black":
 		{
-			GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("food_black_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject5.AddComponent<body_controller>().headcontroller = this;
-			gameObject5.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject5.GetComponent<body_controller>().color = "black";
-			gameObject5.GetComponent<body_controller>().gameCon = gbcon;
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_black_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "black";
+			body.GetComponent<body_controller>().gameCon = gbcon;
 			// Index 0 is the segment nearest the head, so a freshly eaten ball always enters at
 			// the front.
-			gbcon.list_body_gb.Insert(0, gameObject5);
+			gbcon.list_body_gb.Insert(0, body);
 			// A segment created during speed-up must start in fast mode, or it would lag behind
 			// the rest.
 			if (gbcon.speed_up)
 			{
-				gameObject5.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -363,15 +363,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_blue":
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("food_blue_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject.AddComponent<body_controller>().headcontroller = this;
-			gameObject.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject.GetComponent<body_controller>().color = "blue";
-			gameObject.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_blue_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "blue";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -381,15 +381,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_green":
 		{
-			GameObject gameObject6 = UnityEngine.Object.Instantiate(Resources.Load("food_green_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject6.AddComponent<body_controller>().headcontroller = this;
-			gameObject6.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject6.GetComponent<body_controller>().color = "green";
-			gameObject6.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject6);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_green_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "green";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject6.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -399,15 +399,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_violet":
 		{
-			GameObject gameObject7 = UnityEngine.Object.Instantiate(Resources.Load("food_violet_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject7.AddComponent<body_controller>().headcontroller = this;
-			gameObject7.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject7.GetComponent<body_controller>().color = "violet";
-			gameObject7.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject7);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_violet_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "violet";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject7.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -417,15 +417,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_yellow":
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("food_yellow_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject2.AddComponent<body_controller>().headcontroller = this;
-			gameObject2.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject2.GetComponent<body_controller>().color = "yellow";
-			gameObject2.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject2);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_yellow_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "yellow";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject2.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -435,15 +435,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_red":
 		{
-			GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("food_red_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject3.AddComponent<body_controller>().headcontroller = this;
-			gameObject3.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject3.GetComponent<body_controller>().color = "red";
-			gameObject3.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject3);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_red_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "red";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject3.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -453,15 +453,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_long_one":
 		{
-			GameObject gameObject12 = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject12.AddComponent<body_controller>().headcontroller = this;
-			gameObject12.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject12.GetComponent<body_controller>().color = "long_one";
-			gameObject12.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject12);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "long_one";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject12.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -471,15 +471,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_long_two":
 		{
-			GameObject gameObject11 = UnityEngine.Object.Instantiate(Resources.Load("food_long_two_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject11.AddComponent<body_controller>().headcontroller = this;
-			gameObject11.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject11.GetComponent<body_controller>().color = "long_two";
-			gameObject11.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject11);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_two_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "long_two";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject11.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -489,15 +489,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_long_three":
 		{
-			GameObject gameObject10 = UnityEngine.Object.Instantiate(Resources.Load("food_long_three_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject10.AddComponent<body_controller>().headcontroller = this;
-			gameObject10.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject10.GetComponent<body_controller>().color = "long_three";
-			gameObject10.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject10);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_three_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "long_three";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject10.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -507,15 +507,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_long_four":
 		{
-			GameObject gameObject9 = UnityEngine.Object.Instantiate(Resources.Load("food_long_four_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject9.AddComponent<body_controller>().headcontroller = this;
-			gameObject9.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject9.GetComponent<body_controller>().color = "long_four";
-			gameObject9.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject9);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_four_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "long_four";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject9.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -525,15 +525,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_long_five":
 		{
-			GameObject gameObject8 = UnityEngine.Object.Instantiate(Resources.Load("food_long_five_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject8.AddComponent<body_controller>().headcontroller = this;
-			gameObject8.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject8.GetComponent<body_controller>().color = "long_five";
-			gameObject8.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject8);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_five_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "long_five";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject8.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -543,15 +543,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_long_six":
 		{
-			GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("food_long_six_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject4.AddComponent<body_controller>().headcontroller = this;
-			gameObject4.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject4.GetComponent<body_controller>().color = "long_six";
-			gameObject4.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject4);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_six_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "long_six";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject4.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -561,15 +561,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_long_seven":
 		{
-			GameObject gameObject13 = UnityEngine.Object.Instantiate(Resources.Load("food_long_seven_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject13.AddComponent<body_controller>().headcontroller = this;
-			gameObject13.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject13.GetComponent<body_controller>().color = "long_seven";
-			gameObject13.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject13);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_seven_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "long_seven";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject13.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -579,15 +579,15 @@ public class headController : MonoBehaviour
 		}
 		case "food_color":
 		{
-			GameObject gameObject14 = UnityEngine.Object.Instantiate(Resources.Load("food_color_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject14.AddComponent<body_controller>().headcontroller = this;
-			gameObject14.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject14.GetComponent<body_controller>().color = "color";
-			gameObject14.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject14);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_color_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "color";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			if (gbcon.speed_up)
 			{
-				gameObject14.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -597,18 +597,18 @@ public class headController : MonoBehaviour
 		}
 		case "food_color_1":
 		{
-			GameObject gameObject15 = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
-			gameObject15.AddComponent<body_controller>().headcontroller = this;
-			gameObject15.GetComponent<body_controller>().head_gb = base.gameObject;
-			gameObject15.GetComponent<body_controller>().color = "color_1";
-			gameObject15.GetComponent<body_controller>().gameCon = gbcon;
-			gbcon.list_body_gb.Insert(0, gameObject15);
+			GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
+			body.AddComponent<body_controller>().headcontroller = this;
+			body.GetComponent<body_controller>().head_gb = base.gameObject;
+			body.GetComponent<body_controller>().color = "color_1";
+			body.GetComponent<body_controller>().gameCon = gbcon;
+			gbcon.list_body_gb.Insert(0, body);
 			// color_1 bodies are turned half a turn. The same rotation is applied where merges
 			// create them.
-			gameObject15.transform.Rotate(0f, 180f, 0f);
+			body.transform.Rotate(0f, 180f, 0f);
 			if (gbcon.speed_up)
 			{
-				gameObject15.GetComponent<body_controller>().body_move_bool = true;
+				body.GetComponent<body_controller>().body_move_bool = true;
 			}
 			body_array();
 			UpdateLevelEffect();
@@ -625,8 +625,8 @@ public class headController : MonoBehaviour
 			// The food prefab name is rebuilt from the segment colour, so every colour in use
 			// needs a matching "food_" resource.
 			spit_str = "food_" + gbcon.list_body_gb[gbcon.body_array_max].GetComponent<body_controller>().color;
-			GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load(spit_str) as GameObject, gbcon.list_body_gb[gbcon.body_array_max].transform.position, Quaternion.identity);
-			food_con.start_coroutine(gameObject4);
+			GameObject spitFood = UnityEngine.Object.Instantiate(Resources.Load(spit_str) as GameObject, gbcon.list_body_gb[gbcon.body_array_max].transform.position, Quaternion.identity);
+			food_con.start_coroutine(spitFood);
 			Destroy(gbcon.list_body_gb[gbcon.body_array_max]);
 			gbcon.list_body_gb.RemoveAt(gbcon.body_array_max);
 			gbcon.body_leg--;
@@ -693,21 +693,21 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 10;
 					}
-					GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 6.47f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject.transform.Rotate(0f, 0f, -90f);
-					gbcon.ienum_(gameObject);
+					GameObject mergeEffect = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 6.47f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					mergeEffect.transform.Rotate(0f, 0f, -90f);
+					gbcon.ienum_(mergeEffect);
 					if (PlayerPrefs.GetInt("Voice") == 0)
 					{
 						audioSource.clip = gbcon.audioClip[0];
 						audioSource.Play();
 					}
-					GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gbcon.ienum_(gameObject2);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					gbcon.ienum_(levelTextEffect);
 					// The award is the base 3 times the multiplier: no wildcards gives 3, one
 					// wildcard gives 6, two give 9.
 					score_int_move += normal_sphere_Score * wanNengQiu_int;
 					AchievementScore(9);
-					gameObject2.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+20";
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+20";
 					// Segments are removed from the highest index down, so the two lower indices
 					// still point at the right objects.
 					Destroy(gbcon.list_body_gb[i + 1]);
@@ -737,18 +737,18 @@ public class headController : MonoBehaviour
 						gbcon.JudgeGetMaxSpherePrompt();
 					}
 					gbcon.startOne++;
-					GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject3.AddComponent<body_controller>().headcontroller = this;
-					gameObject3.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject3.GetComponent<body_controller>().color = "long_one";
-					gameObject3.GetComponent<body_controller>().gameCon = gbcon;
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "long_one";
+					body.GetComponent<body_controller>().gameCon = gbcon;
 					// The merged ball goes in at i - 1, the slot where the triple began, so the
 					// segments ahead of it keep their order.
-					gbcon.list_body_gb.Insert(i - 1, gameObject3);
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject3.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 					gbcon.UpdateTailEffect();
@@ -759,16 +759,16 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 10;
 					}
-					GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 6.47f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject4.transform.Rotate(0f, 0f, -90f);
-					gbcon.ienum_(gameObject4);
+					GameObject mergeEffect = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 6.47f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					mergeEffect.transform.Rotate(0f, 0f, -90f);
+					gbcon.ienum_(mergeEffect);
 					if (PlayerPrefs.GetInt("Voice") == 0)
 					{
 						audioSource.clip = gbcon.audioClip[0];
 						audioSource.Play();
 					}
-					GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gbcon.ienum_(gameObject5);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					gbcon.ienum_(levelTextEffect);
 					Destroy(gbcon.list_body_gb[i + 1]);
 					Destroy(gbcon.list_body_gb[i]);
 					Destroy(gbcon.list_body_gb[i - 1]);
@@ -791,22 +791,22 @@ public class headController : MonoBehaviour
 						gbcon.JudgeGetMaxSpherePrompt();
 					}
 					gbcon.startOne++;
-					GameObject gameObject6 = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject6.AddComponent<body_controller>().headcontroller = this;
-					gameObject6.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject6.GetComponent<body_controller>().color = "long_one";
-					gameObject6.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject6);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "long_one";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject6.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 					score_int_move += normal_sphere_Score * wanNengQiu_int;
 					AchievementScore(9);
 					gbcon.JudgeAchievementIsComplete();
-					gameObject5.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+" + (wanNengQiu_int * 5);
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+" + (wanNengQiu_int * 5);
 					gbcon.UpdateTailEffect();
 				}
 			}
@@ -824,9 +824,9 @@ public class headController : MonoBehaviour
 		{
 			if (gbcon.list_body_gb.Count >= i + 2 && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i].GetComponent<body_controller>().color) && gbcon.list_body_gb[i + 1].GetComponent<body_controller>().color.Equals(gbcon.list_body_gb[i - 1].GetComponent<body_controller>().color))
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 6.47f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-				gameObject.transform.Rotate(0f, 0f, -90f);
-				gbcon.ienum_(gameObject);
+				GameObject mergeEffect = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 6.47f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+				mergeEffect.transform.Rotate(0f, 0f, -90f);
+				gbcon.ienum_(mergeEffect);
 				if (PlayerPrefs.GetInt("Voice") == 0)
 				{
 					audioSource.clip = gbcon.audioClip[0];
@@ -840,9 +840,9 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 12;
 					}
-					GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject2.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+15";
-					gbcon.ienum_(gameObject2);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+15";
+					gbcon.ienum_(levelTextEffect);
 					score_int_move += long_one_sphere_Score;
 					Destroy(gbcon.list_body_gb[i + 1]);
 					Destroy(gbcon.list_body_gb[i]);
@@ -878,16 +878,16 @@ public class headController : MonoBehaviour
 						food_con.RandomFoodSpawnTimes(3, 20);
 						gbcon.StartEnd1 = false;
 					}
-					GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("food_long_two_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject5.AddComponent<body_controller>().headcontroller = this;
-					gameObject5.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject5.GetComponent<body_controller>().color = "long_two";
-					gameObject5.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject5);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_two_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "long_two";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject5.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 				}
@@ -903,9 +903,9 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 14;
 					}
-					GameObject gameObject7 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject7.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+45";
-					gbcon.ienum_(gameObject7);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+45";
+					gbcon.ienum_(levelTextEffect);
 					score_int_move += long_two_sphere_Score;
 					Destroy(gbcon.list_body_gb[i + 1]);
 					Destroy(gbcon.list_body_gb[i]);
@@ -965,16 +965,16 @@ public class headController : MonoBehaviour
 					{
 						gbcon.tips.SetActive(true);
 					}
-					GameObject gameObject8 = UnityEngine.Object.Instantiate(Resources.Load("food_long_three_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject8.AddComponent<body_controller>().headcontroller = this;
-					gameObject8.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject8.GetComponent<body_controller>().color = "long_three";
-					gameObject8.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject8);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_three_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "long_three";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject8.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 				}
@@ -985,9 +985,9 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 16;
 					}
-					GameObject gameObject10 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject10.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+135";
-					gbcon.ienum_(gameObject10);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+135";
+					gbcon.ienum_(levelTextEffect);
 					score_int_move += long_three_sphere_Score;
 					Destroy(gbcon.list_body_gb[i + 1]);
 					Destroy(gbcon.list_body_gb[i]);
@@ -1018,16 +1018,16 @@ public class headController : MonoBehaviour
 					{
 						gbcon.tips.SetActive(false);
 					}
-					GameObject gameObject11 = UnityEngine.Object.Instantiate(Resources.Load("food_long_four_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject11.AddComponent<body_controller>().headcontroller = this;
-					gameObject11.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject11.GetComponent<body_controller>().color = "long_four";
-					gameObject11.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject11);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_four_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "long_four";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject11.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 				}
@@ -1040,9 +1040,9 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 18;
 					}
-					GameObject gameObject14 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject14.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+405";
-					gbcon.ienum_(gameObject14);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+405";
+					gbcon.ienum_(levelTextEffect);
 					score_int_move += long_four_sphere_Score;
 					Destroy(gbcon.list_body_gb[i + 1]);
 					Destroy(gbcon.list_body_gb[i]);
@@ -1062,16 +1062,16 @@ public class headController : MonoBehaviour
 						gbcon.JudgeIsSpwanTwoBomb();
 					}
 					gbcon.startFive++;
-					GameObject gameObject15 = UnityEngine.Object.Instantiate(Resources.Load("food_long_five_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject15.AddComponent<body_controller>().headcontroller = this;
-					gameObject15.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject15.GetComponent<body_controller>().color = "long_five";
-					gameObject15.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject15);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_five_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "long_five";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject15.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 				}
@@ -1081,9 +1081,9 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 20;
 					}
-					GameObject gameObject17 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject17.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+1215";
-					gbcon.ienum_(gameObject17);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+1215";
+					gbcon.ienum_(levelTextEffect);
 					score_int_move += long_five_sphere_Score;
 					Destroy(gbcon.list_body_gb[i + 1]);
 					Destroy(gbcon.list_body_gb[i]);
@@ -1103,16 +1103,16 @@ public class headController : MonoBehaviour
 						gbcon.JudgeIsSpwanThreeBomb();
 					}
 					gbcon.startSix++;
-					GameObject gameObject18 = UnityEngine.Object.Instantiate(Resources.Load("food_long_six_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject18.AddComponent<body_controller>().headcontroller = this;
-					gameObject18.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject18.GetComponent<body_controller>().color = "long_six";
-					gameObject18.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject18);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_six_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "long_six";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject18.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 				}
@@ -1122,9 +1122,9 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 22;
 					}
-					GameObject gameObject20 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject20.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+3645";
-					gbcon.ienum_(gameObject20);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+3645";
+					gbcon.ienum_(levelTextEffect);
 					score_int_move += long_six_sphere_Score;
 					Destroy(gbcon.list_body_gb[i + 1]);
 					Destroy(gbcon.list_body_gb[i]);
@@ -1143,16 +1143,16 @@ public class headController : MonoBehaviour
 						gbcon.JudgeGetMaxSpherePrompt();
 					}
 					gbcon.startSeven++;
-					GameObject gameObject21 = UnityEngine.Object.Instantiate(Resources.Load("food_long_seven_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject21.AddComponent<body_controller>().headcontroller = this;
-					gameObject21.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject21.GetComponent<body_controller>().color = "long_seven";
-					gameObject21.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject21);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_seven_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "long_seven";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject21.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 				}
@@ -1163,9 +1163,9 @@ public class headController : MonoBehaviour
 						gbcon.body_array_max = 24;
 					}
 					longSphereLeg++;
-					GameObject gameObject23 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject23.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+10935";
-					gbcon.ienum_(gameObject23);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+10935";
+					gbcon.ienum_(levelTextEffect);
 					score_int_move += long_seven_sphere_Score;
 					Destroy(gbcon.list_body_gb[i + 1]);
 					Destroy(gbcon.list_body_gb[i]);
@@ -1184,17 +1184,17 @@ public class headController : MonoBehaviour
 						gbcon.JudgeGetMaxSpherePrompt();
 					}
 					gbcon.startEight++;
-					GameObject gameObject24 = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject24.transform.Rotate(0f, 180f, 0f);
-					gameObject24.AddComponent<body_controller>().headcontroller = this;
-					gameObject24.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject24.GetComponent<body_controller>().color = "color_1";
-					gameObject24.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject24);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.transform.Rotate(0f, 180f, 0f);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "color_1";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject24.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 				}
@@ -1204,9 +1204,9 @@ public class headController : MonoBehaviour
 					// each time instead of being set to a floor.
 					gbcon.body_array_max++;
 					longSphereLeg++;
-					GameObject gameObject26 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gameObject26.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+10935";
-					gbcon.ienum_(gameObject26);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+10935";
+					gbcon.ienum_(levelTextEffect);
 					// This awards 19683, which is 3^9.
 					score_int_move += shen_long_sphere_Score;
 					Destroy(gbcon.list_body_gb[i + 1]);
@@ -1226,17 +1226,17 @@ public class headController : MonoBehaviour
 						gbcon.JudgeGetMaxSpherePrompt();
 					}
 					gbcon.startEight++;
-					GameObject gameObject27 = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject27.transform.Rotate(0f, 180f, 0f);
-					gameObject27.AddComponent<body_controller>().headcontroller = this;
-					gameObject27.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject27.GetComponent<body_controller>().color = "color_1";
-					gameObject27.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject27);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.transform.Rotate(0f, 180f, 0f);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "color_1";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject27.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 				}
@@ -1246,8 +1246,8 @@ public class headController : MonoBehaviour
 					{
 						gbcon.body_array_max = 10;
 					}
-					GameObject gameObject29 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
-					gbcon.ienum_(gameObject29);
+					GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(gbcon.list_body_gb[i].transform.position.x, 4.41f, gbcon.list_body_gb[i].transform.position.z), Quaternion.identity);
+					gbcon.ienum_(levelTextEffect);
 					Destroy(gbcon.list_body_gb[i + 1]);
 					Destroy(gbcon.list_body_gb[i]);
 					Destroy(gbcon.list_body_gb[i - 1]);
@@ -1267,20 +1267,20 @@ public class headController : MonoBehaviour
 						gbcon.JudgeGetMaxSpherePrompt();
 					}
 					gbcon.startOne++;
-					GameObject gameObject30 = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
-					gameObject30.AddComponent<body_controller>().headcontroller = this;
-					gameObject30.GetComponent<body_controller>().head_gb = base.gameObject;
-					gameObject30.GetComponent<body_controller>().color = "long_one";
-					gameObject30.GetComponent<body_controller>().gameCon = gbcon;
-					gbcon.list_body_gb.Insert(i - 1, gameObject30);
+					GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
+					body.AddComponent<body_controller>().headcontroller = this;
+					body.GetComponent<body_controller>().head_gb = base.gameObject;
+					body.GetComponent<body_controller>().color = "long_one";
+					body.GetComponent<body_controller>().gameCon = gbcon;
+					gbcon.list_body_gb.Insert(i - 1, body);
 					UpdateLevelEffect();
 					if (gbcon.speed_up)
 					{
-						gameObject30.GetComponent<body_controller>().body_move_bool = true;
+						body.GetComponent<body_controller>().body_move_bool = true;
 					}
 					body_array();
 					score_int_move += normal_sphere_Score;
-					gameObject29.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+5";
+					levelTextEffect.transform.Find("Text").GetComponent<Text>().text = ZaldeVex.Translator.Instance.GetText("ACHIEVEMENT_NAME9") + "+5";
 				}
 				// Three segments are removed and one is added, so the net length change is -2.
 				gbcon.body_leg -= 2;
@@ -1308,8 +1308,8 @@ public class headController : MonoBehaviour
 		if (gbcon.list_body_gb.Count > gbcon.body_array_max)
 		{
 			spit_str = "food_" + gbcon.list_body_gb[gbcon.body_array_max].GetComponent<body_controller>().color;
-			GameObject temp = UnityEngine.Object.Instantiate(Resources.Load(spit_str) as GameObject, gbcon.list_body_gb[gbcon.body_array_max].transform.position, Quaternion.identity);
-			food_con.start_coroutine(temp);
+			GameObject spitFood = UnityEngine.Object.Instantiate(Resources.Load(spit_str) as GameObject, gbcon.list_body_gb[gbcon.body_array_max].transform.position, Quaternion.identity);
+			food_con.start_coroutine(spitFood);
 			Destroy(gbcon.list_body_gb[gbcon.body_array_max]);
 			gbcon.list_body_gb.RemoveAt(gbcon.body_array_max);
 			gbcon.body_leg--;
