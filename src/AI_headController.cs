@@ -1317,10 +1317,10 @@ public class AI_headController : UnityEngine.MonoBehaviour
             {
                 for (int j = 0; j < this.list_body_gb[i].transform.childCount; j++)
                 {
-                    GameObject gameObject = this.list_body_gb[i].transform.GetChild(j).gameObject;
+                    GameObject child = this.list_body_gb[i].transform.GetChild(j).gameObject;
                     if (this.list_body_gb[i].transform.GetChild(j).name != "tuowei(Clone)" && this.list_body_gb[i].transform.GetChild(j).name != "effectx8" && this.list_body_gb[i].transform.GetChild(j).name != "effectx7" && this.list_body_gb[i].transform.GetChild(j).name != "effectx6")
                     {
-                        UnityEngine.Object.Destroy(gameObject);
+                        UnityEngine.Object.Destroy(child);
                     }
                 }
             }
@@ -1330,67 +1330,67 @@ public class AI_headController : UnityEngine.MonoBehaviour
             case 1:
                 break;
             case 2:
-                for (int k = 0; k < this.list_body_gb.Count; k++)
+                for (int i = 0; i < this.list_body_gb.Count; i++)
                 {
-                    GameObject clone = UnityEngine.Object.Instantiate(Resources.Load("Effects/UI_Light_04_Loop/UI_Light_04_Loop") as GameObject, base.transform.position, Quaternion.identity);
-                    clone.transform.SetParent(this.list_body_gb[k].transform);
-                    clone.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+                    GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/UI_Light_04_Loop/UI_Light_04_Loop") as GameObject, base.transform.position, Quaternion.identity);
+                    effect.transform.SetParent(this.list_body_gb[i].transform);
+                    effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
                 }
                 break;
             case 3:
-                for (int l = 0; l < this.list_body_gb.Count; l++)
+                for (int i = 0; i < this.list_body_gb.Count; i++)
                 {
-                    GameObject clone2 = UnityEngine.Object.Instantiate(Resources.Load("Effects/guangmang/guangmang") as GameObject, base.transform.position, Quaternion.identity);
-                    clone2.transform.SetParent(this.list_body_gb[l].transform);
-                    clone2.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+                    GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/guangmang/guangmang") as GameObject, base.transform.position, Quaternion.identity);
+                    effect.transform.SetParent(this.list_body_gb[i].transform);
+                    effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
                 }
                 break;
             case 4:
-                for (int m = 0; m < this.list_body_gb.Count; m++)
+                for (int i = 0; i < this.list_body_gb.Count; i++)
                 {
-                    GameObject clone3 = UnityEngine.Object.Instantiate(Resources.Load("Effects/fengche/fengche") as GameObject, base.transform.position, Quaternion.identity);
-                    clone3.transform.SetParent(this.list_body_gb[m].transform);
-                    clone3.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+                    GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/fengche/fengche") as GameObject, base.transform.position, Quaternion.identity);
+                    effect.transform.SetParent(this.list_body_gb[i].transform);
+                    effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
                 }
                 break;
             case 5:
-                for (int n = 0; n < this.list_body_gb.Count; n++)
+                for (int i = 0; i < this.list_body_gb.Count; i++)
                 {
-                    GameObject clone4 = UnityEngine.Object.Instantiate(Resources.Load("Effects/xingxing/xingxing") as GameObject, base.transform.position, Quaternion.identity);
-                    clone4.transform.SetParent(this.list_body_gb[n].transform);
-                    clone4.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+                    GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/xingxing/xingxing") as GameObject, base.transform.position, Quaternion.identity);
+                    effect.transform.SetParent(this.list_body_gb[i].transform);
+                    effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
                 }
                 break;
             case 6:
-                for (int num = 0; num < this.list_body_gb.Count; num++)
+                for (int i = 0; i < this.list_body_gb.Count; i++)
                 {
-                    GameObject clone5 = UnityEngine.Object.Instantiate(Resources.Load("Effects/huoquan/huoquan") as GameObject, base.transform.position, Quaternion.identity);
-                    clone5.transform.SetParent(this.list_body_gb[num].transform);
-                    clone5.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+                    GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/huoquan/huoquan") as GameObject, base.transform.position, Quaternion.identity);
+                    effect.transform.SetParent(this.list_body_gb[i].transform);
+                    effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
                 }
                 break;
             case 7:
-                for (int num2 = 0; num2 < this.list_body_gb.Count; num2++)
+                for (int i = 0; i < this.list_body_gb.Count; i++)
                 {
-                    GameObject clone6 = UnityEngine.Object.Instantiate(Resources.Load("Effects/xuanzhuanlanse/xuanzhuanlanse") as GameObject, base.transform.position, Quaternion.identity);
-                    clone6.transform.SetParent(this.list_body_gb[num2].transform);
-                    clone6.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+                    GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/xuanzhuanlanse/xuanzhuanlanse") as GameObject, base.transform.position, Quaternion.identity);
+                    effect.transform.SetParent(this.list_body_gb[i].transform);
+                    effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
                 }
                 break;
             case 8:
-                for (int num3 = 0; num3 < this.list_body_gb.Count; num3++)
+                for (int i = 0; i < this.list_body_gb.Count; i++)
                 {
-                    GameObject clone7 = UnityEngine.Object.Instantiate(Resources.Load("Effects/xuanzhuanhua/xuanzhuanhua") as GameObject, base.transform.position, Quaternion.identity);
-                    clone7.transform.SetParent(this.list_body_gb[num3].transform);
-                    clone7.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+                    GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/xuanzhuanhua/xuanzhuanhua") as GameObject, base.transform.position, Quaternion.identity);
+                    effect.transform.SetParent(this.list_body_gb[i].transform);
+                    effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
                 }
                 break;
             default:
-                for (int num4 = 0; num4 < this.list_body_gb.Count; num4++)
+                for (int i = 0; i < this.list_body_gb.Count; i++)
                 {
-                    GameObject clone8 = UnityEngine.Object.Instantiate(Resources.Load("Effects/mofa/mofa") as GameObject, base.transform.position, Quaternion.identity);
-                    clone8.transform.SetParent(this.list_body_gb[num4].transform);
-                    clone8.transform.localPosition = new Vector3(0f, 0.2f, 0f);
+                    GameObject effect = UnityEngine.Object.Instantiate(Resources.Load("Effects/mofa/mofa") as GameObject, base.transform.position, Quaternion.identity);
+                    effect.transform.SetParent(this.list_body_gb[i].transform);
+                    effect.transform.localPosition = new Vector3(0f, 0.2f, 0f);
                 }
                 break;
         }
