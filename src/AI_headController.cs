@@ -365,22 +365,22 @@ public class AI_headController : UnityEngine.MonoBehaviour
                 this.tuchuCount = this.list_body_gb.Count / 3 + 1;
                 for (int k = 0; k < this.list_body_gb.Count; k++)
                 {
-                    // num stays 0 for everything except long_one to long_three. For those it is a
+                    // bombRoll stays 0 for everything except long_one to long_three. For those it is a
                     // roll from 1 to 10, so a bomb replaces the drop 20% of the time.
-                    int num = 0;
+                    int bombRoll = 0;
                     string color = this.list_body_gb[k].GetComponent<AI_body_controller>().color;
-                    bool flag = color == "long_one" || color == "long_two"|| color == "long_three" || color == "long_four" || color == "long_five" || color == "long_six" || color == "long_seven" || color == "color_1";
+                    bool highTier = color == "long_one" || color == "long_two"|| color == "long_three" || color == "long_four" || color == "long_five" || color == "long_six" || color == "long_seven" || color == "color_1";
 
-                    if (k < this.tuchuCount || flag)
+                    if (k < this.tuchuCount || highTier)
                     {
-                        if (flag)
+                        if (highTier)
                         {
                             if (color == "long_one" || color == "long_two" || color == "long_three")
                             {
-                                num = UnityEngine.Random.Range(1, 11);
+                                bombRoll = UnityEngine.Random.Range(1, 11);
                             }
                         }
-                        if (num >= 1 && num <= 2)
+                        if (bombRoll >= 1 && bombRoll <= 2)
                         {
                             if (color == "long_one")
                             {
@@ -413,7 +413,7 @@ public class AI_headController : UnityEngine.MonoBehaviour
                             {
                                 // Ordinary drops are skipped once the arena holds 75 balls.
                                 // High-tier drops ignore this cap.
-                                if (this.foodcon.ballManager.ball_Dic.Count < 75 || flag)
+                                if (this.foodcon.ballManager.ball_Dic.Count < 75 || highTier)
                                 {
                                     GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load(this.die_str) as GameObject, this.deathTestFoodPosition, Quaternion.identity);
                                     gameObject.GetComponent<Ball>().myPosition = this.deathTestFoodPosition;
