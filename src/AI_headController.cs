@@ -415,10 +415,10 @@ public class AI_headController : UnityEngine.MonoBehaviour
                                 // High-tier drops ignore this cap.
                                 if (this.foodcon.ballManager.ball_Dic.Count < 75 || highTier)
                                 {
-                                    GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load(this.die_str) as GameObject, this.deathTestFoodPosition, Quaternion.identity);
-                                    gameObject.GetComponent<Ball>().myPosition = this.deathTestFoodPosition;
-                                    this.foodcon.ballManager.ball_Dic.Add(gameObject.GetComponent<Ball>().mIndox, gameObject.GetComponent<Ball>());
-                                    this.foodcon.start_coroutine_new(gameObject);
+                                    GameObject dropFood = UnityEngine.Object.Instantiate(Resources.Load(this.die_str) as GameObject, this.deathTestFoodPosition, Quaternion.identity);
+                                    dropFood.GetComponent<Ball>().myPosition = this.deathTestFoodPosition;
+                                    this.foodcon.ballManager.ball_Dic.Add(dropFood.GetComponent<Ball>().mIndox, dropFood.GetComponent<Ball>());
+                                    this.foodcon.start_coroutine_new(dropFood);
                                 }
                             }
                         }
@@ -428,9 +428,9 @@ public class AI_headController : UnityEngine.MonoBehaviour
                 }
                 // The death splash is raised to y = 6 and turned flat to the ground.
                 // gamecon.ienum_ handles its lifetime.
-                GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("Effects/bomb/2D_WaterHit_01") as GameObject, new Vector3(base.transform.position.x, 6f, base.transform.position.z), Quaternion.identity);
-                gameObject2.transform.Rotate(90f, 0f, 0f);
-                this.gamecon.ienum_(gameObject2);
+                GameObject hitEffect = UnityEngine.Object.Instantiate(Resources.Load("Effects/bomb/2D_WaterHit_01") as GameObject, new Vector3(base.transform.position.x, 6f, base.transform.position.z), Quaternion.identity);
+                hitEffect.transform.Rotate(90f, 0f, 0f);
+                this.gamecon.ienum_(hitEffect);
                 UnityEngine.Object.Destroy(this.playerName);
                 UnityEngine.Object.Destroy(this.TriggerSphereAi);
                 UnityEngine.Object.Destroy(this.gameObject);
@@ -448,10 +448,10 @@ public class AI_headController : UnityEngine.MonoBehaviour
         Vector3 turnPosition = this.foodcon.TheOnePositionRotationBomb();
         if (Vector3.Distance(turnPosition, Vector3.zero) > 0.1)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load(bomb) as GameObject, turnPosition, Quaternion.identity);
-            Ball component = gameObject.transform.Find(foodColor).GetComponent<Ball>();
-            component.myPosition = turnPosition;
-            this.foodcon.ballManager.ball_Dic.Add(component.mIndox, component);
+            GameObject bombGb = UnityEngine.Object.Instantiate(Resources.Load(bomb) as GameObject, turnPosition, Quaternion.identity);
+            Ball ball = bombGb.transform.Find(foodColor).GetComponent<Ball>();
+            ball.myPosition = turnPosition;
+            this.foodcon.ballManager.ball_Dic.Add(ball.mIndox, ball);
         }
     }
 
@@ -473,8 +473,8 @@ public class AI_headController : UnityEngine.MonoBehaviour
         {
             this.body_leg--;
             this.spit_str = "food_" + this.list_body_gb[this.body_leg_max].GetComponent<AI_body_controller>().color;
-            GameObject clone = UnityEngine.Object.Instantiate(Resources.Load(this.spit_str) as GameObject, this.list_body_gb[this.body_leg_max].transform.position, Quaternion.identity);
-            this.foodcon.start_coroutine(clone);
+            GameObject spitFood = UnityEngine.Object.Instantiate(Resources.Load(this.spit_str) as GameObject, this.list_body_gb[this.body_leg_max].transform.position, Quaternion.identity);
+            this.foodcon.start_coroutine(spitFood);
             UnityEngine.Object.Destroy(this.list_body_gb[this.body_leg_max]);
             this.list_body_gb.RemoveAt(this.body_leg_max);
         }
@@ -541,19 +541,19 @@ public class AI_headController : UnityEngine.MonoBehaviour
         {
             case "food_black":
             {
-                GameObject clone = UnityEngine.Object.Instantiate(Resources.Load("food_black_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone.GetComponent<AI_body_controller>().color = "black";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_black_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "black";
                 if (this.speed_up)
                 {
                     // A segment added mid-sprint must be flagged too, or it would lag behind the
                     // others until the burst ended.
-                    clone.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
                 // Inserted at index 0, next to the head. body_array must run afterwards because
                 // every segment's path offset moves back by one slot.
-                this.list_body_gb.Insert(0, clone);
+                this.list_body_gb.Insert(0, body);
                 this.UpdateLevelEffect();
                 this.body_array();
                 this.AI_UpdateTailEffect();
@@ -562,15 +562,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_blue":
             {
-                GameObject clone2 = UnityEngine.Object.Instantiate(Resources.Load("food_blue_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone2.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone2.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone2.GetComponent<AI_body_controller>().color = "blue";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_blue_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "blue";
                 if (this.speed_up)
                 {
-                    clone2.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone2);
+                this.list_body_gb.Insert(0, body);
                 this.UpdateLevelEffect();
                 this.body_array();
                 this.AI_UpdateTailEffect();
@@ -579,15 +579,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_green":
             {
-                GameObject clone3 = UnityEngine.Object.Instantiate(Resources.Load("food_green_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone3.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone3.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone3.GetComponent<AI_body_controller>().color = "green";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_green_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "green";
                 if (this.speed_up)
                 {
-                    clone3.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone3);
+                this.list_body_gb.Insert(0, body);
                 this.UpdateLevelEffect();
                 this.body_array();
                 this.AI_UpdateTailEffect();
@@ -596,15 +596,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_violet":
             {
-                GameObject clone4 = UnityEngine.Object.Instantiate(Resources.Load("food_violet_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone4.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone4.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone4.GetComponent<AI_body_controller>().color = "violet";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_violet_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "violet";
                 if (this.speed_up)
                 {
-                    clone4.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone4);
+                this.list_body_gb.Insert(0, body);
                 this.UpdateLevelEffect();
                 this.body_array();
                 this.AI_UpdateTailEffect();
@@ -613,15 +613,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_yellow":
             {
-                GameObject clone5 = UnityEngine.Object.Instantiate(Resources.Load("food_yellow_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone5.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone5.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone5.GetComponent<AI_body_controller>().color = "yellow";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_yellow_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "yellow";
                 if (this.speed_up)
                 {
-                    clone5.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone5);
+                this.list_body_gb.Insert(0, body);
                 this.UpdateLevelEffect();
                 this.body_array();
                 this.AI_UpdateTailEffect();
@@ -630,15 +630,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_red":
             {
-                GameObject clone6 = UnityEngine.Object.Instantiate(Resources.Load("food_red_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone6.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone6.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone6.GetComponent<AI_body_controller>().color = "red";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_red_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "red";
                 if (this.speed_up)
                 {
-                    clone6.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone6);
+                this.list_body_gb.Insert(0, body);
                 this.UpdateLevelEffect();
                 this.body_array();
                 this.AI_UpdateTailEffect();
@@ -647,15 +647,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_long_one":
             {
-                GameObject clone7 = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone7.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone7.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone7.GetComponent<AI_body_controller>().color = "long_one";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "long_one";
                 if (this.speed_up)
                 {
-                    clone7.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone7);
+                this.list_body_gb.Insert(0, body);
                 this.body_array();
                 this.UpdateLevelEffect();
                 this.AI_UpdateTailEffect();
@@ -664,15 +664,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_long_two":
             {
-                GameObject clone8 = UnityEngine.Object.Instantiate(Resources.Load("food_long_two_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone8.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone8.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone8.GetComponent<AI_body_controller>().color = "long_two";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_two_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "long_two";
                 if (this.speed_up)
                 {
-                    clone8.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone8);
+                this.list_body_gb.Insert(0, body);
                 this.body_array();
                 this.UpdateLevelEffect();
                 this.AI_UpdateTailEffect();
@@ -681,15 +681,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_long_three":
             {
-                GameObject clone9 = UnityEngine.Object.Instantiate(Resources.Load("food_long_three_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone9.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone9.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone9.GetComponent<AI_body_controller>().color = "long_three";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_three_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "long_three";
                 if (this.speed_up)
                 {
-                    clone9.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone9);
+                this.list_body_gb.Insert(0, body);
                 this.body_array();
                 this.UpdateLevelEffect();
                 this.AI_UpdateTailEffect();
@@ -698,15 +698,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_long_four":
             {
-                GameObject clone10 = UnityEngine.Object.Instantiate(Resources.Load("food_long_four_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone10.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone10.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone10.GetComponent<AI_body_controller>().color = "long_four";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_four_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "long_four";
                 if (this.speed_up)
                 {
-                    clone10.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone10);
+                this.list_body_gb.Insert(0, body);
                 this.body_array();
                 this.UpdateLevelEffect();
                 this.AI_UpdateTailEffect();
@@ -715,15 +715,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_long_five":
             {
-                GameObject clone11 = UnityEngine.Object.Instantiate(Resources.Load("food_long_five_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone11.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone11.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone11.GetComponent<AI_body_controller>().color = "long_five";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_five_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "long_five";
                 if (this.speed_up)
                 {
-                    clone11.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone11);
+                this.list_body_gb.Insert(0, body);
                 this.body_array();
                 this.UpdateLevelEffect();
                 this.AI_UpdateTailEffect();
@@ -732,15 +732,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_long_six":
             {
-                GameObject clone12 = UnityEngine.Object.Instantiate(Resources.Load("food_long_six_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone12.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone12.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone12.GetComponent<AI_body_controller>().color = "long_six";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_six_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "long_six";
                 if (this.speed_up)
                 {
-                    clone12.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone12);
+                this.list_body_gb.Insert(0, body);
                 this.body_array();
                 this.UpdateLevelEffect();
                 this.AI_UpdateTailEffect();
@@ -749,15 +749,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_long_seven":
             {
-                GameObject clone13 = UnityEngine.Object.Instantiate(Resources.Load("food_long_seven_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone13.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone13.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone13.GetComponent<AI_body_controller>().color = "long_seven";
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_seven_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "long_seven";
                 if (this.speed_up)
                 {
-                    clone13.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
-                this.list_body_gb.Insert(0, clone13);
+                this.list_body_gb.Insert(0, body);
                 this.body_array();
                 this.UpdateLevelEffect();
                 this.AI_UpdateTailEffect();
@@ -767,14 +767,14 @@ public class AI_headController : UnityEngine.MonoBehaviour
             case "food_color":
             {
                 // "color" is the wildcard ball. threeRemove treats it as matching any colour.
-                GameObject clone15 = UnityEngine.Object.Instantiate(Resources.Load("food_color_body") as GameObject, base.transform.position, Quaternion.identity);
-                clone15.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone15.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone15.GetComponent<AI_body_controller>().color = "color";
-                this.list_body_gb.Insert(0, clone15);
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_color_body") as GameObject, base.transform.position, Quaternion.identity);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "color";
+                this.list_body_gb.Insert(0, body);
                 if (this.speed_up)
                 {
-                    clone15.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
                 this.body_array();
                 this.UpdateLevelEffect();
@@ -784,17 +784,17 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             case "food_color_1":
             {
-                GameObject clone16 = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
+                GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
                 // color_1 bodies are turned 180° about Y when spawned, both here and where merges
                 // create one.
-                clone16.transform.Rotate(0f, 180f, 0f);
-                clone16.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                clone16.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                clone16.GetComponent<AI_body_controller>().color = "color_1";
-                this.list_body_gb.Insert(0, clone16);
+                body.transform.Rotate(0f, 180f, 0f);
+                body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                body.GetComponent<AI_body_controller>().color = "color_1";
+                this.list_body_gb.Insert(0, body);
                 if (this.speed_up)
                 {
-                    clone16.GetComponent<AI_body_controller>().body_move_bool = true;
+                    body.GetComponent<AI_body_controller>().body_move_bool = true;
                 }
                 this.body_array();
                 this.UpdateLevelEffect();
@@ -845,13 +845,13 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     {
                         this.body_leg_max = 9;
                     }
-                    GameObject clone = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 6.47f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    clone.transform.Rotate(0f, 0f, -90f);
-                    this.gamecon.ienum_(clone);
-                    GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    this.gamecon.ienum_(gameObject);
+                    GameObject mergeEffect = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 6.47f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    mergeEffect.transform.Rotate(0f, 0f, -90f);
+                    this.gamecon.ienum_(mergeEffect);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    this.gamecon.ienum_(levelTextEffect);
                     this.score_int += this.normal_sphere_Score * this.wanNengQiu_int;
-                    gameObject.transform.Find("Text").GetComponent<Text>().text = "分数+20";
+                    levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+20";
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i - 1]);
@@ -860,15 +860,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone2 = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone2.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone2.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone2.GetComponent<AI_body_controller>().color = "long_one";
-                    this.list_body_gb.Insert(i - 1, clone2);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "long_one";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone2.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                     this.AI_UpdateTailEffect();
@@ -880,26 +880,26 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     {
                         this.body_leg_max = 9;
                     }
-                    GameObject clone3 = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 6.47f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    clone3.transform.Rotate(0f, 0f, -90f);
-                    this.gamecon.ienum_(clone3);
-                    GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    this.gamecon.ienum_(gameObject2);
+                    GameObject mergeEffect = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 6.47f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    mergeEffect.transform.Rotate(0f, 0f, -90f);
+                    this.gamecon.ienum_(mergeEffect);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    this.gamecon.ienum_(levelTextEffect);
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i - 1]);
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone4 = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone4.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone4.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone4.GetComponent<AI_body_controller>().color = "long_one";
-                    this.list_body_gb.Insert(i - 1, clone4);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "long_one";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone4.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                     this.AI_UpdateTailEffect();
@@ -909,22 +909,22 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     if (this.actID == AI_headController.ActivityID.GreenMood && this.threeRemove_color == "green" && this.wanNengQiu)
                     {
                         this.score_int += this.normal_sphere_Score * (2 + this.wanNengQiu_int);
-                        gameObject2.transform.Find("Text").GetComponent<Text>().text = "分数+" + ((2 + this.wanNengQiu_int) * 5).ToString();
+                        levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+" + ((2 + this.wanNengQiu_int) * 5).ToString();
                     }
                     else if (this.wanNengQiu)
                     {
                         this.score_int += this.normal_sphere_Score * this.wanNengQiu_int;
-                        gameObject2.transform.Find("Text").GetComponent<Text>().text = "分数+" + (this.wanNengQiu_int * 5).ToString();
+                        levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+" + (this.wanNengQiu_int * 5).ToString();
                     }
                     else if (this.actID == AI_headController.ActivityID.GreenMood && this.threeRemove_color == "green")
                     {
                         this.score_int += this.normal_sphere_Score * 2;
-                        gameObject2.transform.Find("Text").GetComponent<Text>().text = "分数+10";
+                        levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+10";
                     }
                     else
                     {
                         this.score_int += this.normal_sphere_Score;
-                        gameObject2.transform.Find("Text").GetComponent<Text>().text = "分数+5";
+                        levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+5";
                     }
                 }
             }
@@ -951,18 +951,18 @@ public class AI_headController : UnityEngine.MonoBehaviour
             if (this.list_body_gb.Count >= i + 2 && this.list_body_gb[i + 1].GetComponent<AI_body_controller>().color.Equals(this.list_body_gb[i].GetComponent<AI_body_controller>().color) && this.list_body_gb[i + 1].GetComponent<AI_body_controller>().color.Equals(this.list_body_gb[i - 1].GetComponent<AI_body_controller>().color))
             {
                 this.body_leg -= 2;
-                GameObject clone = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 6.47f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                clone.transform.Rotate(0f, 0f, -90f);
-                this.gamecon.ienum_(clone);
+                GameObject mergeEffect = UnityEngine.Object.Instantiate(Resources.Load("Effects/Synthesis/hecheng") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 6.47f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                mergeEffect.transform.Rotate(0f, 0f, -90f);
+                this.gamecon.ienum_(mergeEffect);
                 if (this.list_body_gb[i].GetComponent<AI_body_controller>().color == "long_one")
                 {
                     if (this.body_leg_max < 10)
                     {
                         this.body_leg_max = 10;
                     }
-                    GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    gameObject.transform.Find("Text").GetComponent<Text>().text = "分数+15";
-                    this.gamecon.ienum_(gameObject);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+15";
+                    this.gamecon.ienum_(levelTextEffect);
                     this.score_int += this.long_one_sphere_Score;
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
@@ -970,15 +970,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone2 = UnityEngine.Object.Instantiate(Resources.Load("food_long_two_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone2.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone2.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone2.GetComponent<AI_body_controller>().color = "long_two";
-                    this.list_body_gb.Insert(i - 1, clone2);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_two_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "long_two";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone2.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                 }
@@ -988,9 +988,9 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     {
                         this.body_leg_max = 11;
                     }
-                    GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    gameObject2.transform.Find("Text").GetComponent<Text>().text = "分数+45";
-                    this.gamecon.ienum_(gameObject2);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+45";
+                    this.gamecon.ienum_(levelTextEffect);
                     this.score_int += this.long_two_sphere_Score;
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
@@ -998,15 +998,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone3 = UnityEngine.Object.Instantiate(Resources.Load("food_long_three_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone3.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone3.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone3.GetComponent<AI_body_controller>().color = "long_three";
-                    this.list_body_gb.Insert(i - 1, clone3);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_three_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "long_three";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone3.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                 }
@@ -1016,9 +1016,9 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     {
                         this.body_leg_max = 12;
                     }
-                    GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    gameObject3.transform.Find("Text").GetComponent<Text>().text = "分数+135";
-                    this.gamecon.ienum_(gameObject3);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+135";
+                    this.gamecon.ienum_(levelTextEffect);
                     this.score_int += this.long_three_sphere_Score;
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
@@ -1026,15 +1026,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone4 = UnityEngine.Object.Instantiate(Resources.Load("food_long_four_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone4.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone4.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone4.GetComponent<AI_body_controller>().color = "long_four";
-                    this.list_body_gb.Insert(i - 1, clone4);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_four_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "long_four";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone4.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                 }
@@ -1044,9 +1044,9 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     {
                         this.body_leg_max = 13;
                     }
-                    GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    gameObject4.transform.Find("Text").GetComponent<Text>().text = "分数+405";
-                    this.gamecon.ienum_(gameObject4);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+405";
+                    this.gamecon.ienum_(levelTextEffect);
                     this.score_int += this.long_four_sphere_Score;
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
@@ -1054,15 +1054,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone5 = UnityEngine.Object.Instantiate(Resources.Load("food_long_five_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone5.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone5.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone5.GetComponent<AI_body_controller>().color = "long_five";
-                    this.list_body_gb.Insert(i - 1, clone5);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_five_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "long_five";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone5.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                 }
@@ -1072,9 +1072,9 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     {
                         this.body_leg_max = 14;
                     }
-                    GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    gameObject5.transform.Find("Text").GetComponent<Text>().text = "分数+1215";
-                    this.gamecon.ienum_(gameObject5);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+1215";
+                    this.gamecon.ienum_(levelTextEffect);
                     this.score_int += this.long_five_sphere_Score;
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
@@ -1082,15 +1082,15 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone6 = UnityEngine.Object.Instantiate(Resources.Load("food_long_six_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone6.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone6.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone6.GetComponent<AI_body_controller>().color = "long_six";
-                    this.list_body_gb.Insert(i - 1, clone6);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_six_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "long_six";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone6.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                 }
@@ -1100,9 +1100,9 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     {
                         this.body_leg_max = 15;
                     }
-                    GameObject gameObject6 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    gameObject6.transform.Find("Text").GetComponent<Text>().text = "分数+3645";
-                    this.gamecon.ienum_(gameObject6);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+3645";
+                    this.gamecon.ienum_(levelTextEffect);
                     this.score_int += this.long_six_sphere_Score;
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
@@ -1110,23 +1110,23 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone7 = UnityEngine.Object.Instantiate(Resources.Load("food_long_seven_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone7.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone7.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone7.GetComponent<AI_body_controller>().color = "long_seven";
-                    this.list_body_gb.Insert(i - 1, clone7);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_seven_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "long_seven";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone7.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                 }
                 else if (this.list_body_gb[i].GetComponent<AI_body_controller>().color == "long_seven")
                 {
-                    GameObject gameObject7 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    gameObject7.transform.Find("Text").GetComponent<Text>().text = "分数+10935";
-                    this.gamecon.ienum_(gameObject7);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+10935";
+                    this.gamecon.ienum_(levelTextEffect);
                     this.score_int += this.long_seven_sphere_Score;
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
@@ -1134,24 +1134,24 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone8 = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone8.transform.Rotate(0f, 180f, 0f);
-                    clone8.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone8.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone8.GetComponent<AI_body_controller>().color = "color_1";
-                    this.list_body_gb.Insert(i - 1, clone8);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.transform.Rotate(0f, 180f, 0f);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "color_1";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone8.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                 }
                 else if (this.list_body_gb[i].GetComponent<AI_body_controller>().color == "color_1")
                 {
-                    GameObject gameObject9 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    gameObject9.transform.Find("Text").GetComponent<Text>().text = "分数+15000";
-                    this.gamecon.ienum_(gameObject9);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+15000";
+                    this.gamecon.ienum_(levelTextEffect);
                     this.score_int += this.shen_long_sphere_Score;
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
@@ -1159,24 +1159,24 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     this.list_body_gb.RemoveAt(i + 1);
                     this.list_body_gb.RemoveAt(i);
                     this.list_body_gb.RemoveAt(i - 1);
-                    GameObject clone10 = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone10.transform.Rotate(0f, 180f, 0f);
-                    clone10.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone10.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone10.GetComponent<AI_body_controller>().color = "color_1";
-                    this.list_body_gb.Insert(i - 1, clone10);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_color_1_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.transform.Rotate(0f, 180f, 0f);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "color_1";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone10.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                 }
                 else
                 {
                     this.threeRemove_color = this.list_body_gb[i].GetComponent<AI_body_controller>().color;
-                    GameObject gameObject10 = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
-                    this.gamecon.ienum_(gameObject10);
+                    GameObject levelTextEffect = UnityEngine.Object.Instantiate(Resources.Load("level_text_effect") as GameObject, new Vector3(this.list_body_gb[i].transform.position.x, 4.41f, this.list_body_gb[i].transform.position.z), Quaternion.identity);
+                    this.gamecon.ienum_(levelTextEffect);
                     UnityEngine.Object.Destroy(this.list_body_gb[i + 1]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i]);
                     UnityEngine.Object.Destroy(this.list_body_gb[i - 1]);
@@ -1187,36 +1187,36 @@ public class AI_headController : UnityEngine.MonoBehaviour
                     {
                         this.body_leg_max = 9;
                     }
-                    GameObject clone11 = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
-                    clone11.AddComponent<AI_body_controller>().AI_headcontroller = this;
-                    clone11.GetComponent<AI_body_controller>().head_gb = base.gameObject;
-                    clone11.GetComponent<AI_body_controller>().color = "long_one";
-                    this.list_body_gb.Insert(i - 1, clone11);
+                    GameObject body = UnityEngine.Object.Instantiate(Resources.Load("food_long_one_body") as GameObject, base.transform.position, Quaternion.identity);
+                    body.AddComponent<AI_body_controller>().AI_headcontroller = this;
+                    body.GetComponent<AI_body_controller>().head_gb = base.gameObject;
+                    body.GetComponent<AI_body_controller>().color = "long_one";
+                    this.list_body_gb.Insert(i - 1, body);
                     this.UpdateLevelEffect();
                     if (this.speed_up)
                     {
-                        clone11.GetComponent<AI_body_controller>().body_move_bool = true;
+                        body.GetComponent<AI_body_controller>().body_move_bool = true;
                     }
                     this.body_array();
                     if (this.actID == AI_headController.ActivityID.GreenMood && this.threeRemove_color == "green" && this.wanNengQiu)
                     {
                         this.score_int += this.normal_sphere_Score * (2 + this.wanNengQiu_int);
-                        gameObject10.transform.Find("Text").GetComponent<Text>().text = "分数+" + ((2 + this.wanNengQiu_int) * 5).ToString();
+                        levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+" + ((2 + this.wanNengQiu_int) * 5).ToString();
                     }
                     else if (this.wanNengQiu)
                     {
                         this.score_int += this.normal_sphere_Score * this.wanNengQiu_int;
-                        gameObject10.transform.Find("Text").GetComponent<Text>().text = "分数+" + (this.wanNengQiu_int * 5).ToString();
+                        levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+" + (this.wanNengQiu_int * 5).ToString();
                     }
                     else if (this.actID == AI_headController.ActivityID.GreenMood && this.threeRemove_color == "green")
                     {
                         this.score_int += this.normal_sphere_Score * 2;
-                        gameObject10.transform.Find("Text").GetComponent<Text>().text = "分数+10";
+                        levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+10";
                     }
                     else
                     {
                         this.score_int += this.normal_sphere_Score;
-                        gameObject10.transform.Find("Text").GetComponent<Text>().text = "分数+5";
+                        levelTextEffect.transform.Find("Text").GetComponent<Text>().text = "分数+5";
                     }
                     this.threeRemove_color = string.Empty;
                 }
