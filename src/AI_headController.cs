@@ -77,8 +77,8 @@ public class AI_headController : UnityEngine.MonoBehaviour
         this.speed = 0.12f;
         // The starting heading is random on the XZ plane. Both components are whole numbers from
         // RandomIndex, and HeadMove normalizes the vector, so only the direction matters.
-        this.h = (float)RandomIndex.getRandom(-10, 10);
-        this.v = (float)RandomIndex.getRandom(-10, 10);
+        this.h = RandomIndex.getRandom(-10, 10);
+        this.v = RandomIndex.getRandom(-10, 10);
         this.direction = new Vector3(this.h, 0f, this.v);
         this.level = 1;
         this.level_min = 1;
@@ -97,34 +97,34 @@ public class AI_headController : UnityEngine.MonoBehaviour
         switch (MaxStart)
         {
             case 0:
-                base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 20f);
+                base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 20f);
                 break;
             case 1:
-                base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 20f);
+                base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 20f);
                 break;
             case 2:
-                base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 20f);
+                base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 20f);
                 break;
             case 3:
-                base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 15f);
+                base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 15f);
                 // The startEnd flags below let Update shorten the interval once when
                 // gamecon.MaxStart reaches a stage. Any stage already covered here is cleared, so
                 // Update never lengthens the interval again.
                 this.startEnd1 = false;
                 break;
             case 4:
-                base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 10f);
+                base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 10f);
                 this.startEnd1 = false;
                 this.startEnd2 = false;
                 break;
             case 5:
-                base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 8f);
+                base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 8f);
                 this.startEnd1 = false;
                 this.startEnd2 = false;
                 this.startEnd3 = false;
                 break;
             default:
-                base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 6f);
+                base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 6f);
                 this.startEnd1 = false;
                 this.startEnd2 = false;
                 this.startEnd3 = false;
@@ -151,7 +151,7 @@ public class AI_headController : UnityEngine.MonoBehaviour
             }
             else
             {
-                this.exp_array[i] = this.exp_array[i - 1] * 3f + Mathf.Pow(3f, (float)(i + 1));
+                this.exp_array[i] = this.exp_array[i - 1] * 3f + Mathf.Pow(3f, i + 1);
             }
         }
     }
@@ -211,28 +211,28 @@ public class AI_headController : UnityEngine.MonoBehaviour
         if (startEnd1 && gamecon.MaxStart == 2)
         {
             base.CancelInvoke("AddSpeed");
-            base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 15f);
+            base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 15f);
             startEnd1 = false;
         }
 
         if (startEnd2 && gamecon.MaxStart == 3)
         {
             base.CancelInvoke("AddSpeed");
-            base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 10f);
+            base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 10f);
             startEnd2 = false;
         }
 
         if (startEnd3 && gamecon.MaxStart == 4)
         {
             base.CancelInvoke("AddSpeed");
-            base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 8f);
+            base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 8f);
             startEnd3 = false;
         }
 
         if (startEnd4 && gamecon.MaxStart == 5)
         {
             base.CancelInvoke("AddSpeed");
-            base.InvokeRepeating("AddSpeed", (float)UnityEngine.Random.Range(6, 20), 6f);
+            base.InvokeRepeating("AddSpeed", UnityEngine.Random.Range(6, 20), 6f);
             startEnd4 = false;
         }
 
@@ -279,7 +279,7 @@ public class AI_headController : UnityEngine.MonoBehaviour
         if (this.speedUpEnergyTank_1_bool)
         {
             this.slider_value = Mathf.Lerp(this.slider_value, 0f, Time.deltaTime * 1.1f);
-            if ((double)this.slider_value < 0.05)
+            if (this.slider_value < 0.05)
             {
                 this.slider_value = 0f;
                 this.DeleteSpeed();
@@ -294,7 +294,7 @@ public class AI_headController : UnityEngine.MonoBehaviour
         if (this.speedUpEnergyTank_2_bool)
         {
             this.slider_value += Time.deltaTime * 0.1f;
-            if ((double)this.slider_value > 0.95)
+            if (this.slider_value > 0.95)
             {
                 this.slider_value = 1f;
                 this.speedUpEnergyTank_2_bool = false;
@@ -1285,7 +1285,7 @@ public class AI_headController : UnityEngine.MonoBehaviour
     {
         for (int i = 0; i < this.exp_array.Length - 1; i++)
         {
-            if ((double)this.score_int >= (double)this.exp_array[i] && (double)this.score_int < (double)this.exp_array[i + 1])
+            if (this.score_int >= this.exp_array[i] && this.score_int < this.exp_array[i + 1])
             {
                 this.level = i + 2;
                 // Both checks re-apply the effect on a level change. levelEffect records the
