@@ -11,10 +11,6 @@ using UnityEngine.UI;
 /// </summary>
 public class AI_headController : UnityEngine.MonoBehaviour
 {
-    public AI_headController()
-    {
-    }
-
     /// <summary>
     /// Starts a speed burst, but only while the energy tank is full (IsSpeedUp_bool). While
     /// speed_up is set, FixedUpdate moves the head twice per step, and every segment is flagged to
