@@ -19,7 +19,7 @@ public class AIcontroller : MonoBehaviour
     public gamecontroller gameCon;
 
     private int aiNameRandomValue;
-    private int recordAiNameIndox;
+    private int recordAiNameIndex;
 
     //material的list
     [SerializeField] List<Material> AImaterial = new List<Material>();
@@ -49,7 +49,7 @@ public class AIcontroller : MonoBehaviour
                 Ai_Head.transform.Find("head").GetComponent<MeshRenderer>().material = AImaterial[UnityEngine.Random.Range(0, 8)];
 
                 // Gives a name index not yet in aiNameInt, so each live AI gets a distinct name.
-                aiNameRandomValue = AiNameTheOneIndox();
+                aiNameRandomValue = AiNameTheOneIndex();
 
                 Ai_Head.GetComponent<AI_headController>().aiNameIndox = aiNameRandomValue;
                 Ai_Head.GetComponent<AI_headController>().play_name = aiName[aiNameRandomValue];
@@ -104,7 +104,7 @@ public class AIcontroller : MonoBehaviour
                 GameObject ai_head = Instantiate((Resources.Load("AI_head") as GameObject), new Vector3(x, 3.533f, y), Quaternion.identity);
                 ai_head.transform.Find("head").gameObject.GetComponent<MeshRenderer>().material = AImaterial[UnityEngine.Random.Range(0, 8)];
 
-                aiNameRandomValue = AiNameTheOneIndox();
+                aiNameRandomValue = AiNameTheOneIndex();
                 ai_head.GetComponent<AI_headController>().aiNameIndox = aiNameRandomValue;
                 ai_head.GetComponent<AI_headController>().play_name = aiName[aiNameRandomValue];
 
@@ -173,19 +173,19 @@ public class AIcontroller : MonoBehaviour
         
     }
     //对50位置进行索引,防止出现AI重名的情况
-    private int AiNameTheOneIndox()
+    private int AiNameTheOneIndex()
     {
         // The maximum is exclusive, giving 0 to 50. If the index is already taken, the method
         // calls itself again until it draws a free one.
-        recordAiNameIndox = UnityEngine.Random.Range(0, 51);
+        recordAiNameIndex = UnityEngine.Random.Range(0, 51);
 
-        if (aiNameInt.Contains(recordAiNameIndox))
+        if (aiNameInt.Contains(recordAiNameIndex))
         {
-            return AiNameTheOneIndox();
+            return AiNameTheOneIndex();
         }
         else
         {
-            return recordAiNameIndox;
+            return recordAiNameIndex;
         }
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Ball : MonoBehaviour
 {
-    private static int sIndox = 0;
+    private static int sIndex = 0;
     public int mIndox;
     public Vector3 myPosition;
     /****************移动球体携带的信息***************/
@@ -10,7 +10,7 @@ public class Ball : MonoBehaviour
     void Awake()
     {
         // The shared counter numbers balls 0, 1, 2 in Awake order.
-        mIndox = sIndox++;
+        mIndox = sIndex++;
     }
 
     // Update is called once per frame
