@@ -29,7 +29,7 @@ public class food_controller : MonoBehaviour
     private int TheOnePosition_jishu = 0;
     private int TheOnePositionRotationBomb_jishu = 0;
     private int AIDeathTheOnePosition_jishu = 0;  
-    private GameObject colorSpere;
+    private GameObject colorSphere;
 
     public int spawnColor1 = 1;
     public int spawnColor2 = 1;
@@ -459,10 +459,10 @@ public class food_controller : MonoBehaviour
         colorPosition = TheOnePosition();
         if (Vector3.Distance(colorPosition, Vector3.zero) > 0.1f)
         {
-            colorSpere = Instantiate(Resources.Load("food_color") as GameObject, colorPosition, Quaternion.identity);
-            colorSpere.GetComponent<Ball>().myPosition = colorPosition;
-            ballManager.ball_Dic.Add(colorSpere.GetComponent<Ball>().mIndox, colorSpere.GetComponent<Ball>());
-            StartCoroutine(AddSphereCollider(colorSpere));
+            colorSphere = Instantiate(Resources.Load("food_color") as GameObject, colorPosition, Quaternion.identity);
+            colorSphere.GetComponent<Ball>().myPosition = colorPosition;
+            ballManager.ball_Dic.Add(colorSphere.GetComponent<Ball>().mIndox, colorSphere.GetComponent<Ball>());
+            StartCoroutine(AddSphereCollider(colorSphere));
         }
     }
 
