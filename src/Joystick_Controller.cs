@@ -7,7 +7,7 @@ public class joystick_controller : MonoBehaviour, IPointerDownHandler, IPointerU
     private float r;
     private Transform border;
     public GameObject main_head;
-    private headController main_headcontroll;
+    private headController main_headcontroller;
 
     public Vector2 dir;
     public GameObject canvas;
@@ -38,7 +38,7 @@ public class joystick_controller : MonoBehaviour, IPointerDownHandler, IPointerU
 
         if(main_head != null)
         {
-            main_headcontroll = main_head.GetComponent<headController>();
+            main_headcontroller = main_head.GetComponent<headController>();
         }
 
         // Integer math scales an 800x600 layout and truncates. At 1920x1080, judgeX = 1620 and
@@ -125,10 +125,10 @@ public class joystick_controller : MonoBehaviour, IPointerDownHandler, IPointerU
         if (Control_bool)
         {
             //将虚线框方向赋值给火箭方向
-            if (main_headcontroll != null)
+            if (main_headcontroller != null)
             { 
                 // Screen x/y map to world x/z. Normalizing makes speed independent of drag length.
-                main_headcontroll.move_dir = new Vector3(dir.x, 0, dir.y).normalized;
+                main_headcontroller.move_dir = new Vector3(dir.x, 0, dir.y).normalized;
             }
             else
             {
