@@ -10,24 +10,24 @@ public class Activity_GreenMoon : MonoBehaviour
     private float activityTime;
     private GameObject[] greenSphereGb;
     private bool bool_1;
-    private GameObject[] ai_head_gb_array;
+    private GameObject[] head_gb_array;
     void Start()
     {
         // The event lasts 20 seconds of scaled time.
         activityTime = 20;
         bool_1 = true;
-        ai_head_gb_array = GameObject.FindGameObjectsWithTag("Player");
-        foreach (GameObject ai_head_gb in ai_head_gb_array)
+        head_gb_array = GameObject.FindGameObjectsWithTag("Player");
+        foreach (GameObject head_gb in head_gb_array)
         {
             // Any Player-tagged object without an AI_headController is assumed to carry a
             // headController.
-            if(ai_head_gb.GetComponent<AI_headController>() != null)
+            if(head_gb.GetComponent<AI_headController>() != null)
             {
-                ai_head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.GreenMood;
+                head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.GreenMood;
             }
             else
             {
-                ai_head_gb.GetComponent<headController>().actID = headController.ActivityID.GreenMood;
+                head_gb.GetComponent<headController>().actID = headController.ActivityID.GreenMood;
             }
             
         }
@@ -41,16 +41,16 @@ public class Activity_GreenMoon : MonoBehaviour
         {
             // The query runs again because heads spawned during the event must be reset too. Heads
             // spawned mid-event never received GreenMood.
-            ai_head_gb_array = GameObject.FindGameObjectsWithTag("Player");
-            foreach (GameObject ai_head_gb in ai_head_gb_array)
+            head_gb_array = GameObject.FindGameObjectsWithTag("Player");
+            foreach (GameObject head_gb in head_gb_array)
             {
-                if (ai_head_gb.GetComponent<AI_headController>() != null)
+                if (head_gb.GetComponent<AI_headController>() != null)
                 {
-                    ai_head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.None;
+                    head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.None;
                 }
                 else
                 {
-                    ai_head_gb.GetComponent<headController>().actID = headController.ActivityID.None;
+                    head_gb.GetComponent<headController>().actID = headController.ActivityID.None;
                 }
 
             }

@@ -9,21 +9,21 @@ public class Activity_RedStorm : MonoBehaviour
     private float activityTime;
     private GameObject[] greenSphereGb;
     private bool bool_1;
-    private GameObject[] ai_head_gb_array;
+    private GameObject[] head_gb_array;
     void Start()
     {
-        ai_head_gb_array = GameObject.FindGameObjectsWithTag("Player");
-        foreach (GameObject ai_head_gb in ai_head_gb_array)
+        head_gb_array = GameObject.FindGameObjectsWithTag("Player");
+        foreach (GameObject head_gb in head_gb_array)
         {
             // Any Player-tagged object without an AI_headController is assumed to carry a
             // headController.
-            if (ai_head_gb.GetComponent<AI_headController>() != null)
+            if (head_gb.GetComponent<AI_headController>() != null)
             {
-                ai_head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.RedStorm;
+                head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.RedStorm;
             }
             else
             {
-                ai_head_gb.GetComponent<headController>().actID = headController.ActivityID.RedStorm;
+                head_gb.GetComponent<headController>().actID = headController.ActivityID.RedStorm;
             }
 
         }
@@ -40,16 +40,16 @@ public class Activity_RedStorm : MonoBehaviour
         {
             // The query runs again so that heads spawned during the event are reset to None as
             // well.
-            ai_head_gb_array = GameObject.FindGameObjectsWithTag("Player");
-            foreach (GameObject ai_head_gb in ai_head_gb_array)
+            head_gb_array = GameObject.FindGameObjectsWithTag("Player");
+            foreach (GameObject head_gb in head_gb_array)
             {
-                if (ai_head_gb.GetComponent<AI_headController>() != null)
+                if (head_gb.GetComponent<AI_headController>() != null)
                 {
-                    ai_head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.None;
+                    head_gb.GetComponent<AI_headController>().actID = AI_headController.ActivityID.None;
                 }
                 else
                 {
-                    ai_head_gb.GetComponent<headController>().actID = headController.ActivityID.None;
+                    head_gb.GetComponent<headController>().actID = headController.ActivityID.None;
                 }
             }
             DeleteActivityEffect();
