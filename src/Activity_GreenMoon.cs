@@ -9,13 +9,13 @@ public class Activity_GreenMoon : MonoBehaviour
 {
     private float activityTime;
     private GameObject[] greenSphereGb;
-    private bool bool_1;
+    private bool addEffect;
     private GameObject[] head_gb_array;
     void Start()
     {
         // The event lasts 20 seconds of scaled time.
         activityTime = 20;
-        bool_1 = true;
+        addEffect = true;
         head_gb_array = GameObject.FindGameObjectsWithTag("Player");
         foreach (GameObject head_gb in head_gb_array)
         {
@@ -58,10 +58,10 @@ public class Activity_GreenMoon : MonoBehaviour
             Destroy(this.gameObject);
         }
         // The effects are added on the first Update after Start, once only.
-        if (bool_1)
+        if (addEffect)
         {
             AddActivityEffect();
-            bool_1 = false;
+            addEffect = false;
         }
     }
     

@@ -8,7 +8,7 @@ public class Activity_RedStorm : MonoBehaviour
 {
     private float activityTime;
     private GameObject[] greenSphereGb;
-    private bool bool_1;
+    private bool addEffect;
     private GameObject[] head_gb_array;
     void Start()
     {
@@ -29,7 +29,7 @@ public class Activity_RedStorm : MonoBehaviour
         }
         // The event lasts 10 seconds of scaled time.
         activityTime = 10;
-        bool_1 = true;
+        addEffect = true;
     }
 
     // Update is called once per frame
@@ -56,10 +56,10 @@ public class Activity_RedStorm : MonoBehaviour
             Destroy(this.gameObject);
         }
         // The effects are added on the first Update after Start, once only.
-        if (bool_1)
+        if (addEffect)
         {
             AddActivityEffect();
-            bool_1 = false;
+            addEffect = false;
         }
     }
 
