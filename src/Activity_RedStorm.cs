@@ -7,7 +7,7 @@ using UnityEngine;
 public class Activity_RedStorm : MonoBehaviour
 {
     private float activityTime;
-    private GameObject[] greenSphereGb;
+    private GameObject[] redSphereGb;
     private bool addEffect;
     private GameObject[] head_gb_array;
     void Start()
@@ -65,25 +65,24 @@ public class Activity_RedStorm : MonoBehaviour
 
     void AddActivityEffect()
     {
-        // Despite its name, greenSphereGb holds the food_red objects here.
-        greenSphereGb = GameObject.FindGameObjectsWithTag("food_red");
-        for (int i = 0; i < greenSphereGb.Length; i++)
+        redSphereGb = GameObject.FindGameObjectsWithTag("food_red");
+        for (int i = 0; i < redSphereGb.Length; i++)
         {
             // The effect is placed 0.7 forward of the food with no upward offset, and its local
             // position is not adjusted after parenting.
-            GameObject activity_effect = Instantiate(Resources.Load("activity_effect_Red") as GameObject, greenSphereGb[i].transform.position + Vector3.forward * 0.7f, Quaternion.identity);
-            activity_effect.transform.SetParent(greenSphereGb[i].transform);
+            GameObject activity_effect = Instantiate(Resources.Load("activity_effect_Red") as GameObject, redSphereGb[i].transform.position + Vector3.forward * 0.7f, Quaternion.identity);
+            activity_effect.transform.SetParent(redSphereGb[i].transform);
         }
     }
     void DeleteActivityEffect()
     {
-        greenSphereGb = GameObject.FindGameObjectsWithTag("food_red");
-        for (int i = 0; i < greenSphereGb.Length; i++)
+        redSphereGb = GameObject.FindGameObjectsWithTag("food_red");
+        for (int i = 0; i < redSphereGb.Length; i++)
         {
             // Only child 0 is destroyed, on the assumption that the effect is the food's first
             // child.
-            if (greenSphereGb[i].transform.childCount > 0)
-                Destroy(greenSphereGb[i].transform.GetChild(0).gameObject);
+            if (redSphereGb[i].transform.childCount > 0)
+                Destroy(redSphereGb[i].transform.GetChild(0).gameObject);
         }
     }
 }
