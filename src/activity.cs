@@ -7,37 +7,37 @@ using UnityEngine;
 public class activity : MonoBehaviour
 {
     float speed;
-    bool bool_1;
-    bool bool_2;
+    bool up;
+    bool down;
 
     // Start is called before the first frame update
     void Start()
     {
         speed = 5;
-        bool_1 = true;
+        up = true;
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (bool_1)
+        if (up)
         {
             transform.localScale = Vector3.Lerp(transform.localScale, Vector3.one * 0.7f, Time.deltaTime * speed);
             // Lerp only approaches the target, so the switch happens within 0.1 of it rather than
             // on reaching it exactly.
             if (Vector3.Distance(transform.localScale, Vector3.one * 0.7f) < 0.1)
             {
-                bool_1 = false;
-                bool_2 = true;
+                up = false;
+                down = true;
             }
         }
-        if (bool_2)
+        if (down)
         {
             transform.localScale = Vector3.Lerp(transform.localScale, Vector3.one * 0.5f, Time.deltaTime * speed);
             if (Vector3.Distance(transform.localScale, Vector3.one * 0.5f) < 0.1)
             {
-                bool_2 = false;
-                bool_1 = true;
+                down = false;
+                up = true;
             }
         }
     }
