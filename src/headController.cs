@@ -956,7 +956,7 @@ public class headController : MonoBehaviour
 					{
 						food_con.RandomFoodColor(ref food_con.spawnColor4);
 						food_con.RandomFoodSpawnTimes(4, 20);
-						food_con.SpawnOneFood(food_con.spawnColor4, 10);
+						food_con.SpawnOneFood(food_con.spawnColor4, spawnOneCount);
 						gbcon.StartEnd2 = false;
 					}
 					// The tip shows only while the profile's best tier is exactly three. The
@@ -1011,7 +1011,7 @@ public class headController : MonoBehaviour
 					{
 						food_con.RandomFoodColor(ref food_con.spawnColor5);
 						food_con.RandomFoodSpawnTimes(5, 20);
-						food_con.SpawnOneFood(food_con.spawnColor5, 10);
+						food_con.SpawnOneFood(food_con.spawnColor5, spawnOneCount);
 						gbcon.StartEnd3 = false;
 					}
 					if (gbcon.tips.activeSelf)
