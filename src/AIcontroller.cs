@@ -177,7 +177,7 @@ public class AIcontroller : MonoBehaviour
     {
         // The maximum is exclusive, giving 0 to 50. If the index is already taken, the method
         // calls itself again until it draws a free one.
-        recordAiNameIndex = UnityEngine.Random.Range(0, 51);
+        recordAiNameIndex = UnityEngine.Random.Range(0, aiName.Length);
 
         if (aiNameInt.Contains(recordAiNameIndex))
         {
