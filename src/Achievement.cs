@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Achievements screen. Each row in achievenmentArray is drawn from the matching entries in
-/// achievenmentData and player.mAchivList, so all three must line up by index.
+/// achievementData and player.mAchivList, so all three must line up by index.
 /// </summary>
 public class Achievement : BaseUIForm
 {
@@ -19,7 +19,7 @@ public class Achievement : BaseUIForm
 	/// Holds twelve entries. Rows are looked up by index i, so this array must be at least as long
 	/// as achievenmentArray.
 	/// </summary>
-	public Data[] achievenmentData = new Data[12];
+	public Data[] achievementData = new Data[12];
 	public AudioSource MainUIFormAudioSource;
 	private Text nameText;
 	private GameObject renameButtonGB;
@@ -71,7 +71,7 @@ public class Achievement : BaseUIForm
 		});
 		// The table has to be filled before UpdataPanelData, because that method reads thresholds
 		// and rewards from it.
-		UpdateAchievenmentData();
+		UpdateAchievementData();
 		UpdataPanelData();
 		UpdatePanelFixedDate();
 		// Only sets the target position. The scrolling itself happens frame by frame in Update.
@@ -159,20 +159,20 @@ public class Achievement : BaseUIForm
 	/// with 5, 50, 500 and 10, 20, 50, reaching 5 earns 10, then 50 earns 20, then 500 earns 50.
 	/// Every threshold here is nonzero, which the slider division relies on.
 	/// </summary>
-	private void UpdateAchievenmentData()
+	private void UpdateAchievementData()
 	{
-		achievenmentData[0] = new Data("一星达成", "合成1星球达到", "个", 5, 50, 500, 10, 20, 50);
-		achievenmentData[1] = new Data("二星达成", "合成2星球达到", "个", 5, 50, 500, 10, 20, 50);
-		achievenmentData[2] = new Data("三星达成", "合成3星球达到", "个", 5, 50, 500, 10, 20, 50);
-		achievenmentData[3] = new Data("四星达成", "合成4星球达到", "个", 5, 50, 500, 10, 20, 50);
-		achievenmentData[4] = new Data("五星达成", "合成5星球达到", "个", 5, 50, 500, 10, 20, 50);
-		achievenmentData[5] = new Data("六星达成", "合成6星球达到", "个", 5, 50, 500, 10, 20, 50);
-		achievenmentData[6] = new Data("七星达成", "合成7星球达到", "个", 5, 50, 500, 10, 20, 50);
-		achievenmentData[7] = new Data("召唤神龙", "合成神龙球达到", "个", 5, 50, 500, 10, 20, 50);
-		achievenmentData[8] = new Data("我这么厉害吗？", "击杀对手", "次", 5, 50, 100, 10, 20, 50);
-		achievenmentData[9] = new Data("合成我最强", "合成任意球达到", "个", 10, 100, 1000, 10, 20, 50);
-		achievenmentData[10] = new Data("争做分数王", "单局最高达到", "分", 100, 1000, 10000, 10, 20, 50);
-		achievenmentData[11] = new Data("成就达人", "完成", "个成就", 10, 20, 35, 10, 20, 50);
+		achievementData[0] = new Data("一星达成", "合成1星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievementData[1] = new Data("二星达成", "合成2星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievementData[2] = new Data("三星达成", "合成3星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievementData[3] = new Data("四星达成", "合成4星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievementData[4] = new Data("五星达成", "合成5星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievementData[5] = new Data("六星达成", "合成6星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievementData[6] = new Data("七星达成", "合成7星球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievementData[7] = new Data("召唤神龙", "合成神龙球达到", "个", 5, 50, 500, 10, 20, 50);
+		achievementData[8] = new Data("我这么厉害吗？", "击杀对手", "次", 5, 50, 100, 10, 20, 50);
+		achievementData[9] = new Data("合成我最强", "合成任意球达到", "个", 10, 100, 1000, 10, 20, 50);
+		achievementData[10] = new Data("争做分数王", "单局最高达到", "分", 100, 1000, 10000, 10, 20, 50);
+		achievementData[11] = new Data("成就达人", "完成", "个成就", 10, 20, 35, 10, 20, 50);
 	}
 
 	/// <summary>
@@ -200,18 +200,18 @@ public class Achievement : BaseUIForm
 			{
 				if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 0)
 				{
-					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt1);
-					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum1.ToString();
+					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievementData[i].InforInt1);
+					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievementData[i].RewardNum1.ToString();
 					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 					{
 						achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 						achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 						achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-						achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt1;
+						achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievementData[i].InforInt1;
 						// Fill is progress divided by the current threshold. For example, a
 						// progress of 25 against a threshold of 50 gives 0.5. The value is a
 						// float, so the division is not truncated.
-						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt1;
+						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievementData[i].InforInt1;
 					}
 					else
 					{
@@ -225,21 +225,21 @@ public class Achievement : BaseUIForm
 					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 1)
 					{
 						achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
-						achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum2.ToString();
+						achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievementData[i].RewardNum2.ToString();
 						if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 						{
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt2);
-							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt2;
-							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt2;
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievementData[i].InforInt2);
+							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievementData[i].InforInt2;
+							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievementData[i].InforInt2;
 						}
 						else
 						{
 							// A reward is waiting here, so the text names the tier-1 threshold
 							// that was just met rather than the next one.
-							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt1);
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievementData[i].InforInt1);
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
@@ -251,19 +251,19 @@ public class Achievement : BaseUIForm
 						{
 							achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
-							achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum3.ToString();
+							achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievementData[i].RewardNum3.ToString();
 							if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 							{
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt3);
-								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt3;
-								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt3;
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievementData[i].InforInt3);
+								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievementData[i].InforInt3;
+								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievementData[i].InforInt3;
 							}
 							else
 							{
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt2);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievementData[i].InforInt2);
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
@@ -276,7 +276,7 @@ public class Achievement : BaseUIForm
 								achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star3").gameObject.SetActive(true);
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION" + i), achievementData[i].InforInt3);
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(true);
@@ -292,15 +292,15 @@ public class Achievement : BaseUIForm
 				{
 					// The shared text takes two arguments: the star number i + 1 and the
 					// threshold.
-					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt1);
-					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum1.ToString();
+					achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievementData[i].InforInt1);
+					achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievementData[i].RewardNum1.ToString();
 					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 					{
 						achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 						achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 						achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-						achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt1;
-						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt1;
+						achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievementData[i].InforInt1;
+						achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievementData[i].InforInt1;
 					}
 					else
 					{
@@ -314,19 +314,19 @@ public class Achievement : BaseUIForm
 					if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 1)
 					{
 						achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
-						achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum2.ToString();
+						achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievementData[i].RewardNum2.ToString();
 						if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 						{
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt2);
-							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt2;
-							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt2;
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievementData[i].InforInt2);
+							achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievementData[i].InforInt2;
+							achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievementData[i].InforInt2;
 						}
 						else
 						{
-							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt1);
+							achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievementData[i].InforInt1);
 							achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 							achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
@@ -338,19 +338,19 @@ public class Achievement : BaseUIForm
 						{
 							achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 							achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
-							achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievenmentData[i].RewardNum3.ToString();
+							achievenmentArray[i].transform.Find("RewardNum/rewardNum").GetComponent<Text>().text = achievementData[i].RewardNum3.ToString();
 							if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 0)
 							{
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt3);
-								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievenmentData[i].InforInt3;
-								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievenmentData[i].InforInt3;
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievementData[i].InforInt3);
+								achievenmentArray[i].transform.Find("Slider/bar").GetComponent<Text>().text = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress.ToString() + "/" + achievementData[i].InforInt3;
+								achievenmentArray[i].transform.Find("Slider").GetComponent<Slider>().value = MonoSingleton<UserItem>.instance.player.mAchivList[i].progress * 1f / achievementData[i].InforInt3;
 							}
 							else
 							{
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt2);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievementData[i].InforInt2);
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(false);
@@ -363,7 +363,7 @@ public class Achievement : BaseUIForm
 								achievenmentArray[i].transform.Find("star1").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star2").gameObject.SetActive(true);
 								achievenmentArray[i].transform.Find("star3").gameObject.SetActive(true);
-								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievenmentData[i].InforInt3);
+								achievenmentArray[i].transform.Find("information").GetComponent<Text>().text = string.Format(Translator.Instance.GetText("ACHIEVEMENT_INFORMATION"), i + 1, achievementData[i].InforInt3);
 								achievenmentArray[i].transform.Find("button").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Slider").gameObject.SetActive(false);
 								achievenmentArray[i].transform.Find("Completed").gameObject.SetActive(true);

@@ -50,13 +50,13 @@ public class AchievementCompletPanel : BaseUIForm
             switch (UserItem.instance.player.mAchivList[achievementName].achivementLev)
             {
                 case 0:
-                    rewardNumber = achi.achievenmentData[achievementName].RewardNum1;
+                    rewardNumber = achi.achievementData[achievementName].RewardNum1;
                     break;
                 case 1:
-                    rewardNumber = achi.achievenmentData[achievementName].RewardNum2;
+                    rewardNumber = achi.achievementData[achievementName].RewardNum2;
                     break;
                 case 2:
-                    rewardNumber = achi.achievenmentData[achievementName].RewardNum3;
+                    rewardNumber = achi.achievementData[achievementName].RewardNum3;
                     break;
                 default: break;
             }
@@ -78,7 +78,7 @@ public class AchievementCompletPanel : BaseUIForm
             if (UserItem.instance.player.mAchivList[achievementName].achivementLev == 0)
             {
                 //判断是否第一阶段可领取
-                if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievenmentData[achievementName].InforInt1)
+                if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievementData[achievementName].InforInt1)
                 {
                     UserItem.instance.player.mAchivList[achievementName].isFinish = 1;
                 }
@@ -90,7 +90,7 @@ public class AchievementCompletPanel : BaseUIForm
             else if (UserItem.instance.player.mAchivList[achievementName].achivementLev == 1)
             {
                 //判断是否第二阶段可领取
-                if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievenmentData[achievementName].InforInt2)
+                if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievementData[achievementName].InforInt2)
                 {
                     UserItem.instance.player.mAchivList[achievementName].isFinish = 1;
                 }
@@ -102,7 +102,7 @@ public class AchievementCompletPanel : BaseUIForm
             else if (UserItem.instance.player.mAchivList[achievementName].achivementLev == 2)
             {
                 //判断是否第三阶段可领取
-                if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievenmentData[achievementName].InforInt3)
+                if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievementData[achievementName].InforInt3)
                 {
                     UserItem.instance.player.mAchivList[achievementName].isFinish = 1;
                 }

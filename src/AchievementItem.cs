@@ -37,13 +37,13 @@ public class AchievementItem:MonoBehaviour {
             }
             switch(UserItem.instance.player.mAchivList[achievementName].achivementLev) {
                 case 0:
-                    rewardNum = achi.achievenmentData[achievementName].RewardNum1;
+                    rewardNum = achi.achievementData[achievementName].RewardNum1;
                     break;
                 case 1:
-                    rewardNum = achi.achievenmentData[achievementName].RewardNum2;
+                    rewardNum = achi.achievementData[achievementName].RewardNum2;
                     break;
                 case 2:
-                    rewardNum = achi.achievenmentData[achievementName].RewardNum3;
+                    rewardNum = achi.achievementData[achievementName].RewardNum3;
                     break;
                 default:
                     break;
@@ -89,13 +89,13 @@ public class AchievementItem:MonoBehaviour {
         //未达成
         switch(UserItem.instance.player.mAchivList[achievementName].achivementLev) {
             case 0:
-                rewardNumber = achi.achievenmentData[achievementName].RewardNum1;
+                rewardNumber = achi.achievementData[achievementName].RewardNum1;
                 break;
             case 1:
-                rewardNumber = achi.achievenmentData[achievementName].RewardNum2;
+                rewardNumber = achi.achievementData[achievementName].RewardNum2;
                 break;
             case 2:
-                rewardNumber = achi.achievenmentData[achievementName].RewardNum3;
+                rewardNumber = achi.achievementData[achievementName].RewardNum3;
                 break;
             default:
                 break;
@@ -109,19 +109,19 @@ public class AchievementItem:MonoBehaviour {
             UserItem.instance.player.mAchivList[achievementName].isFinish = 0;
         }
         if(UserItem.instance.player.mAchivList[achievementName].achivementLev == 0) {
-            if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievenmentData[achievementName].InforInt1) {//达成条件
+            if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievementData[achievementName].InforInt1) {//达成条件
                 UserItem.instance.player.mAchivList[achievementName].isFinish = 1;
             }else {
                 UserItem.instance.player.mAchivList[achievementName].isFinish = 0;
             }
         }else if(UserItem.instance.player.mAchivList[achievementName].achivementLev == 1) {
-            if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievenmentData[achievementName].InforInt2) {//达成条件
+            if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievementData[achievementName].InforInt2) {//达成条件
                 UserItem.instance.player.mAchivList[achievementName].isFinish = 1;
             } else {
                 UserItem.instance.player.mAchivList[achievementName].isFinish = 0;
             }
         }else if(UserItem.instance.player.mAchivList[achievementName].achivementLev == 2) {
-            if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievenmentData[achievementName].InforInt3) {//达成条件
+            if (UserItem.instance.player.mAchivList[achievementName].progress >= achi.achievementData[achievementName].InforInt3) {//达成条件
                 UserItem.instance.player.mAchivList[achievementName].isFinish = 1;
             } else {
                 UserItem.instance.player.mAchivList[achievementName].isFinish = 0; 

@@ -143,7 +143,7 @@ public class gamecontroller : MonoBehaviour
     void Awake()
     {
         Assignment();
-        UpdateAchievenmentData();
+        UpdateAchievementData();
         PlayerPrefs.SetInt("achievement9IntBool", 1);
     }
 
@@ -423,7 +423,7 @@ public class gamecontroller : MonoBehaviour
         mCoefficient = Screen.width * 1f / Screen.height * 1f / 1.6f;
         maskHeadB.transform.localScale *= mCoefficient;
 
-        for (int i = 0; i < achievenmentData.Length; i++)
+        for (int i = 0; i < achievementData.Length; i++)
         {
             if (MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish == 1)
             {
@@ -1856,24 +1856,24 @@ public class gamecontroller : MonoBehaviour
 
     #region 成就系统
 
-    Data[] achievenmentData = new Data[12];
+    Data[] achievementData = new Data[12];
     List<int> judgeAchievement = new List<int>();
     List<int> judgeMaxSpherePrompt = new List<int>();
 
-    void UpdateAchievenmentData()
+    void UpdateAchievementData()
     {
-        achievenmentData[0] = new Data("一星达成", "合成1星球达到", "个", 5, 50, 500, 10, 20, 50);
-        achievenmentData[1] = new Data("二星达成", "合成2星球达到", "个", 5, 50, 500, 10, 20, 50);
-        achievenmentData[2] = new Data("三星达成", "合成3星球达到", "个", 5, 50, 500, 10, 20, 50);
-        achievenmentData[3] = new Data("四星达成", "合成4星球达到", "个", 5, 50, 500, 10, 20, 50);
-        achievenmentData[4] = new Data("五星达成", "合成5星球达到", "个", 5, 50, 500, 10, 20, 50);
-        achievenmentData[5] = new Data("六星达成", "合成6星球达到", "个", 5, 50, 500, 10, 20, 50);
-        achievenmentData[6] = new Data("七星达成", "合成7星球达到", "个", 5, 50, 500, 10, 20, 50);
-        achievenmentData[7] = new Data("召唤神龙", "合成神龙球达到", "个", 5, 50, 500, 10, 20, 50);
-        achievenmentData[8] = new Data("我这么厉害吗？", "击杀对手", "次", 5, 50, 100, 10, 20, 50);
-        achievenmentData[9] = new Data("合成我最强", "合成任意球达到", "个", 10, 100, 1000, 10, 20, 50);
-        achievenmentData[10] = new Data("争做分数王", "单局最高达到", "分", 100, 1000, 10000, 10, 20, 50);
-        achievenmentData[11] = new Data("成就达人", "完成", "个成就", 10, 20, 35, 10, 20, 50);
+        achievementData[0] = new Data("一星达成", "合成1星球达到", "个", 5, 50, 500, 10, 20, 50);
+        achievementData[1] = new Data("二星达成", "合成2星球达到", "个", 5, 50, 500, 10, 20, 50);
+        achievementData[2] = new Data("三星达成", "合成3星球达到", "个", 5, 50, 500, 10, 20, 50);
+        achievementData[3] = new Data("四星达成", "合成4星球达到", "个", 5, 50, 500, 10, 20, 50);
+        achievementData[4] = new Data("五星达成", "合成5星球达到", "个", 5, 50, 500, 10, 20, 50);
+        achievementData[5] = new Data("六星达成", "合成6星球达到", "个", 5, 50, 500, 10, 20, 50);
+        achievementData[6] = new Data("七星达成", "合成7星球达到", "个", 5, 50, 500, 10, 20, 50);
+        achievementData[7] = new Data("召唤神龙", "合成神龙球达到", "个", 5, 50, 500, 10, 20, 50);
+        achievementData[8] = new Data("我这么厉害吗？", "击杀对手", "次", 5, 50, 100, 10, 20, 50);
+        achievementData[9] = new Data("合成我最强", "合成任意球达到", "个", 10, 100, 1000, 10, 20, 50);
+        achievementData[10] = new Data("争做分数王", "单局最高达到", "分", 100, 1000, 10000, 10, 20, 50);
+        achievementData[11] = new Data("成就达人", "完成", "个成就", 10, 20, 35, 10, 20, 50);
     }
 
     /// <summary>
@@ -1881,13 +1881,13 @@ public class gamecontroller : MonoBehaviour
     /// </summary>
     public void JudgeAchievementIsComplete()
     {
-        for (int i = 0; i < achievenmentData.Length; i++)
+        for (int i = 0; i < achievementData.Length; i++)
         {
             if (i != 11)
             {
                 if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 0)
                 {
-                    if (MonoSingleton<UserItem>.instance.player.mAchivList[i].progress >= achievenmentData[i].InforInt1)
+                    if (MonoSingleton<UserItem>.instance.player.mAchivList[i].progress >= achievementData[i].InforInt1)
                     {
                         MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish = 1;
                         JudgeAchievementCount(i);
@@ -1899,7 +1899,7 @@ public class gamecontroller : MonoBehaviour
                 }
                 else if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 1)
                 {
-                    if (MonoSingleton<UserItem>.instance.player.mAchivList[i].progress >= achievenmentData[i].InforInt2)
+                    if (MonoSingleton<UserItem>.instance.player.mAchivList[i].progress >= achievementData[i].InforInt2)
                     {
                         MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish = 1;
                         JudgeAchievementCount(i);
@@ -1911,7 +1911,7 @@ public class gamecontroller : MonoBehaviour
                 }
                 else if (MonoSingleton<UserItem>.instance.player.mAchivList[i].achivementLev == 2)
                 {
-                    if (MonoSingleton<UserItem>.instance.player.mAchivList[i].progress >= achievenmentData[i].InforInt3)
+                    if (MonoSingleton<UserItem>.instance.player.mAchivList[i].progress >= achievementData[i].InforInt3)
                     {
                         MonoSingleton<UserItem>.instance.player.mAchivList[i].isFinish = 1;
                         JudgeAchievementCount(i);
@@ -1937,7 +1937,7 @@ public class gamecontroller : MonoBehaviour
 
         if (MonoSingleton<UserItem>.instance.player.mAchivList[11].achivementLev == 0)
         {
-            if (MonoSingleton<UserItem>.instance.player.mAchivList[11].progress >= achievenmentData[11].InforInt1)
+            if (MonoSingleton<UserItem>.instance.player.mAchivList[11].progress >= achievementData[11].InforInt1)
             {
                 MonoSingleton<UserItem>.instance.player.mAchivList[11].isFinish = 1;
             }
@@ -1948,7 +1948,7 @@ public class gamecontroller : MonoBehaviour
         }
         else if (MonoSingleton<UserItem>.instance.player.mAchivList[11].achivementLev == 1)
         {
-            if (MonoSingleton<UserItem>.instance.player.mAchivList[11].progress >= achievenmentData[11].InforInt2)
+            if (MonoSingleton<UserItem>.instance.player.mAchivList[11].progress >= achievementData[11].InforInt2)
             {
                 MonoSingleton<UserItem>.instance.player.mAchivList[11].isFinish = 1;
             }
@@ -1959,7 +1959,7 @@ public class gamecontroller : MonoBehaviour
         }
         else if (MonoSingleton<UserItem>.instance.player.mAchivList[11].achivementLev == 2)
         {
-            if (MonoSingleton<UserItem>.instance.player.mAchivList[11].progress >= achievenmentData[11].InforInt3)
+            if (MonoSingleton<UserItem>.instance.player.mAchivList[11].progress >= achievementData[11].InforInt3)
             {
                 MonoSingleton<UserItem>.instance.player.mAchivList[11].isFinish = 1;
             }

@@ -186,7 +186,7 @@ namespace Game.Tests
             Assert.Equal(" 100", Text(achievement, "Image/money/Text"));
             Assert.True(achievement.transform.Find("ScrollPanel/Content/row9/button").gameObject.activeSelf);
 
-            achievement.GetComponent<Achievement>().achievenmentData[9] = new Data("", "", "", 10, 100, 1000, 25, 40, 80);   // another first reward
+            achievement.GetComponent<Achievement>().achievementData[9] = new Data("", "", "", 10, 100, 1000, 25, 40, 80);   // another first reward
             Click(achievement, "ScrollPanel/Content/row9/button");
             var claimed = UserItem.instance.player.mAchivList[9];
             Assert.Equal(125, UserItem.instance.player.mCoin);
